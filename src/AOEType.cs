@@ -1,0 +1,8 @@
+public enum AOEType
+{
+	Single = 1,
+	Circle,
+	Sector,
+	Rectangle,
+	All
+}

@@ -1,0 +1,22 @@
+public enum AnimationDataEnum
+{
+    DIZZINESS,
+    STUN,
+    BEFORE_FU_KONG,
+    FU_KONG,
+    AFTER_FU_KONG,
+    BE_HIT01,
+    BE_HIT02,
+    DEAD,
+    DODGE,
+    FALL,
+    FU_KONG_BE_HIT,
+    FU_KONG_GET_UP,
+    GET_UP,
+    IDLE,
+    JI_TUI,
+    MOVE,
+    VICTORY,
+    YING_ZHI01,
+    YING_ZHI02
+}

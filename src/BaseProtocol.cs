@@ -1,0 +1,4 @@
+public interface BaseProtocol
+{
+    string[,] GetOrder();
+}

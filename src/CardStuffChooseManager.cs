@@ -1,0 +1,18 @@
+/*
+ * A BaseUIView that clears IsDestroy before handing modelName to the base InitUI.
+ */
+using UnityEngine;
+
+public class CardStuffChooseManager : BaseUIView
+{
+    public CardStuffChooseManager()
+    {
+              
+    }
+
+    public override void InitUI(string modelName)
+    {
+        IsDestroy = false;
+        base.InitUI(modelName);
+    }
+}

@@ -1,0 +1,18 @@
+/*
+ * A BaseUIView that sets IsDestroy to false and then runs the base InitUI.
+ */
+using UnityEngine;
+
+public class CardUpdateLevelManager : BaseUIView
+{
+    public CardUpdateLevelManager()
+    {
+              
+    }
+
+    public override void InitUI(string modelName)
+    {
+        IsDestroy = false;
+        base.InitUI(modelName);
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CommandChangeBounceCount : CommandSkillGrow {
+
+	public CommandChangeBounceCount():base()
+	{
+		SkillProp = SkillAndBuffPropType.BOUNCE_COUNT;
+	}
+}

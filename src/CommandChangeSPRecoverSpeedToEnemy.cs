@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class CommandChangeSPRecoverSpeedToEnemy : BaseCommand
+{
+   public CommandChangeSPRecoverSpeedToEnemy()
+   {
+       CalPropType = UnitPropType.SP_RECOVER_SPEED_VALUE;
+
+   }
+
+   public override object Calculate(int TargetId, params object[] Params)
+   {
+       return base.Calculate(TargetId, Params);
+   }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CommandChangeSkillCD : CommandSkillGrow
+{
+    public CommandChangeSkillCD()
+	{SkillProp = SkillAndBuffPropType.CD;
+	}
+	
+}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+
+/************************************
+ * 功能：中指定技能，增加群怪技能的攻击力
+ * ***********************************/
+public class CommandChangeSkillHurtAttachValue : BaseCommand
+{
+
+    public CommandChangeSkillHurtAttachValue()
+    {
+        CalPropType = UnitPropType.SKILL_HURT_ATTACH_VALUE;
+    }
+
+    protected override void OnExcuteCMD(UnitPropData Trigger, List<Unit> Targets, params object[] Params)
+    {
+        base.OnExcuteCMD(Trigger, Targets, Params);
+
+        Trigger.ChangePropertyValue(UnitPropType.SKILL_HURT_ATTACH_VALUE, OPerationData.Parameter1);
+        Trigger.ChangePropertyValue(UnitPropType.SKILL_HURT_PERCENT, OPerationData.Parameter2);
+    }
+
+    public override void ClearState(Unit Target)
+    {
+        base.ClearState(Target);
+
+        Target.AttributeComp.Prop.ChangePropertyValue(UnitPropType.SKILL_HURT_ATTACH_VALUE, -OPerationData.Parameter1 );
+
+        Target.AttributeComp.Prop.ChangePropertyValue(UnitPropType.SKILL_HURT_PERCENT, -OPerationData.Parameter2 );
+    }
+}

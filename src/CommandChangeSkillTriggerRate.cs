@@ -1,0 +1,9 @@
+public class CommandChangeSkillTriggerRate : CommandSkillGrow
+{
+
+    public CommandChangeSkillTriggerRate()
+	{ SkillProp = SkillAndBuffPropType.TRIGGER_RATE;
+        
+	}
+	
+}

@@ -1,0 +1,6 @@
+public class CommandChangeState : BaseCommand {
+
+    public CommandChangeState()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CommandCounterAtt : BaseCommand
+{
+    public CommandCounterAtt()
+    {
+
+    }
+}

@@ -1,0 +1,7 @@
+public class CommandExtraAttackCountAdd : BaseCommand
+{
+    public CommandExtraAttackCountAdd()
+    {
+
+    }
+}

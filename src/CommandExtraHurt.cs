@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CommandExtraHurt : BaseCommand
+{
+    public CommandExtraHurt()
+    {
+
+    }
+}

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+
+using UnityEngine;
+
+public class CommandIgnoreActionLimit : BaseCommand
+{
+    public CommandIgnoreActionLimit()
+    {
+
+    }
+
+    #region 技能命令的逻辑处理重写BaseCommand的函数
+
+    protected override void OnExcuteCMD(UnitPropData Trigger, List<Unit> Targets, params object[] Params)
+    {
+        base.OnExcuteCMD(Trigger, Targets, Params);
+        List<Buff> limitBuff = Trigger.Owner.BuffComp.Buffs;
+        int count = limitBuff.Count;
+        Buff bu;
+        int buffId = 0;
+        int i= count - 1;
+        while(i>=0)
+        {
+            bu = limitBuff[i];
+            if((bu.State.IsDizziness)||
+               (bu.State.CanNotMove)||
+               (bu.State.Undisplay)||
+                (bu.State.AttackFriend))
+            {
+                buffId = bu.Config.id;
+                break;
+            }
+            i--;
+        }
+        if(buffId>0)
+        {
+            List<BattleBuffManager.RemoveBuffInfo> BufflIst = new List<BattleBuffManager.RemoveBuffInfo>();
+            BattleBuffManager.RemoveBuffInfo removeInfo = new BattleBuffManager.RemoveBuffInfo();
+            removeInfo.BuffId = buffId;
+            removeInfo.TargetId = Trigger.Uid;
+            BufflIst.Add(removeInfo);
+            BattleBuffManager.GetInstance().GameRemoveBuffList(BufflIst);
+        }
+    }
+        
+    #endregion
+}

@@ -1,0 +1,11 @@
+public class GeneralExchangeManager : BaseUIView
+{
+	public GeneralExchangeManager(){}
+	
+	public override void InitUI(string modelName)
+	{
+		IsDestroy = false;
+		
+		base.InitUI(modelName);
+    }
+}

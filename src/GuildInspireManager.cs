@@ -1,0 +1,17 @@
+/*
+ * A BaseUIView that sets IsDestroy false before handing the named model to the base InitUI.
+ */
+using UnityEngine;
+
+public class GuildInspireManager : BaseUIView {
+	public GuildInspireManager()
+	{		
+	}
+
+	public override void InitUI(string modelName)
+	{
+		IsDestroy = false;
+
+		base.InitUI(modelName);
+	}
+}

@@ -1,0 +1,11 @@
+public class LimitRechargeManager : BaseUIView
+{
+	public LimitRechargeManager(){}
+	
+	public override void InitUI(string modelName)
+	{
+		IsDestroy = false;
+		
+		base.InitUI(modelName);
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class LittleHelperDetailManager : BaseUIView
+{
+    public override void InitUI(string modelName)
+    {
+        IsDestroy = false;
+        IsOpenTweener = false;
+        base.InitUI(modelName);
+    }
+
+    protected override void UpdateExcute()
+    {
+        base.UpdateExcute();
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LoadingMediator : BaseMediator
+{
+    protected override void InitMediator()
+    {
+        NAME = "loading";
+        LUAName = "loading";
+        base.InitMediator();
+    }
+}

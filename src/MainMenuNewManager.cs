@@ -1,0 +1,154 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+
+public class MainMenuNewManager : BaseUIView
+{
+
+    public MainMenuNewManager()
+    {
+    }
+
+    public override void InitUI(string modelName)
+    {
+        IsOpenTweener = false;
+        IsDestroy = false;
+        IsDepthSort = true;
+        base.InitUI(modelName);
+    }
+
+    protected override void UpdateExcute()
+    {
+        base.UpdateExcute();
+    }
+
+    //增加消息串里面物体的深度
+    public void addDepth(string rootName, int deep)
+    {
+        GameObject MessageObj = UIManager.GetInstance().GetChildByName(gameObject, rootName, true);
+
+        Transform MessageObjChilds = MessageObj.transform;
+
+        for (int i = 0; i < MessageObjChilds.childCount; i++)
+        {
+            Transform child = MessageObjChilds.GetChild(i);
+            if (child && child.gameObject)
+            {
+                UISprite sprite = child.GetComponent<UISprite>();
+                sprite.depth = child.GetComponent<UIWidget>().depth + deep;
+                addDepth(child.name, deep);
+            }
+        }
+    }
+
+    //置灰显示
+    public void beGray(string rootName, bool isBeGray)
+    {
+        GameObject MessageObj = UIManager.GetInstance().GetChildByName(gameObject, rootName, true);
+
+        Transform MessageObjChilds = MessageObj.transform;
+
+        for (int i = 0; i < MessageObjChilds.childCount; i++)
+        {
+            Transform child = MessageObjChilds.GetChild(i);
+            if (child && child.gameObject)
+            {
+                if (isBeGray)
+                {
+                    child.GetComponent<UISprite>().color = GameTools.CreateColor(0.3f, 0.3f, 0.3f);
+                }
+                else
+                {
+                    child.GetComponent<UISprite>().color = GameTools.CreateColor(1, 1, 1);
+                }
+
+            }
+        }
+    }
+
+    public string countdown(int index)
+    {
+        MainMenuAdventureTime data = MainMenuNewModel.GetInstance().MainMenuAdventureTimeDictionary[index] as MainMenuAdventureTime;
+        int grade = data.grade;
+        string data1 = data.data;
+        string time1 = data.timeBegin;
+
+        if (Leader.Instance.Level >= grade)
+        {
+
+
+            string[] strTime = this.timeString(data1, '-');
+            string[] strTime1 = this.timeString(time1, ':');
+
+            System.DateTime dateTest = new System.DateTime(int.Parse(strTime[0]), int.Parse(strTime[1]), int.Parse(strTime[2]), int.Parse(strTime1[0]), int.Parse(strTime1[1]), int.Parse(strTime1[2]));
+            System.DateTime dateCurrent = System.DateTime.Now;
+            if (dateTest.Date == dateCurrent.Date && dateTest.TimeOfDay <= dateCurrent.TimeOfDay)
+            {
+                return (dateCurrent.TimeOfDay - dateTest.TimeOfDay).ToString().Substring(0, 8);
+            }
+        }
+        return null;
+    }
+
+    public string[] timeString(string timeName, char sign)
+    {
+        string[] tempTime;
+        tempTime = timeName.Split(sign);
+        return tempTime;
+    }
+
+    public bool IsOpen(int index)
+    {
+        MainMenuAdventureTime data = MainMenuNewModel.GetInstance().MainMenuAdventureTimeDictionary[index] as MainMenuAdventureTime;
+        int grade = data.grade;
+        string data1 = data.data;
+        string time1 = data.timeEnd;
+
+        if (Leader.Instance.Level >= grade)
+        {
+
+
+            string[] strTime = this.timeString(data1, '-');
+            string[] strTime1 = this.timeString(time1, ':');
+
+            System.DateTime dateTest = new System.DateTime(int.Parse(strTime[0]), int.Parse(strTime[1]), int.Parse(strTime[2]), int.Parse(strTime1[0]), int.Parse(strTime1[1]), int.Parse(strTime1[2]));
+            System.DateTime dateCurrent = System.DateTime.Now;
+            if (dateTest.Date <= dateCurrent.Date)
+            {
+                if (dateTest.TimeOfDay < dateCurrent.TimeOfDay && dateTest.Date >= dateCurrent.Date)
+                {
+                    return false;
+                }
+                return true;
+            }
+        }
+        return false;
+    }
+
+    public List<string> getword(string name, int length)
+    {
+        List<string> sentence = new List<string>();
+
+        int index = 0;
+        while (index < name.Length)
+        {
+
+            if (index + length < name.Length)
+            {
+                string tmp = name.Substring(index, length);
+                sentence.Add(tmp);
+                index += length;
+            }
+            else
+            {
+                string tmp = name.Substring(index, name.Length - index);
+                sentence.Add(tmp);
+                index = name.Length;
+            }
+
+        }
+        return sentence;
+    }
+    
+}

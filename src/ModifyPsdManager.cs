@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityTimer;
+
+
+public class ModifyPsdManager : BaseUIView
+{
+    public override void InitUI(string modelName)
+    {
+        IsDestroy = false;
+        IsOpenTweener = false;
+
+        base.InitUI(modelName);
+    }
+}

@@ -1,0 +1,12 @@
+public class RecycleMediator : BaseMediator
+{
+	public RecycleMediator(){}
+
+	protected override void InitMediator()
+	{
+		NAME = "recycleMaterial";
+        LUAName = "recycleMaterial";
+
+        base.InitMediator();
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;//for data convert to unity data 
+
+
+public class SkyArenaMenuManager : BaseUIView
+{
+    public SkyArenaMenuManager() {
+    }
+
+	public override void InitUI(string modelName)
+	{
+		IsDestroy = false;
+		base.InitUI(modelName);
+
+	}
+    protected override void UpdateExcute()
+    {
+        base.UpdateExcute();
+    }
+}

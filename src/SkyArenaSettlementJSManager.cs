@@ -1,0 +1,21 @@
+using UnityEngine;//for data convert to unity data 
+
+
+public class SkyArenaSettlementJSManager : BaseUIView
+{
+    public SkyArenaSettlementJSManager() {
+    }
+
+	public override void InitUI(string modelName)
+	{
+		IsDestroy = false;
+        IsDepthSort = false;
+		base.InitUI(modelName);
+
+	}
+    protected override void UpdateExcute()
+    {
+        base.UpdateExcute();
+    }
+
+}

@@ -1,0 +1,19 @@
+/*
+ * View for training_strength_menu that keeps IsDestroy false and otherwise defers to BaseUIView.
+ */
+using UnityEngine;
+using LuaInterface;
+
+public class TrainingStrengthMenuManager : BaseUIView
+{
+    public override void InitUI(string modelName)
+    {
+        IsDestroy = false;
+        base.InitUI(modelName);
+    }
+
+    protected override void UpdateExcute()
+    {
+        base.UpdateExcute();
+    }
+}
