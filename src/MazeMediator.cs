@@ -107,7 +107,7 @@ public class MazeMediator : BaseMediator
                     dataList[2] = JsonSupport.jsonDecode(st);
 
 
-                    Debugger.LogError("探索返回:" + dataList[0] + " data:" + dataList[1]);
+                    Debuger.LogError("探索返回:" + dataList[0] + " data:" + dataList[1]);
 
                     UIManager.GetInstance().SendNotification("86", dataList);
 
@@ -130,7 +130,7 @@ public class MazeMediator : BaseMediator
 
                     dataList[3] = (int)info.readByte();
 
-                    Debugger.LogError("位置下发返回:" + dataList[1] + ":" + dataList[2]);
+                    Debuger.LogError("位置下发返回:" + dataList[1] + ":" + dataList[2]);
 
 
                     UIManager.GetInstance().SendNotification("86", dataList);
@@ -164,7 +164,7 @@ public class MazeMediator : BaseMediator
 
                     dataList[3] = (int)info.readByte();
 
-                    Debugger.LogError("位置下发返回:" + dataList[1] + ":" + dataList[2] + ":" + dataList[3]);
+                    Debuger.LogError("位置下发返回:" + dataList[1] + ":" + dataList[2] + ":" + dataList[3]);
 
 
                     UIManager.GetInstance().SendNotification("86", dataList);

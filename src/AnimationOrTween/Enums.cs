@@ -284,14 +284,6 @@ public enum HpBarDisplayModel
 	WhenHurt,
 	Never,
 }
-public interface ICommand
-{
-    object Calculate(int TargetId, params object[] Params);
-
-	void ExcuteCMD(UnitPropData Trigger, List<Unit> Targets, params object[] Params);
-
-	void ClearState(Unit Target);
-}
 public interface ILuaWrap
 {
     void Register();
@@ -450,7 +442,6 @@ public enum ProfessionSelectPriority
 	Assassin = 2, //职业限制：刺客
 	Supporter = 3, //职业限制：辅助
 }
-public delegate void RecvHandle(Packet packet);
 public enum ResType
 {
 	BattleEffectPackage,

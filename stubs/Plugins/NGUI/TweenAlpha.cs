@@ -1,0 +1,24 @@
+// Stand-in for NGUI's TweenAlpha: fades the alpha of the widget or panel on its object from `from` to `to`.
+using UnityEngine;
+
+public class TweenAlpha : UITweener
+{
+    public float from = 1f;
+    public float to = 1f;
+
+    protected override void OnUpdate(float factor, bool isFinished)
+    {
+        float a = from * (1f - factor) + to * factor;
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget != null)
+        {
+            widget.alpha = a;
+            return;
+        }
+        UIPanel panel = GetComponent<UIPanel>();
+        if (panel != null)
+        {
+            panel.alpha = a;
+        }
+    }
+}

@@ -1,0 +1,127 @@
+// Stand-in for the engine's Component (headless): belongs to a GameObject and forwards lookups to it.
+using System;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject go;
+
+        public GameObject gameObject { get { return go; } }
+        public Transform transform { get { return (object)go != null ? go.transform : null; } }
+
+        public string tag
+        {
+            get { return go.tag; }
+            set { go.tag = value; }
+        }
+
+        internal override string GetName()
+        {
+            return (object)go != null ? go.name : base.GetName();
+        }
+
+        internal override void SetName(string value)
+        {
+            if ((object)go != null)
+            {
+                go.name = value;
+            }
+            else
+            {
+                base.SetName(value);
+            }
+        }
+
+        public bool CompareTag(string tag)
+        {
+            return go.CompareTag(tag);
+        }
+
+        public T GetComponent<T>()
+        {
+            return go.GetComponent<T>();
+        }
+
+        public Component GetComponent(Type type)
+        {
+            return go.GetComponent(type);
+        }
+
+        public Component GetComponent(string type)
+        {
+            return go.GetComponent(type);
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            return go.GetComponentInChildren<T>();
+        }
+
+        public Component GetComponentInChildren(Type type)
+        {
+            return go.GetComponentInChildren(type);
+        }
+
+        public T[] GetComponentsInChildren<T>()
+        {
+            return go.GetComponentsInChildren<T>(false);
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            return go.GetComponentsInChildren<T>(includeInactive);
+        }
+
+        public Component[] GetComponentsInChildren(Type type)
+        {
+            return go.GetComponentsInChildren(type, false);
+        }
+
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+        {
+            return go.GetComponentsInChildren(type, includeInactive);
+        }
+
+        public void SendMessage(string methodName)
+        {
+            go.SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            go.SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+        }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            go.SendMessage(methodName, value, options);
+        }
+
+        public void BroadcastMessage(string methodName)
+        {
+            go.BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        }
+
+        public void BroadcastMessage(string methodName, object parameter)
+        {
+            go.BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
+        }
+
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+        {
+            go.BroadcastMessage(methodName, parameter, options);
+        }
+
+        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
+        {
+            go.SendMessageUpwards(methodName, value, options);
+        }
+    }
+
+    public enum SendMessageOptions
+    {
+        RequireReceiver = 0,
+        DontRequireReceiver = 1
+    }
+}

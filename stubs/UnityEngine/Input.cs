@@ -1,0 +1,59 @@
+// Stand-in for the engine's Input (headless): no device is attached, so nothing is ever pressed or touched.
+// (Clicks in the headless game come from the typed touch stand-in, which names objects, not positions.)
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        None = 0,
+        Backspace = 8,
+        Tab = 9,
+        Return = 13,
+        Escape = 27,
+        Space = 32,
+        Mouse0 = 323,
+        Mouse1 = 324,
+        Mouse2 = 325
+    }
+
+    public enum TouchPhase
+    {
+        Began = 0,
+        Moved = 1,
+        Stationary = 2,
+        Ended = 3,
+        Canceled = 4
+    }
+
+    public struct Touch
+    {
+        public Vector2 position { get; set; }
+        public TouchPhase phase { get; set; }
+    }
+
+    public sealed class Input
+    {
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return false;
+        }
+
+        public static bool GetMouseButtonDown(int button)
+        {
+            return false;
+        }
+
+        public static bool GetMouseButtonUp(int button)
+        {
+            return false;
+        }
+
+        public static Vector3 mousePosition { get { return Vector3.zero; } }
+
+        public static int touchCount { get { return 0; } }
+
+        public static Touch GetTouch(int index)
+        {
+            throw new System.ArgumentOutOfRangeException("index", "no touch " + index + ": no touch device");
+        }
+    }
+}

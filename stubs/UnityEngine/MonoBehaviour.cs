@@ -1,0 +1,96 @@
+// Stand-in for the engine's MonoBehaviour (headless): script component with messages, coroutines and invokes,
+// driven by EngineLoop.
+using System;
+using System.Collections;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool awoken;
+        internal bool started;
+        internal bool liveEnabled;
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            return CoroutineRunner.Start(this, routine, null);
+        }
+
+        public Coroutine StartCoroutine(string methodName)
+        {
+            return StartCoroutine(methodName, null);
+        }
+
+        public Coroutine StartCoroutine(string methodName, object value)
+        {
+            MethodInfo m = Messages.Find(GetType(), methodName, value != null);
+            if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
+            {
+                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+                return null;
+            }
+            IEnumerator routine;
+            try
+            {
+                routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new object[] { value } : null);
+            }
+            catch (TargetInvocationException e)
+            {
+                Debug.LogException(e.InnerException);
+                return null;
+            }
+            return CoroutineRunner.Start(this, routine, methodName);
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            CoroutineRunner.Stop(this, null, methodName, null);
+        }
+
+        public void StopCoroutine(IEnumerator routine)
+        {
+            CoroutineRunner.Stop(this, routine, null, null);
+        }
+
+        public void StopCoroutine(Coroutine routine)
+        {
+            CoroutineRunner.Stop(this, null, null, routine);
+        }
+
+        public void StopAllCoroutines()
+        {
+            CoroutineRunner.StopAll(this);
+        }
+
+        public void Invoke(string methodName, float time)
+        {
+            EngineLoop.AddInvoke(this, methodName, time, -1f);
+        }
+
+        public void InvokeRepeating(string methodName, float time, float repeatRate)
+        {
+            EngineLoop.AddInvoke(this, methodName, time, repeatRate);
+        }
+
+        public void CancelInvoke()
+        {
+            EngineLoop.CancelInvokes(this, null);
+        }
+
+        public void CancelInvoke(string methodName)
+        {
+            EngineLoop.CancelInvokes(this, methodName);
+        }
+
+        public bool IsInvoking()
+        {
+            return EngineLoop.IsInvoking(this, null);
+        }
+
+        public bool IsInvoking(string methodName)
+        {
+            return EngineLoop.IsInvoking(this, methodName);
+        }
+    }
+}
