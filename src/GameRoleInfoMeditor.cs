@@ -38,7 +38,7 @@ public class GameRoleInfoMeditor : BaseMediator
     {
         switch (GameApp.Instance.State)
         {
-            case GameState.MainMenu:
+            case GameState.Lobby:
                 {
                     break;
                 }
@@ -518,7 +518,7 @@ public class GameRoleInfoMeditor : BaseMediator
     {
         switch (GameApp.Instance.State)
         {
-            case GameState.MainMenu:
+            case GameState.Lobby:
                 {
                     break;
                 }

@@ -1,7 +1,8 @@
 /*
- * The game's UI helpers: instances of UI prefabs (from the UI cache, else from the prefab asset), label
- * localisation, atlases from the atlas cache, screenshots, colours, screen/world conversions, the 3DES
- * text codec of the guarded card/equipment values, and small text/time formatters.
+ * The game's UI helpers: instances of UI prefabs and effects (from the caches, else from the prefab asset),
+ * audio clips, materials, label localisation, atlases from the atlas cache, screenshots, colours,
+ * screen/world conversions, the 3DES text codec of the guarded card/equipment values, and small text/time
+ * formatters.
  */
 using System;
 using System.Collections.Generic;
@@ -48,8 +49,73 @@ public static class GameTools
             Debug.LogWarning("GameTools.LoadUI: no UI prefab " + PrefabName);
             return null;
         }
+        return Copy(Prefab, PrefabName);
+    }
+
+    /// <summary>
+    /// An instance of the named UI effect: an effect returned to the effect cache first, else a copy of the prefab
+    /// that ResManager.ReqUiEffect hands over (at once, from the preloaded effects). Null when there is none.
+    /// </summary>
+    public static GameObject LoadUIEffect(string EffectName)
+    {
+        GameObject Cached = CacheManager.Instance.GetCache(CacheType.CACHE_EFFECT, EffectName);
+        if (Cached != null)
+        {
+            return Cached;
+        }
+        GameObject Prefab = null;
+        ResManager.GetInstance().ReqUiEffect(EffectName, delegate(GameObject Go) { Prefab = Go; });
+        return Copy(Prefab, EffectName);
+    }
+
+    /// <summary>
+    /// An instance of the named battle effect: from the effect cache, else a copy of ResManager.ReqBattleEffect's prefab.
+    /// </summary>
+    public static GameObject LoadBattleEffect(string EffectName)
+    {
+        GameObject Cached = CacheManager.Instance.GetCache(CacheType.CACHE_EFFECT, EffectName);
+        if (Cached != null)
+        {
+            return Cached;
+        }
+        GameObject Prefab = null;
+        ResManager.GetInstance().ReqBattleEffect(EffectName, delegate(GameObject Go) { Prefab = Go; });
+        return Copy(Prefab, EffectName);
+    }
+
+    /// <summary>
+    /// Hands the named clip of the audio bundle (GameData.GameAudio) to the callback; nothing is called when there is
+    /// no such clip.
+    /// </summary>
+    public static void LoadAudio(string AudioName, Action<AudioClip> OnLoaded)
+    {
+        if (string.IsNullOrEmpty(AudioName) || GameData.Instance.GameAudio == null)
+        {
+            return;
+        }
+        AudioClip Clip = GameData.Instance.LoadAudio(AudioName);
+        if (Clip != null && OnLoaded != null)
+        {
+            OnLoaded(Clip);
+        }
+    }
+
+    /// <summary>
+    /// The named material asset (Resources), or null.
+    /// </summary>
+    public static Material LoadMaterial(string MaterialName)
+    {
+        return Resources.Load<Material>(MaterialName);
+    }
+
+    private static GameObject Copy(GameObject Prefab, string Name)
+    {
+        if (Prefab == null)
+        {
+            return null;
+        }
         GameObject Instance = UnityEngine.Object.Instantiate(Prefab) as GameObject;
-        Instance.name = PrefabName;
+        Instance.name = Name;
         Instance.SetActive(true);
         return Instance;
     }

@@ -173,7 +173,7 @@ public class LNetManager
             SocketSendThread = null;
         }
 
-        m_SocketMgr.DisConnect();
+        m_SocketMgr.DisConnect(false);
     }
 
     public void Send(Packet packet)

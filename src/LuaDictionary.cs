@@ -5,10 +5,9 @@
  * gives null, as in Lua; Add of an existing key throws, as a Dictionary does.
  */
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
-public class LuaDictionary : IEnumerable<KeyValuePair<object, object>>
+public class LuaDictionary
 {
     private Dictionary<object, object> m_Table = new Dictionary<object, object>();
 
@@ -54,35 +53,9 @@ public class LuaDictionary : IEnumerable<KeyValuePair<object, object>>
         return key != null && m_Table.ContainsKey(Normalize(key));
     }
 
-    public bool ContainsValue(object value)
-    {
-        return m_Table.ContainsValue(value);
-    }
-
-    public bool TryGetValue(object key, out object value)
-    {
-        value = null;
-        return key != null && m_Table.TryGetValue(Normalize(key), out value);
-    }
-
-    public bool Remove(object key)
-    {
-        return key != null && m_Table.Remove(Normalize(key));
-    }
-
     public void Clear()
     {
         m_Table.Clear();
-    }
-
-    public IEnumerator<KeyValuePair<object, object>> GetEnumerator()
-    {
-        return m_Table.GetEnumerator();
-    }
-
-    IEnumerator IEnumerable.GetEnumerator()
-    {
-        return m_Table.GetEnumerator();
     }
 
     private static object Normalize(object key)

@@ -659,30 +659,12 @@ public class PacketDataUtils
 	/// </summary>
 	public static byte[] UnZIPCompress(Byte[] Original )
 	{
-		//字节字符比
-		//自己设置根据实际情况设置
-		int nInportLen = Original.Length;
-		
-		// Output buffer size is twenty times the input, clamped to 100000..8000000: 3000 input
-		// bytes give 60000, raised to 100000, and 500000 give 10000000, capped at 8000000.
-		int nOutPortLen = nInportLen*20;
-		if (nOutPortLen < 100000) { 
-			//默认使用最小解压长度
-			nOutPortLen = 100000;
-		}
-		
-		if (nOutPortLen > 8000000)
+		MemoryStream Output = new MemoryStream();
+		using (GZipInputStream Input = new GZipInputStream(new MemoryStream(Original)))
 		{
-			//防止实际解压包长度超出预期导致解压失败问题
-			nOutPortLen = 8000000;
+			Input.CopyTo(Output);
 		}
-		
-		byte[] retBytes = new byte[nOutPortLen];
-		// The input is wrapped here only so its readability, length and position can be logged.
-		MemoryStream StreamData = new MemoryStream(Original);
-		Debug.Log(StreamData.CanRead + "StreamData.len:" + StreamData.Length + "StreamData.Position" + StreamData.Position);
-
-		return retBytes;
+		return Output.ToArray();
 	}
 
 	public static void TestZip()
@@ -704,9 +686,12 @@ public class PacketDataUtils
 		
 	{
 		
-		byte[] RetByte = null;
-        
-		return RetByte;
+		MemoryStream Output = new MemoryStream();
+		using (GZipOutputStream Zip = new GZipOutputStream(Output))
+		{
+			Zip.Write(ByteToCompress, 0, ByteToCompress.Length);
+		}
+		return Output.ToArray();
 	}
     
 }

@@ -144,6 +144,7 @@ public class UIManager
         RegisterMediator(new LineUpInfoMediator());
         RegisterMediator(new LineUpMediator());
         RegisterMediator(new OtherLineUpMediator());
+        RegisterMediator(new LineUpCardListMediator());
 
         //mapStage
         RegisterMediator(new MapStageWinMediator());
@@ -151,12 +152,26 @@ public class UIManager
 
         //mainMenuActivity
         RegisterMediator(new OpActivitiesMediator());
+        RegisterMediator(new SendMoneyMediator());
+        RegisterMediator(new FirstMeetMediator());
+        RegisterMediator(new CDKEYMediator());
+        RegisterMediator(new CommonTextMediator());
+        RegisterMediator(new CaseClassMediator());
+        RegisterMediator(new RotateHappyMediator());
+        RegisterMediator(new CatDiamondMediator());
+        RegisterMediator(new BetaGiftMediator());
+        RegisterMediator(new GeneralExchangeMediator());
+        RegisterMediator(new GrowPlanMediator());
+        RegisterMediator(new MemberWelfareMediator());
+        RegisterMediator(new VIPGetMediator());
 
         //vip
         RegisterMediator(new VipMediator());
         RegisterMediator(new VipUpgradMediator());
 
         RegisterMediator(new SignInMediator());
+        RegisterMediator(new SignInPerDayMediator());
+        RegisterMediator(new SignIn7DayMediator());
 
         RegisterMediator(new SystemSettingMediator());
         RegisterMediator(new SystemSettingCdkeyMediator());

@@ -13,7 +13,7 @@ public class WaitingManager : BaseUIView
         IsDestroy = false;
 
         //加载特效
-        Effect = EffectManager.GetInstance().PlayUIEffect(PanelManager.mPanelObj, "3d_juhua_lz");
+        Effect = EffectManager.GetInstance().PlayUIEffect(PanelManager.mPanelObj, "3d_juhua_lz", -1, true, 0, 0, 0);
        
         IsOpenTweener = false;
         IsNeedTopCheck = false;

@@ -24,7 +24,7 @@ public class WaitingMediator : BaseMediator
                     GameObject waitingObj = GameTools.LoadUI("waiting", false);
                     waitingObj.name = "waiting";
                     ViewManager = waitingObj.GetComponent<WaitingManager>();
-                    ViewManager.PanelManager = CPanel.createPanel(waitingObj);
+                    ViewManager.PanelManager = CPanel.createPanel(waitingObj, null);
                     ViewManager.PanelManager.mBaseLua.fileName = LUAName;
                     ViewManager.PanelManager.Init();
                     ViewManager.ShowView();

@@ -535,6 +535,7 @@ public enum UnitLifeState
 }
 public enum UnitPropType
 {
+	NONE = 0, Null = 0, NULL = 0,	// 无属性 (the code spells it three ways)
 	HP_MAX = 1,				// 生命
 	ATK_PHY = 2,			// 物攻
 	ATK_MAG = 3,            // 魔攻
@@ -641,6 +642,7 @@ public enum UnitStateType
 }
 public enum UnitType
 {
+	None = 0,
 	Hero = 1,  //单位类型：英雄
 	Monster,
 	Call,

@@ -10,6 +10,12 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return (object)go != null ? go.transform : null; } }
 
+        // The engine's old shortcut to the object's Renderer.
+        public Renderer renderer
+        {
+            get { return (object)go != null ? go.GetComponent<Renderer>() : null; }
+        }
+
         public string tag
         {
             get { return go.tag; }
@@ -43,11 +49,6 @@ namespace UnityEngine
             return go.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return go.GetComponent(type);
-        }
-
         public Component GetComponent(string type)
         {
             return go.GetComponent(type);
@@ -56,11 +57,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             return go.GetComponentInChildren<T>();
-        }
-
-        public Component GetComponentInChildren(Type type)
-        {
-            return go.GetComponentInChildren(type);
         }
 
         public T[] GetComponentsInChildren<T>()
@@ -75,12 +71,7 @@ namespace UnityEngine
 
         public Component[] GetComponentsInChildren(Type type)
         {
-            return go.GetComponentsInChildren(type, false);
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            return go.GetComponentsInChildren(type, includeInactive);
+            return go.GetComponentsInChildren(type);
         }
 
         public void SendMessage(string methodName)
@@ -96,16 +87,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
             go.SendMessage(methodName, value, options);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            go.BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            go.BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
         }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)

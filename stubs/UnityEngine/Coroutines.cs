@@ -34,8 +34,6 @@ namespace UnityEngine
         internal enum Wait { None, NextFrame, Seconds, EndOfFrame, Custom, Routine }
 
         internal MonoBehaviour owner;
-        internal string methodName;
-        internal IEnumerator routine;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         internal Wait wait;
@@ -55,7 +53,7 @@ namespace UnityEngine
         internal static readonly List<Coroutine> running = new List<Coroutine>();
         internal static List<Coroutine> endOfFrame = new List<Coroutine>();
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null)
             {
@@ -70,8 +68,6 @@ namespace UnityEngine
             }
             Coroutine co = new Coroutine();
             co.owner = owner;
-            co.methodName = methodName;
-            co.routine = routine;
             co.stack.Push(routine);
             running.Add(co);
             Advance(co);
@@ -237,27 +233,11 @@ namespace UnityEngine
             running.RemoveAll(c => c.done);
         }
 
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine, string methodName, Coroutine handle)
-        {
-            foreach (Coroutine co in running)
-            {
-                if (co.owner != (object)owner || co.done)
-                {
-                    continue;
-                }
-                if ((handle != null && co == handle) || (routine != null && co.routine == routine)
-                    || (methodName != null && co.methodName == methodName))
-                {
-                    Kill(co);
-                }
-            }
-        }
-
         internal static void StopAll(MonoBehaviour owner)
         {
             foreach (Coroutine co in running)
             {
-                if (co.owner == (object)owner)
+                if (ReferenceEquals(co.owner, owner))
                 {
                     Kill(co);
                 }

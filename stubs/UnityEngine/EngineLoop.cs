@@ -198,7 +198,7 @@ namespace UnityEngine
                         IEnumerator routine = Messages.Send(mb, "Start") as IEnumerator;
                         if (routine != null)
                         {
-                            CoroutineRunner.Start(mb, routine, "Start");
+                            CoroutineRunner.Start(mb, routine);
                         }
                     }
                 }

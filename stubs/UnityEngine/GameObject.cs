@@ -215,12 +215,7 @@ namespace UnityEngine
 
         public Component[] GetComponentsInChildren(Type type)
         {
-            return GetComponentsInChildren(type, false);
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            return Collect(type, includeInactive, false).ToArray();
+            return Collect(type, false, false).ToArray();
         }
 
         // Depth-first over this object and its descendants; inactive objects are skipped unless asked for.
@@ -314,16 +309,6 @@ namespace UnityEngine
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
         }
 
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)

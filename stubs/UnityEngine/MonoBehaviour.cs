@@ -14,7 +14,7 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return CoroutineRunner.Start(this, routine, null);
+            return CoroutineRunner.Start(this, routine);
         }
 
         public Coroutine StartCoroutine(string methodName)
@@ -40,22 +40,7 @@ namespace UnityEngine
                 Debug.LogException(e.InnerException);
                 return null;
             }
-            return CoroutineRunner.Start(this, routine, methodName);
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            CoroutineRunner.Stop(this, null, methodName, null);
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            CoroutineRunner.Stop(this, routine, null, null);
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            CoroutineRunner.Stop(this, null, null, routine);
+            return CoroutineRunner.Start(this, routine);
         }
 
         public void StopAllCoroutines()

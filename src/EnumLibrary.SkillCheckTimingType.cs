@@ -1,0 +1,13 @@
+// When an automatic skill is checked within an attack round (SkillInfoItem.CheckTiming). Normal is 0, the
+// value UnitSkillComponent's timing field starts with; the other numbers are chosen here for the data tables.
+namespace EnumLibrary
+{
+    public enum SkillCheckTimingType
+    {
+        Normal = 0,
+        BeforeNormalAttack = 1,
+        ReplaceNormalAttack = 2,
+        AfterNormalAttack = 3,
+        PassiveTrigger = 4,
+    }
+}

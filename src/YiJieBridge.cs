@@ -1,0 +1,12 @@
+/*
+ * Stand-in for the native YiJie channel SDK's bridge. There is no YiJie SDK on this desktop: asked for its
+ * channel, it answers through the game's callback path (GameApp.YiJieSDK_ChannelIdCallback) with the channel
+ * already configured, so the start-up goes on under that channel.
+ */
+public static class YiJieBridge
+{
+    public static void GetChannelId()
+    {
+        SDKManager.GetInstance().SendToGame("YiJieSDK_ChannelIdCallback", ChannelConfig.CHANNEL_ID.ToString());
+    }
+}

@@ -1,0 +1,94 @@
+// Stand-in for the engine's renderer: nothing is drawn; when what the screen shows changes, it is
+// written as text: each open panel under a UI root, with the text of its visible labels.
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+
+public static class ScreenText
+{
+    private static string m_Last = "";
+
+    public static string Describe()
+    {
+        StringBuilder text = new StringBuilder();
+        foreach (UIRoot root in UIRoot.list)
+        {
+            if (root == null || !root.gameObject.activeInHierarchy)
+            {
+                continue;
+            }
+            foreach (Transform child in root.transform)
+            {
+                if (!child.gameObject.activeInHierarchy || child.GetComponent<UIPanel>() == null)
+                {
+                    continue;
+                }
+                text.Append("[panel] ").Append(child.name);
+                foreach (UILabel label in child.GetComponentsInChildren<UILabel>())
+                {
+                    if (!string.IsNullOrEmpty(label.text))
+                    {
+                        text.Append(" | ").Append(label.name).Append(": ").Append(label.text.Replace("\n", " "));
+                    }
+                }
+                text.Append('\n');
+            }
+        }
+        return text.ToString();
+    }
+
+    /// <summary>
+    /// Writes the screen when it differs from the last one written.
+    /// </summary>
+    public static void WriteIfChanged(System.IO.TextWriter output)
+    {
+        string now = Describe();
+        if (now != m_Last)
+        {
+            m_Last = now;
+            output.WriteLine("---- screen ----");
+            output.Write(now);
+        }
+    }
+
+    /// <summary>
+    /// The touch stand-in: finds an active object by path or by name and clicks it.
+    /// </summary>
+    public static bool Touch(string name)
+    {
+        GameObject target = GameObject.Find(name);
+        if (target == null)
+        {
+            foreach (UIRoot root in UIRoot.list)
+            {
+                target = FindActive(root.transform, name);
+                if (target != null)
+                {
+                    break;
+                }
+            }
+        }
+        return target != null && UICamera.Click(target);
+    }
+
+    private static GameObject FindActive(Transform parent, string name)
+    {
+        foreach (Transform child in parent)
+        {
+            if (!child.gameObject.activeInHierarchy)
+            {
+                continue;
+            }
+            if (child.name == name)
+            {
+                return child.gameObject;
+            }
+            GameObject found = FindActive(child, name);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
+}
