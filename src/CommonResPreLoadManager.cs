@@ -26,7 +26,7 @@ public class CommonResPreLoadManager
         m_LoadFiles.Add(new LoadItem("CommonScripts1", ResType.UIDependRes, null));
         m_LoadFiles.Add(new LoadItem("CommonShaders", ResType.UIDependRes, null));
         m_LoadFiles.Add(new LoadItem("luaScripts", ResType.ScriptPackage, null));
-        m_LoadFiles.Add(new LoadItem(ResPathManager.GetResPathAuto(string.Empty,"AtlasConfig.txt"), ResType.Config, AtlasLibrary.GetInstance().LoadComplete));
+        m_LoadFiles.Add(new LoadItem(ResPathManager.GetResPathAuto(string.Empty,"AtlasConfig.txt"), ResType.Config, (LoadItem.CallBack)AtlasLibrary.GetInstance().LoadComplete));
         
         Dictionary<string,int> names = ResPathManager.GetAllFileByPath(ResPathManager.UiAtlasPath);
         foreach (string name in names.Keys)
@@ -37,17 +37,17 @@ public class CommonResPreLoadManager
 
         m_LoadFiles.Add(new LoadItem("uiPrefab", ResType.UIPackage, null));
 
-        m_LoadFiles.Add(new LoadItem("uiTex", ResType.UITexPackage, delegate(object go)
+        m_LoadFiles.Add(new LoadItem("uiTex", ResType.UITexPackage, (LoadItem.CallBack)delegate(object go)
         {
             AssetBundle ab = (AssetBundle)go;
             ResManager.GetInstance().RegisterUITexAB(ab);
         }));
-        m_LoadFiles.Add(new LoadItem("battleTex", ResType.ModelTexPackage, delegate(object go)
+        m_LoadFiles.Add(new LoadItem("battleTex", ResType.ModelTexPackage, (LoadItem.CallBack)delegate(object go)
         {
             AssetBundle ab = (AssetBundle)go;
             ResManager.GetInstance().RegisterBattleTexAB(ab);
         }));
-        m_LoadFiles.Add(new LoadItem("audio", ResType.AudioPackage, delegate(object go)
+        m_LoadFiles.Add(new LoadItem("audio", ResType.AudioPackage, (LoadItem.CallBack)delegate(object go)
         {
             AssetBundle ab = (AssetBundle)go;
             ResManager.GetInstance().RegisterAudioAB(ab);

@@ -38,7 +38,7 @@ public class ResPathManager
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            if (ChannelConfig.CHANNEL_ID == ChannelID.VIET_SEA)
+            if (ChannelConfig.CHANNEL_ID == (int)ChannelID.VIET_SEA)
             {
                 QueryPackageUpgradeInfoURL = "http://203.0.113.10:30000/app_android.jsp";
                 QueryIncrementUpgradeInfoURL = "http://203.0.113.10:30000/resource_android.jsp";
@@ -51,7 +51,7 @@ public class ResPathManager
         }
         else
         {
-            if (ChannelConfig.CHANNEL_ID == ChannelID.VIET_SEA)
+            if (ChannelConfig.CHANNEL_ID == (int)ChannelID.VIET_SEA)
             {
                 QueryPackageUpgradeInfoURL = "http://203.0.113.10:30000/app_ios.jsp";
                 QueryIncrementUpgradeInfoURL = "http://203.0.113.10:30000/resource_ios.jsp";
@@ -97,6 +97,7 @@ public class ResPathManager
             case RuntimePlatform.OSXWebPlayer:
             case RuntimePlatform.WindowsWebPlayer:
             case RuntimePlatform.WindowsEditor:
+            case RuntimePlatform.LinuxPlayer:
                 ResPackageRootPath = "file:///" + Application.streamingAssetsPath + "/res/";
                 ResPersistentRootPath = "file:///" + Application.streamingAssetsPath + "/res/";
                 ResDicCheckPath = Application.streamingAssetsPath + "/res/";

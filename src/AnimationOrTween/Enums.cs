@@ -255,6 +255,7 @@ public enum ChannelID {
     IOS_HAIMA = 90010,
     IOS_ITOOL = 90006,
     IOS_XX = 90011,
+    Internal = DEBUG, VIET_SEA = 300,
   
 
 }

@@ -17,14 +17,10 @@ namespace UnityEngine
             return CoroutineRunner.Start(this, routine);
         }
 
+        // Starts the coroutine method of that name (public or private, no parameters).
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine(methodName, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo m = Messages.Find(GetType(), methodName, value != null);
+            MethodInfo m = Messages.Find(GetType(), methodName, false);
             if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
@@ -33,7 +29,7 @@ namespace UnityEngine
             IEnumerator routine;
             try
             {
-                routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new object[] { value } : null);
+                routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new object[] { null } : null);
             }
             catch (TargetInvocationException e)
             {
