@@ -236,7 +236,7 @@ public class ResManager
         Texture tex = bundle != null ? bundle.Load(name, typeof(Texture)) as Texture : null;
         if (tex == null)
         {
-            Debug.LogWarning("ResManager: no " + kind + " texture " + name);
+            Debuger.LogWarning("ResManager: no " + kind + " texture " + name);
         }
         return tex;
     }

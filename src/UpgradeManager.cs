@@ -95,7 +95,7 @@ public class UpgradeManager
             {
                 TipsDialogManager.GetInstance().Show("Update failed", "Fail to check the update information, please check the network and try again!", "Try again", RetryQueryPackageUpgrade);
                 Debug.LogWarning("查询更新信息失败！ URL：" + ResPathManager.QueryPackageUpgradeInfoURL);
-            });
+            }, null);
         }
         else
         {
@@ -121,7 +121,7 @@ public class UpgradeManager
             {
                 TipsDialogManager.GetInstance().Show("Update failed", "Fail to check the increment information, please check the network and try again!", "Try again", RetryQueryIncrement);
                 Debug.LogError("查询增量信息失败！ URL：" + ResPathManager.QueryIncrementUpgradeInfoURL);
-            });
+            }, null);
     }
     private void RetryQueryIncrement()
     {
@@ -134,7 +134,7 @@ public class UpgradeManager
         LResources.GetInstance().ReqText(ResPathManager.ServerResourcesRootURL + "manifest2.txt", callback, ()=>{
             TipsDialogManager.GetInstance().Show("Update failed", "Fail to check the list information, please check the network and try again!", "Try again", RetryQueryServerManifestFile);
             Debug.LogError("查询清单信息失败！ URL：" + ResPathManager.ServerResourcesRootURL + "manifest2.txt");
-        });
+        }, null);
     }
     private void RetryQueryServerManifestFile()
     {
@@ -169,7 +169,7 @@ public class UpgradeManager
             }, () =>
             {
                 Debug.LogError("查询版本信息失败！ URL：" + ResPathManager.ResPersistentRootPath + "manifest2.txt");
-            });
+            }, null);
         }
         else
         {
@@ -266,7 +266,7 @@ public class UpgradeManager
         LResources.GetInstance().ReqText(ResPathManager.GetOutsideResPath(string.Empty, "manifest2.txt"), OnQueryLocalManifestCallback, () =>
         {
             Debug.LogError("查询版本信息失败！ URL：" + ResPathManager.ResPersistentRootPath + "manifest2.txt");
-        });
+        }, null);
     }
 
     private void OnQueryLocalManifestCallback(string text)
@@ -462,7 +462,7 @@ public class UpgradeManager
             {
                 TipsDialogManager.GetInstance().Show("Update failed", "Fail to check the update information, please check the network and try again!", "Try again", RetryQueryFirstUpgrade);
                 Debug.LogWarning("查询更新信息失败！ URL：" + ResPathManager.QueryIncrementUpgradeInfoURL);
-            });
+            }, null);
     }
 
     private void OnQueryFirstUpgradeInfoCallback(string text)
