@@ -104,7 +104,7 @@ public class AreaBuffObject : MonoBehaviour
             }
             else
             {
-                buff = target.BuffComp.Add(m_BuffId, m_OwnerData.Uid, AreaLevel);
+                buff = target.BuffComp.Add(m_BuffId, m_OwnerData.Uid, AreaLevel, 0);
                 if (buff != null)
                 {                   
                     buff.OnSendInfo += ReceiveInfo;

@@ -24,8 +24,6 @@ public class BaseMediator
 
     private bool m_IsInitLua;
     private bool m_IsLoading;
-    private float m_LoadingSince;
-    private const float LOADING_TIME_OUT = 10f;
     private LuaScriptMgr m_LuaState;
 
     public BaseMediator()
@@ -43,28 +41,12 @@ public class BaseMediator
     /// </summary>
     public bool IsLoading
     {
-        get
-        {
-            // A load that never answered (missing prefab) does not block later attempts for ever.
-            if (m_IsLoading && Time.realtimeSinceStartup - m_LoadingSince > LOADING_TIME_OUT)
-            {
-                m_IsLoading = false;
-            }
-            return m_IsLoading;
-        }
-        set
-        {
-            m_IsLoading = value;
-            m_LoadingSince = Time.realtimeSinceStartup;
-        }
+        get { return m_IsLoading; }
+        set { m_IsLoading = value; }
     }
 
     protected virtual void InitMediator()
     {
-        if (MessageList == null)
-        {
-            MessageList = new List<string>();
-        }
         CRegisterAllNotification();
     }
 

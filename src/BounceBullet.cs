@@ -61,7 +61,7 @@ public class BounceBullet : BaseBullet
             return;
         }
 
-        List<Unit> targets = m_BombSelector.Select(m_BombSelectorConfig, m_OwnerData, m_SkillConfig, Get2DPosition());
+        List<Unit> targets = m_BombSelector.Select(m_BombSelectorConfig, m_OwnerData, m_SkillConfig, Get2DPosition(), null);
         ExecuteCmds(targets, m_CurDamping);
         m_CurDamping *= m_BounceDamping;
         ShowBombEffect();

@@ -47,7 +47,7 @@ public class CommandCallOfUnitBySkillTriggerCount : BaseCommand {
 				unit.SteeringComp.SetPosition(callPosition);
 				break;
 			}
-			EffectManager.GetInstance().ShowGeneralEffect(20027, callPosition);
+			EffectManager.GetInstance().ShowGeneralEffect(20027, callPosition, Vector3.zero);
 			unit.Born();
 		});
 	}

@@ -26,7 +26,7 @@ public static class GameTools
         }
         if (useCache)
         {
-            GameObject Cached = CacheManager.Instance.GetCache(CacheType.CACHE_UI, PrefabName);
+            GameObject Cached = FromCache(CacheType.CACHE_UI, PrefabName);
             if (Cached != null)
             {
                 return Cached;
@@ -58,7 +58,7 @@ public static class GameTools
     /// </summary>
     public static GameObject LoadUIEffect(string EffectName)
     {
-        GameObject Cached = CacheManager.Instance.GetCache(CacheType.CACHE_EFFECT, EffectName);
+        GameObject Cached = FromCache(CacheType.CACHE_EFFECT, EffectName);
         if (Cached != null)
         {
             return Cached;
@@ -73,7 +73,7 @@ public static class GameTools
     /// </summary>
     public static GameObject LoadBattleEffect(string EffectName)
     {
-        GameObject Cached = CacheManager.Instance.GetCache(CacheType.CACHE_EFFECT, EffectName);
+        GameObject Cached = FromCache(CacheType.CACHE_EFFECT, EffectName);
         if (Cached != null)
         {
             return Cached;
@@ -106,6 +106,13 @@ public static class GameTools
     public static Material LoadMaterial(string MaterialName)
     {
         return Resources.Load<Material>(MaterialName);
+    }
+
+    // The cached object, or null when there is none or the cache is not set up yet (before GameApp.InitGame).
+    private static GameObject FromCache(CacheType Type, string Name)
+    {
+        CacheManager Cache = CacheManager.Instance;
+        return Cache.CacheLib != null ? Cache.GetCache(Type, Name) : null;
     }
 
     private static GameObject Copy(GameObject Prefab, string Name)
@@ -145,7 +152,8 @@ public static class GameTools
     }
 
     /// <summary>
-    /// The UIAtlas of that name, from the atlas cache (CacheManager CACHE_ATALAS) or, in the editor, its prefab.
+    /// The UIAtlas of that name: from the atlas cache (CacheManager CACHE_ATALAS), else the main asset of the
+    /// preloaded atlas bundle of that name (uiAtlas/), or in the editor its prefab. Null when there is none.
     /// </summary>
     public static object LoadAtlas(string AtlasName)
     {
@@ -153,10 +161,16 @@ public static class GameTools
         {
             return null;
         }
-        GameObject AtlasObject = CacheManager.Instance.GetCache(CacheType.CACHE_ATALAS, AtlasName);
+        GameObject AtlasObject = FromCache(CacheType.CACHE_ATALAS, AtlasName);
         if (AtlasObject == null && GameApp.IsResourceLoad)
         {
             AtlasObject = Resources.LoadAssetAtPath<GameObject>("Assets/RawRes/uiAtlas/" + AtlasName + ".prefab");
+        }
+        else if (AtlasObject == null)
+        {
+            AssetBundle Bundle = null;
+            ResManager.GetInstance().ReqUiAtlasAssetbundle(AtlasName, ResPathManager.UiAtlasPath, delegate(AssetBundle Ab) { Bundle = Ab; });
+            AtlasObject = Bundle != null ? Bundle.mainAsset as GameObject : null;
         }
         return AtlasObject != null ? AtlasObject.GetComponent<UIAtlas>() : null;
     }

@@ -7,7 +7,7 @@ public class LoadingActive : MonoBehaviour
 	void Start ()
     {
         //显示UI
-        UIManager.GetInstance().SendNotification("loading", "SHOW_VIEW");
+        UIManager.GetInstance().SendNotification("loading", "SHOW_VIEW", null);
 	}
 	
 	// Update is called once per frame

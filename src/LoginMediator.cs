@@ -39,7 +39,7 @@ public class LoginMediator : BaseMediator
     {
         ServerListModel.GetInstance().ReadNet(b2o);
 
-        UIManager.GetInstance().SendNotification(NAME, "1");
+        UIManager.GetInstance().SendNotification(NAME, "1", null);
     }
 
     private void loginFailed(Packet b2o)
@@ -123,7 +123,7 @@ public class LoginMediator : BaseMediator
         S2C_Role s2c_Role = new S2C_Role(b2o);
         s2c_Role.copyData(Leader.Instance);
         SDKManager.GetInstance().SubmitGameInfo();
-        UIManager.GetInstance().SendNotification(NAME, "16");
+        UIManager.GetInstance().SendNotification(NAME, "16", null);
     }
 
 }

@@ -120,7 +120,7 @@ public class SkillConfig
     }
 
     /// <summary>
-    /// Runs the skill-grow commands among the skill's own commands (those of the owner's card when it has the skill,
+    /// Runs the commands that change the skill's config (skill grow, career hurt) among the skill's own commands (those of the owner's card when it has the skill,
     /// else fresh ones) on this config.
     /// </summary>
     public void InitSkillGrow(Unit owner)
@@ -146,7 +146,7 @@ public class SkillConfig
         targets.Add(owner);
         foreach (BaseCommand cmd in cmds)
         {
-            if (cmd is CommandSkillGrow)
+            if (cmd is CommandSkillGrow || cmd is CommandSpecialHurtForCareer)
             {
                 cmd.ExcuteCMD(owner.AttributeComp.Prop, targets, this);
             }

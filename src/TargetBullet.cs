@@ -46,7 +46,7 @@ public class TargetBullet : BaseBullet
             return;
         }
 
-        List<Unit> targets = m_BombSelector.Select(m_BombSelectorConfig, m_OwnerData, m_SkillConfig, Get2DPosition());
+        List<Unit> targets = m_BombSelector.Select(m_BombSelectorConfig, m_OwnerData, m_SkillConfig, Get2DPosition(), null);
         ExecuteCmds(targets);
         ShowBombEffect();
         End();

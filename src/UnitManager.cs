@@ -442,7 +442,7 @@ public class UnitManager
 	{
 		foreach (Unit unit in m_Units)
 		{
-			unit.ShowLifeBar();
+			unit.ShowLifeBar(true);
 		}
 	}
 

@@ -68,6 +68,7 @@ public static class ScreenText
                 }
             }
         }
+        Input.Tap();
         return target != null && UICamera.Click(target);
     }
 

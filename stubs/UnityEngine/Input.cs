@@ -1,5 +1,5 @@
-// Stand-in for the engine's Input (headless): no device is attached, so nothing is ever pressed or touched.
-// (Clicks in the headless game come from the typed touch stand-in, which names objects, not positions.)
+// Stand-in for the engine's Input (headless): no device is attached. The only press is the typed touch
+// stand-in's tap (Tap), reported as the left mouse button going down and up during the next frame.
 namespace UnityEngine
 {
     public enum KeyCode
@@ -32,6 +32,14 @@ namespace UnityEngine
 
     public sealed class Input
     {
+        private static int tapFrame = -1;
+
+        // The typed touch stand-in taps the screen: the next frame sees the button go down and up.
+        public static void Tap()
+        {
+            tapFrame = Time.frameCount + 1;
+        }
+
         public static bool GetKeyDown(KeyCode key)
         {
             return false;
@@ -39,12 +47,12 @@ namespace UnityEngine
 
         public static bool GetMouseButtonDown(int button)
         {
-            return false;
+            return button == 0 && Time.frameCount == tapFrame;
         }
 
         public static bool GetMouseButtonUp(int button)
         {
-            return false;
+            return button == 0 && Time.frameCount == tapFrame;
         }
 
         public static Vector3 mousePosition { get { return Vector3.zero; } }
