@@ -30,6 +30,7 @@ public class BaseSkill
     private CardSkillInfo m_SkillGrowInfo;
     private bool m_IsPlaying;       // the skill's clips are playing (false for attach triggers)
     private bool m_CommandsDone;    // a skill without bullets has hit in this cast
+    private float m_LastFreeTime = float.MaxValue;  // last event time run without clips
 
     public BaseSkill(SkillConfig conf, Unit owner)
     {
@@ -206,13 +207,18 @@ public class BaseSkill
         OnExecute();
     }
 
-    // Starts a cast: counts it, finds the command targets, faces them, tells the AI, and plays the clips (a skill
-    // without clips hits at once and ends).
+    // Starts a cast: cuts off the cast in progress, counts it, finds the command targets, faces them, tells the AI,
+    // and plays the clips (a skill without clips cuts nothing off, hits at once and ends).
     protected void OnExecute()
     {
         if (m_Owner == null)
         {
             return;
+        }
+        List<AnimationData> datas = m_SkillEditorConfig.AnimationData;
+        if (datas.Count > 0)
+        {
+            m_Owner.BreakAction();
         }
         TriggerCount = (short)(TriggerCount + 1);
         if (m_Config.type == SkillType.SKILL_NORMAL_ATTACK)
@@ -235,10 +241,8 @@ public class BaseSkill
         }
         m_Owner.AiComp.WhenSkillTrigger(this);
 
-        List<AnimationData> datas = m_SkillEditorConfig.AnimationData;
         if (datas.Count > 0)
         {
-            m_Owner.BreakAction();
             m_IsPlaying = true;
             m_Owner.AnimationComp.Play(datas, AnimationStartCallBack, AnimationTimeEventCallBack);
         }
@@ -272,7 +276,8 @@ public class BaseSkill
         List<BulletEditorConfigItem> bullets = m_SkillEditorConfig.BulletConfig;
         if (bullets.Count > 0)
         {
-            for (int i = 0; i < bullets.Count; i++)
+            bool playing = m_IsPlaying;
+            for (int i = 0; i < bullets.Count && m_Owner != null && m_IsPlaying == playing; i++)
             {
                 if ((!m_IsPlaying || step == LastStep) && SameTime(BulletTime(bullets[i]), time))
                 {
@@ -288,9 +293,15 @@ public class BaseSkill
                 Hit(null, true);
             }
         }
-        else if (time <= FirstEventTime())
+        else
         {
-            Hit(null, true);
+            // without clips a skill without bullets hits at its first event time: once per run of rising times
+            // (StepAttachSkillTrigger), at every call of the same time (IntervalAttachSkillTrigger)
+            if (time <= FirstEventTime() && time <= m_LastFreeTime)
+            {
+                Hit(null, true);
+            }
+            m_LastFreeTime = time;
         }
     }
 
@@ -395,6 +406,10 @@ public class BaseSkill
     // unless the skill shoots: then its bullets carry them.
     private void Hit(BulletEditorConfigItem bullet, bool isEnd)
     {
+        if (m_Owner == null)
+        {
+            return;
+        }
         m_CommandIndex++;
         m_Targets.RemoveAll(delegate(Unit u) { return u == null || u.StateComp.GetEdgeDeadOrDeadState(); });
         if (m_Config.findTargetWhenExcuteCmd || m_Targets.Count == 0)

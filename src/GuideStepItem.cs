@@ -14,7 +14,6 @@ public class GuideStepItem
     public string m_interactionWidgetName;
     public List<string> m_markednessWidgets;
     public string m_effPosition;
-    public int m_maskDepth;
     public int m_explainDepth;
     public string m_modelName;
     public int m_dialogueId;
@@ -35,7 +34,6 @@ public class GuideStepItem
             step.m_interactionWidgetName = item.InteractionWidgetName ?? string.Empty;
             step.m_markednessWidgets = SwitchUtil.Split2String(item.MarkednessWidgets, '#');
             step.m_effPosition = item.EffPoxition;
-            step.m_maskDepth = item.MaskDepth;
             step.m_explainDepth = item.ExplainDepth;
             step.m_modelName = item.ModelName ?? string.Empty;
             step.m_dialogueId = item.DialogueId;
@@ -75,7 +73,7 @@ public class GuideStepItem
     public void Enter()
     {
         GuideUIMarkednessManager.CreateInstance();
-        GuideUIMarkednessManager.Instance.Mark(m_markednessWidgets, m_effPosition, m_maskDepth);
+        GuideUIMarkednessManager.Instance.Mark(m_markednessWidgets, m_effPosition);
         string dialogue = null;
         if (m_dialogueId > 0 && DialogueConfig.dic.ContainsKey(m_dialogueId))
         {

@@ -100,14 +100,27 @@ public class PoolTool
         {
             return;
         }
-        SpawnPool pool = PoolManager.Pools[poolName];
-        if (pool.IsSpawned(instance))
+        SpawnPool pool = FindPool(poolName);
+        if (pool != null && pool.IsSpawned(instance))
         {
             pool.Despawn(instance);
         }
         else
         {
             UnityEngine.Object.Destroy(instance.gameObject);
+        }
+    }
+
+    // The pool of that name, or null once the battle scene (and its pools) is gone.
+    private static SpawnPool FindPool(string poolName)
+    {
+        try
+        {
+            return PoolManager.Pools[poolName];
+        }
+        catch (KeyNotFoundException)
+        {
+            return null;
         }
     }
 }

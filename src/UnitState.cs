@@ -7,7 +7,6 @@ public class UnitState
 {
     protected Unit m_Owner;
     protected List<AnimationData> m_AnimationDatas;
-    protected bool m_IsPause;
     private UnitStateType m_State;
 
     public UnitState(Unit owner, UnitStateType state)
@@ -31,7 +30,6 @@ public class UnitState
 
     public virtual void Enter(params object[] ps)
     {
-        m_IsPause = false;
     }
 
     public virtual void Exit()
@@ -44,12 +42,10 @@ public class UnitState
 
     public virtual void Pause()
     {
-        m_IsPause = true;
     }
 
     public virtual void Resume()
     {
-        m_IsPause = false;
     }
 
     public virtual void Destroy()

@@ -1,6 +1,9 @@
 // Stand-in for the engine's scene files: builds the objects of each scene the game loads, with the
 // components and the inspector fields the game's code expects, and nothing more. The Player and the
 // tests build scenes through this same code.
+using System.Collections.Generic;
+using System.Reflection;
+using Audio;
 using UnityEngine;
 
 public static class Scenes
@@ -53,6 +56,34 @@ public static class Scenes
         mask.AddComponent<UITexture>();
         FadeEffect fade = mask.AddComponent<FadeEffect>();
         app.AddComponent<GameApp>().m_FadeMask = fade;
+
+        // The sound manager with its channels, as the inspector sets them (it stays across scenes).
+        if (AudioManager.Instance == null)
+        {
+            GameObject sound = new GameObject("AudioManager");
+            sound.SetActive(false);
+            AudioManager manager = sound.AddComponent<AudioManager>();
+            Inspector(manager, "_dontDestroyOnLoad", true);
+            Inspector(manager, "_customVolumes", new List<CustomVolume>
+            {
+                Channel("CHANNEL_SKILL", 16), Channel("CHANNEL_UI", 3), Channel("CHANNEL_BACKGROUND", 1),
+            });
+            sound.SetActive(true);
+        }
+    }
+
+    private static CustomVolume Channel(string name, int size)
+    {
+        CustomVolume channel = new CustomVolume();
+        channel.ChannelName = name;
+        channel.MaxSoundSize = size;
+        return channel;
+    }
+
+    // Sets a serialized field the way the engine's inspector does, private ones included.
+    private static void Inspector(object component, string field, object value)
+    {
+        component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(component, value);
     }
 
     private static GameObject Child(GameObject parent, string name)
