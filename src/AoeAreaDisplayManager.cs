@@ -62,7 +62,7 @@ public class AoeAreaDisplayManager
             }
         }
         m_Halos.Clear();
-        m_Targets.Clear();
+        m_Targets = new List<Unit>();
         m_Circle = null;
         m_CircleTried = false;
         m_SkillOwner = null;
@@ -88,7 +88,7 @@ public class AoeAreaDisplayManager
     // Finds the targets again, gives the new ones a halo and takes the halo from those that left.
     private void Refresh()
     {
-        m_Targets = m_Skill.FindHighLightTarget();
+        m_Targets = new List<Unit>(m_Skill.FindHighLightTarget());
         List<Unit> gone = new List<Unit>();
         foreach (Unit unit in m_Halos.Keys)
         {

@@ -1,6 +1,6 @@
 /*
- * Mediator of the battle statistics screen, opened as the result of a won battle of no special type: module ModulesLibs.BATTLE_STATI, its Lua of the same name; registered before Lua loads
- * (UIManager.InitLoad).
+ * Mediator of the battle statistics screen (the result of a won battle of no special type): module
+ * ModulesLibs.BATTLE_STATI, its Lua of the same name; registered before Lua loads (UIManager.InitLoad).
  */
 using UnityEngine;
 

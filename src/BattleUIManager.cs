@@ -1,4 +1,4 @@
-// The battle HUD, built in code under the battle UI root (BattleApp.m_rootUI, else the scene root):
+// The battle HUD, built in code under the battle UI root (BattleApp.m_rootUI, else "UIRoot"):
 //   BattleUi (panel): Countdown, Combo, Hit (the latest number or marker), Tips, WorldBoss labels and one
 //     Avatar_<position> per hero (labels Name, HP, SP, Tips; a tap fires the hero's active skill, holding it shows
 //     the skill's area);
@@ -68,6 +68,10 @@ public class BattleUIManager
             return;
         }
         Transform parent = BattleApp.Instance != null ? BattleApp.Instance.m_rootUI : null;
+        if (parent == null && GameObject.Find("UIRoot") != null)
+        {
+            parent = GameObject.Find("UIRoot").transform;
+        }
         m_Root = NewChild(parent, "BattleUi");
         m_Root.AddComponent<UIPanel>();
         m_Countdown = NewLabel(m_Root.transform, "Countdown");

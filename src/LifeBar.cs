@@ -1,7 +1,7 @@
 // A unit's life bar in the battle HUD (made by BattleUIManager.CreateLifeBar): a slider holding the unit's HP rate and
-// a label "name cur/max". Whether it shows follows the side's HpBarDisplayModel: Resident always, WhenHurt for a few
-// seconds after the unit loses HP, Never not at all; Show(true) shows it whatever the model (a revive). Hide takes it
-// away until the next Show; Pause holds the WhenHurt timer.
+// a label "name cur/max". While the unit has HP it shows by the side's HpBarDisplayModel: Resident always, WhenHurt
+// for a few seconds after the unit loses HP or after Show(true) (a revive, the end of an active skill), Never not at
+// all. Hide takes it away until the next Show; Pause holds the timer.
 using UnityEngine;
 
 public class LifeBar : MonoBehaviour
@@ -55,8 +55,6 @@ public class LifeBar : MonoBehaviour
         if (force)
         {
             m_ShowTime = HURT_SHOW_TIME;
-            gameObject.SetActive(true);
-            return;
         }
         Apply();
     }
@@ -85,8 +83,9 @@ public class LifeBar : MonoBehaviour
 
     private void Apply()
     {
-        bool living = m_Unit != null && m_Unit.StateComp != null && m_Unit.StateComp.LifeState == UnitLifeState.Living;
-        bool show = !m_Hidden && living && (m_DisplayModel == HpBarDisplayModel.Resident
+        bool hasHp = m_Unit != null && m_Unit.AttributeComp != null && m_Unit.AttributeComp.Prop != null
+            && m_Unit.AttributeComp.Prop.GetRealProp(UnitPropType.CUR_HP) > 0f;
+        bool show = !m_Hidden && hasHp && (m_DisplayModel == HpBarDisplayModel.Resident
             || (m_DisplayModel == HpBarDisplayModel.WhenHurt && m_ShowTime > 0f));
         if (gameObject.activeSelf != show)
         {

@@ -53,6 +53,11 @@ public class LuaDictionary
         return key != null && m_Table.ContainsKey(Normalize(key));
     }
 
+    public bool Remove(object key)
+    {
+        return key != null && m_Table.Remove(Normalize(key));
+    }
+
     public void Clear()
     {
         m_Table.Clear();

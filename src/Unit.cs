@@ -500,17 +500,21 @@ public class Unit:MonoBehaviour {
 	//死亡
 	public void Dead() {
 		Debuger.LogWarning("Dead:" + name);
+		if(m_StateComp.LifeState == UnitLifeState.EdgeDead){
+			m_StateComp.LifeState = UnitLifeState.Dead;
+			BattleApp.Instance.IsLastOne(this);
+		}
 
-		if(m_Killer.Type == UnitType.Hero){
+		if(m_Killer != null && m_Killer.Type == UnitType.Hero){
 			BattleUIManager.Instance.ShowTipsWhenTargetDead(m_Killer);
 		}
 
 		//击杀技能
-		if(m_Killer.Owner != null){
+		if(m_Killer != null && m_Killer.Owner != null){
 			m_Killer.Owner.SkillComp.CheckPassiveTriggerSkill(EnumLibrary.SkillTriggerType.WhenKillSomeOne);
 		}
 
-		m_Statistilcal.Dead(m_Killer);
+		if(m_Killer != null) m_Statistilcal.Dead(m_Killer);
 
 		if(m_AttributeComp.Prop.InitSide == UnitSideType.Left) {
 			//创建提示信息

@@ -4,7 +4,7 @@ using UnityEngine;
 public static class NGUITools
 {
     // The component of type T on go, added if it has none.
-    public static T AddMissingComponent<T>(GameObject go) where T : Component
+    public static T AddMissingComponent<T>(this GameObject go) where T : Component
     {
         T comp = go.GetComponent<T>();
         if (comp == null)
