@@ -88,7 +88,8 @@ public class AoeAreaDisplayManager
     // Finds the targets again, gives the new ones a halo and takes the halo from those that left.
     private void Refresh()
     {
-        m_Targets = new List<Unit>(m_Skill.FindHighLightTarget());
+        List<Unit> found = m_Skill.FindHighLightTarget();
+        m_Targets = found != null ? new List<Unit>(found) : new List<Unit>();
         List<Unit> gone = new List<Unit>();
         foreach (Unit unit in m_Halos.Keys)
         {

@@ -269,7 +269,7 @@ public class BattleUIManager
         switch (BattleApp.BattleModel)
         {
             case BattleType.MAP_STAGE:
-                module = win ? ModulesLibs.MAP_STAGE_WIN : ModulesLibs.MAP_STAGE_LOSE;
+                module = win ? ModulesLibs.NEWSTAGE_WIN : ModulesLibs.MAP_STAGE_LOSE;     // MapStageWinMediator, MapStageLoseMediator
                 break;
             case BattleType.WORLD_BOSS:
                 ReportWorldBoss();
@@ -283,6 +283,9 @@ public class BattleUIManager
                 break;
             case BattleType.LABBER_ARENA:
                 module = win ? ModulesLibs.ARENA_BATTLE_WIN : ModulesLibs.ARENA_BATTLE_LOSE;
+                break;
+            case BattleType.FRIEND:
+                module = win ? ModulesLibs.FRIEND_FIGHT_WIN : ModulesLibs.BATTLE_LOSE;
                 break;
             default:
                 module = win ? ModulesLibs.BATTLE_STATI : ModulesLibs.BATTLE_LOSE;

@@ -100,9 +100,9 @@ public class UnitPropData
         UnitPropType[] values = (UnitPropType[]) System.Enum.GetValues(typeof(UnitPropType));
         foreach(UnitPropType type in values)
         {
-            m_BaseProperties.Add(type, 0);
-            m_ExtraProperties.Add(type, 0);
-            m_TempProperties.Add(type,0);
+            m_BaseProperties[type] = 0;
+            m_ExtraProperties[type] = 0;
+            m_TempProperties[type] = 0;
         }
 
         AttachCommandList = m_CardInfo.AttachCommandList;
