@@ -1,9 +1,9 @@
 /*
  * Parses the static data tables on a thread-pool thread (run by Loom's ThreadPoolScheduler): registers the table
  * names (ProtocolDictionary.InitDictionary), then reads each table's bytes through PacketDataUtils into its
- * GameData field. Tables are keyed by their first int column, except the four whose key is another column
- * (skilleditor by SkillId, wndlayout, global and tripleData by their string id). A table with an unknown name or
- * bad bytes is logged and skipped; the others still load.
+ * GameData field. Tables are keyed by their first int column, except the five whose key is another column
+ * (skilleditor by SkillId, wndlayout, global and tripleData by their string id, operations by row number, since
+ * several rows share an OPId). A table with an unknown name or bad bytes is logged and skipped; the others still load.
  */
 using System;
 using System.Collections;
@@ -67,6 +67,7 @@ public class ExcelParseWorker : IThreadWorkerObject
     }
 
     // Rows whose key is not the first int column; the first row of a key wins, as in AnalysisConfigDataToDic.
+    // An empty key name keys the rows by their number from 1 (operations: several rows share an OPId).
     private static void AddByKey(IList rows, string keyName, object target)
     {
         if (rows == null)
@@ -74,9 +75,11 @@ public class ExcelParseWorker : IThreadWorkerObject
             return;
         }
         Type type = target.GetType();
+        int number = 0;
         foreach (object row in rows)
         {
-            object key = row.GetType().GetProperty(keyName).GetValue(row, null);
+            number++;
+            object key = keyName.Length == 0 ? number : row.GetType().GetProperty(keyName).GetValue(row, null);
             if (key != null && !(bool)type.InvokeMember("ContainsKey", BindingFlags.InvokeMethod, null, target, new object[] { key }))
             {
                 type.InvokeMember("Add", BindingFlags.InvokeMethod, null, target, new object[] { key, row });
@@ -89,6 +92,7 @@ public class ExcelParseWorker : IThreadWorkerObject
         switch (name)
         {
             case "skilleditor": return "SkillId";
+            case "operations": return "";
             case "wndlayout": return "WindowName";
             case "global": return "sid";
             case "tripleData": return "id";

@@ -3,7 +3,8 @@
  * sprites are the UISprites under this object, taken right to left: by x, and where x ties, the
  * later child to the right. PlayRollEffect counts the shown number from 0 up to the value over
  * RollTime seconds, naming each digit sprite after the resource id that resName gives for its digit
- * and hiding the unused leading sprites; an optional label shows the same number as text. Once the
+ * and hiding the sprites UITools.getDigital marks unused (the right-hand ones, as the number is
+ * laid out from the left); an optional label shows the same number as text. Once the
  * value is reached it is kept on show for HoldTime seconds, then the callback gets this object.
  * Playing again restarts the roll; the roll advances only while the object is active.
  */

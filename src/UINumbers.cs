@@ -1,9 +1,10 @@
 /*
  * Shows a number with a fixed row of digit sprites (the main screen's two-digit VIP level). The
- * sprites come in the order UITools.getDigital fills its slots: index 0 is the right-hand (lowest)
- * digit. setValue(value, spriteNameZeroId) names each used slot spriteNameZeroId plus its digit, as
- * the sprites are named by number, and hides the unused leading slots: 14 with 9022 on two slots
- * gives "9026" on the right and "9023" on the left.
+ * sprites come in the order UITools.getDigital fills its slots: index 0 is the right-hand
+ * sprite. setValue(value, spriteNameZeroId) names each used slot spriteNameZeroId plus its digit, as
+ * the sprites are named by number, and hides the slots getDigital marks unused: 14 with 9022 on two
+ * slots gives "9026" on the right and "9023" on the left; 7 shows "9029" on the left and hides the
+ * right-hand slot.
  */
 using UnityEngine;
 
