@@ -40,7 +40,7 @@ public class Leader
 	public int FightValue;          //!< 战斗力
 	public int PreFightVal;			//!< 之前战斗力
 	public string GuildName;				//!< 公会名称
-	public ArrayList FightCardIdList;		//!< 当前战斗中的英雄ID
+	public ArrayList FightCardIdList = new ArrayList();		//!< 当前战斗中的英雄ID
 	/// <summary>
 	/// Holds RoleCardInfo objects rather than ids, and membership tests use ArrayList.Contains, so
 	/// the same object has to be put in and looked up.

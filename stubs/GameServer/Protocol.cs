@@ -50,6 +50,8 @@ namespace GameServer
         private readonly int m_GamePort;
         private readonly string m_ServerName;
         private readonly List<Connection> m_GameClients = new List<Connection>();
+        private readonly List<Connection> m_Clients = new List<Connection>();
+        private readonly List<TcpListener> m_Listeners = new List<TcpListener>();
 
         public Servers(Store store, int gamePort, string serverName)
         {
@@ -63,11 +65,23 @@ namespace GameServer
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
+            lock (m_Listeners)
+            {
+                m_Listeners.Add(listener);
+            }
             Thread t = new Thread(() =>
             {
                 while (true)
                 {
-                    Socket s = listener.AcceptSocket();
+                    Socket s;
+                    try
+                    {
+                        s = listener.AcceptSocket();
+                    }
+                    catch (SocketException)
+                    {
+                        return; // stopped
+                    }
                     Connection c = new Connection(s, game ? "game" : "login");
                     Thread ct = new Thread(() => Serve(c, game));
                     ct.IsBackground = true;
@@ -76,6 +90,26 @@ namespace GameServer
             });
             t.IsBackground = true;
             t.Start();
+        }
+
+        /// <summary>Stops listening and drops every client, as a server going down does.</summary>
+        public void Stop()
+        {
+            lock (m_Listeners)
+            {
+                foreach (TcpListener listener in m_Listeners)
+                {
+                    listener.Stop();
+                }
+                m_Listeners.Clear();
+            }
+            lock (m_Clients)
+            {
+                foreach (Connection c in m_Clients)
+                {
+                    c.Close();
+                }
+            }
         }
 
         public List<Connection> GameClients()
@@ -89,6 +123,10 @@ namespace GameServer
         private void Serve(Connection c, bool game)
         {
             Log.Line(c.Tag + " connected, seed " + c.Seed);
+            lock (m_Clients)
+            {
+                m_Clients.Add(c);
+            }
             if (game)
             {
                 lock (m_GameClients)
@@ -133,6 +171,10 @@ namespace GameServer
             lock (m_GameClients)
             {
                 m_GameClients.Remove(c);
+            }
+            lock (m_Clients)
+            {
+                m_Clients.Remove(c);
             }
             c.Close();
             Log.Line(c.Tag + " closed");

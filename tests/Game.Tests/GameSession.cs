@@ -11,7 +11,7 @@ using Xunit;
 public class GameSession
 {
     public readonly Store Store;
-    public readonly Servers Servers;
+    public Servers Servers { get; private set; }
     public readonly List<string> Screens = new List<string>();
 
     public GameSession()
@@ -23,13 +23,21 @@ public class GameSession
 
         // the ports of Assets/StreamingAssets/res/system_config.txt
         Store = new Store(Path.Combine(temp, "server"));
-        Servers = new Servers(Store, 29002, "Test Server");
-        Servers.Listen(29001, false);
-        Servers.Listen(29002, true);
+        StartServers();
         new UpdateServer(29080, Path.Combine(temp, "update")).Start();
 
         Scenes.StartGame();
         Assert.True(RunUntil(() => ScreenText.Describe().Contains("[panel] zhujiemian_2016"), 60), "the main screen was not reached:\n" + string.Join("\n", Screens));
+    }
+
+    /// <summary>
+    /// The login and game servers (again, after Servers.Stop), keeping their accounts and roles.
+    /// </summary>
+    public void StartServers()
+    {
+        Servers = new Servers(Store, 29002, "Test Server");
+        Servers.Listen(29001, false);
+        Servers.Listen(29002, true);
     }
 
     /// <summary>

@@ -1,0 +1,28 @@
+using UnityEngine;
+using Xunit;
+
+// Losing the connection (GameApp.AtertNetTips) and reconnecting through the alert's button (GameApp.ReConnect).
+[Collection("game")]
+public class NetworkTests
+{
+    private readonly GameSession m_Game;
+
+    public NetworkTests(GameSession game)
+    {
+        m_Game = game;
+    }
+
+    [Fact]
+    public void LosingTheServerShowsTheNetworkAlertWhoseButtonLogsBackInWithTheSavedAccount()
+    {
+        m_Game.Servers.Stop();
+        Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains("[panel] tips_erciqueren"), 30), "no network alert");
+
+        m_Game.StartServers();
+        Assert.True(ScreenText.Touch("Button_Sure"));
+        Assert.True(m_Game.RunUntil(() => GameApp.Instance.State == GameState.Login, 30), "not back at the login");
+        Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains("[panel] zhujiemian_2016") && GameApp.Instance.State == GameState.Lobby, 60),
+            "main screen not reached again:\n" + ScreenText.Describe());
+        Assert.Equal(1, m_Game.Store.AccountCount);
+    }
+}
