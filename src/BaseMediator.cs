@@ -24,6 +24,7 @@ public class BaseMediator
 
     private bool m_IsInitLua;
     private bool m_IsLoading;
+    private bool m_CloseOnLoad;
     private LuaScriptMgr m_LuaState;
 
     public BaseMediator()
@@ -119,6 +120,13 @@ public class BaseMediator
         switch (InfoName)
         {
             case UIManager.SHOW_VIEW:
+                if (m_CloseOnLoad && CPanelManager.Instance.GetPanelImmediately(GetPrefabName()) != null)
+                {
+                    // Closed while it was loading: the loaded panel's own SHOW_VIEW closes it instead.
+                    m_CloseOnLoad = IsLoading = false;
+                    CPanelManager.Instance.HidePanel(GetPrefabName());
+                    return;
+                }
                 if (ViewManager != null && ViewManager.PanelManager != null && ViewManager.PanelManager.mPanelObj != null)
                 {
                     ViewManager.ShowView();
@@ -136,6 +144,7 @@ public class BaseMediator
                     else
                     {
                         // No panel yet, or it was destroyed: (re)load it; once built it sends SHOW_VIEW again.
+                        m_CloseOnLoad = false;
                         if (!IsLoading)
                         {
                             IsLoading = true;
@@ -153,6 +162,7 @@ public class BaseMediator
                 else
                 {
                     CPanelManager.Instance.HidePanel(GetPrefabName());
+                    m_CloseOnLoad = IsLoading;
                 }
                 break;
         }
@@ -209,7 +219,7 @@ public class BaseMediator
     {
         ViewManager = null;
         m_IsInitLua = false;
-        m_IsLoading = false;
+        m_IsLoading = m_CloseOnLoad = false;
         m_LuaState = null;
     }
 }
