@@ -2,6 +2,7 @@
 // the widgets to mark, and the explain text with its place. Enter (from the guideUI Lua) marks the widgets and shows
 // the text; Evaluate tells GuideUIManager whether an action completes the step; Exit clears what Enter showed.
 using System.Collections.Generic;
+using UnityEngine;
 
 public class GuideStepItem
 {
@@ -80,6 +81,19 @@ public class GuideStepItem
             dialogue = DialogueConfig.dic[m_dialogueId].content;
         }
         GuideUIManager.Instance.GuideExplain.Show(m_tips, m_tipsRes, dialogue, m_positionX, m_positionY, m_explainDepth);
+        // The step's widget, if shown, reports its clicks to the guide (no screen's Lua view does it here).
+        GameObject uiRoot = GameObject.Find("UIRoot");
+        GameObject widget = uiRoot != null ? GuideUIMarkednessManager.FindWidget(uiRoot.transform, m_interactionWidgetName) : null;
+        if (widget != null)
+        {
+            UIEventListener.Get(widget).onClick -= OnWidgetClick;
+            UIEventListener.Get(widget).onClick += OnWidgetClick;
+        }
+    }
+
+    private static void OnWidgetClick(GameObject go)
+    {
+        GuideUIManager.Instance.InteractionListener(go.name, InteractionType.Click);
     }
 
     /// <summary>
