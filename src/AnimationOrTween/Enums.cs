@@ -285,6 +285,14 @@ public enum HpBarDisplayModel
 	WhenHurt,
 	Never,
 }
+public interface ICommand
+{
+    object Calculate(int TargetId, params object[] Params);
+
+	void ExcuteCMD(UnitPropData Trigger, List<Unit> Targets, params object[] Params);
+
+	void ClearState(Unit Target);
+}
 public interface ILuaWrap
 {
     void Register();
