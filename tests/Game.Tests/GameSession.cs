@@ -41,6 +41,19 @@ public class GameSession
     }
 
     /// <summary>
+    /// Sends the packet of a server console line ("id type:value ...") to every connected game client.
+    /// </summary>
+    public void Push(string line)
+    {
+        OutPacket packet;
+        Assert.Null(GameServer.Program.Parse(line, out packet));
+        foreach (Connection client in Servers.GameClients())
+        {
+            client.Send(packet);
+        }
+    }
+
+    /// <summary>
     /// Runs frames (with a short real pause for the network and worker threads) until done, for at most that many real seconds.
     /// </summary>
     public bool RunUntil(Func<bool> done, double seconds)

@@ -25,7 +25,7 @@ public class GuideTutorialAudioTests
     public void TheServerOpensTheFirstGuideGroupWhoseMainMenuStepMovesOnWhenItsWidgetIsClicked()
     {
         // packet 42, update type 10: the guide group that opens
-        Push("42 byte:10 int:1");
+        m_Game.Push("42 byte:10 int:1");
         Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains("[panel] GuideExplain | Tips: Tap Adventure"), 10), ScreenText.Describe());
         Assert.Equal("btn_adventure", GameObject.Find("GuideFinger").transform.parent.name);
 
@@ -34,7 +34,7 @@ public class GuideTutorialAudioTests
         Assert.Equal("NewMapStage", GuideUIManager.Instance.m_curStep.m_modelName);
 
         // a group that is not in the table ends the guide
-        Push("42 byte:10 int:0");
+        m_Game.Push("42 byte:10 int:0");
         Assert.True(m_Game.RunUntil(() => !ScreenText.Describe().Contains("GuideExplain"), 10), ScreenText.Describe());
     }
 
@@ -42,7 +42,7 @@ public class GuideTutorialAudioTests
     public void TheFirstStagesTutorialHoldsTheBattleOnEachLineUntilTheTouchItAsksFor()
     {
         // packet 49: the stage battle starts (MapStageMediator, the NewStageItem Lua), on stage 1001
-        Push("49");
+        m_Game.Push("49");
         Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == Scenes.BattleSceneName, 30), "no battle");
 
         // group 1 (the 10 s timing): lines 1 and 2, each until a tap; group 2 (the hero's energy full, also filled by
@@ -77,13 +77,13 @@ public class GuideTutorialAudioTests
         Assert.True(volume > 0f);
 
         // packet 55: particle, the switches (bit 7 sound, bit 8 music), fee, achievements. Music off, sound on:
-        Push("55 int:100 int:128 int:0 int:0");
+        m_Game.Push("55 int:100 int:128 int:0 int:0");
         Assert.True(m_Game.RunUntil(() => Playing("CHANNEL_BACKGROUND") == null, 10), "the music still plays");
         Play(AudioEnum.SoundChannelType.CHANNEL_UI, false);
         Assert.True(m_Game.RunUntil(() => Playing("CHANNEL_UI") != null, 10), "no sound");
 
         // music on: its clip again, at its volume; sound off: the UI sound stops, a skill sound is refused
-        Push("55 int:100 int:256 int:0 int:0");
+        m_Game.Push("55 int:100 int:256 int:0 int:0");
         Assert.True(m_Game.RunUntil(() => Playing("CHANNEL_BACKGROUND") != null, 10), "the music did not come back");
         Assert.Equal("bgm_pve_1", Playing("CHANNEL_BACKGROUND").clip.name);
         Assert.Equal(volume, Playing("CHANNEL_BACKGROUND").volume);
@@ -93,20 +93,10 @@ public class GuideTutorialAudioTests
         Assert.Null(Playing("CHANNEL_SKILL"));
 
         // sound on again
-        Push("55 int:100 int:384 int:0 int:0");
+        m_Game.Push("55 int:100 int:384 int:0 int:0");
         Assert.True(m_Game.RunUntil(() => SystemSettingModel.GetInstance().sound, 10), "the settings did not arrive");
         Play(AudioEnum.SoundChannelType.CHANNEL_SKILL, false);
         Assert.True(m_Game.RunUntil(() => Playing("CHANNEL_SKILL") != null, 10), "no skill sound");
-    }
-
-    private void Push(string line)
-    {
-        OutPacket packet;
-        Assert.Null(GameServer.Program.Parse(line, out packet));
-        foreach (Connection client in m_Game.Servers.GameClients())
-        {
-            client.Send(packet);
-        }
     }
 
     private void RunFrames(int count)

@@ -93,9 +93,9 @@ public class UIScreenTests
         {
             string prefab = ModulesLibs.ModuleToResourceDic[module];
             // show, control info not zipped and empty, business info not zipped: "{}"
-            Push("38 string:" + module + " byte:0 byte:0 short:0 byte:0 short:2 byte:123 byte:125");
+            m_Game.Push("38 string:" + module + " byte:0 byte:0 short:0 byte:0 short:2 byte:123 byte:125");
             Assert.True(m_Game.RunUntil(() => Shown(prefab), 10), module + " not shown:\n" + ScreenText.Describe());
-            Push("38 string:" + module + " byte:1 string:closed");
+            m_Game.Push("38 string:" + module + " byte:1 string:closed");
             Assert.True(m_Game.RunUntil(() => !Shown(prefab), 10), module + " not closed:\n" + ScreenText.Describe());
         }
     }
@@ -104,14 +104,14 @@ public class UIScreenTests
     public void EachAreasPacketsReachItsModel()
     {
         // shop list (type 0: one good, 3 left at 50 each), then one good's stock (type 1)
-        Push("45 byte:0 byte:2 byte:1 int:7001 int:3001 short:3 int:50 byte:1 short:1 string:21:00 int:600 int:20 int:4 int:1 int:900");
-        Push("45 byte:1 byte:2 int:7001 short:2");
+        m_Game.Push("45 byte:0 byte:2 byte:1 int:7001 int:3001 short:3 int:50 byte:1 short:1 string:21:00 int:600 int:20 int:4 int:1 int:900");
+        m_Game.Push("45 byte:1 byte:2 int:7001 short:2");
         // item use counts: the list (type 3), then one more use (type 6)
-        Push("47 byte:3 int:1 int:990001 int:2");
-        Push("47 byte:6 int:990001 int:1");
+        m_Game.Push("47 byte:3 int:1 int:990001 int:2");
+        m_Game.Push("47 byte:6 int:990001 int:1");
         // ladder arena coins (type 3)
-        Push("82 byte:3 int:120");
-        Push("105 string:\"2026-12-01 08:00:00\" int:5 int:9 string:n1 string:d1");
+        m_Game.Push("82 byte:3 int:120");
+        m_Game.Push("105 string:\"2026-12-01 08:00:00\" int:5 int:9 string:n1 string:d1");
         SignInModel signIn = SignInModel.GetInstance();
         Assert.True(m_Game.RunUntil(() => signIn.is_DaySignIn == "d1", 10));
 
@@ -122,16 +122,6 @@ public class UIScreenTests
         Assert.Equal(120, ArenaBattleChooseRivalModel.GetInstance().ArenaCoin);
         Assert.Equal(new DateTime(2026, 12, 1, 8, 0, 0), signIn.newplayerDate);
         Assert.Equal(new object[] { 5, 9, "n1" }, new object[] { signIn.signInCount_new, signIn.signInCount_Day, signIn.is_newSignIn });
-    }
-
-    private void Push(string line)
-    {
-        OutPacket packet;
-        Assert.Null(GameServer.Program.Parse(line, out packet));
-        foreach (Connection client in m_Game.Servers.GameClients())
-        {
-            client.Send(packet);
-        }
     }
 
     // The panel is open: a line of the screen text names it.
