@@ -134,25 +134,6 @@ namespace GameServer
             return v;
         }
 
-        public int Int()
-        {
-            Need(4);
-            int v = (m_Data[m_Pos] << 24) | (m_Data[m_Pos + 1] << 16) | (m_Data[m_Pos + 2] << 8) | m_Data[m_Pos + 3];
-            m_Pos += 4;
-            return v;
-        }
-
-        public long Long()
-        {
-            Need(8);
-            long v = 0;
-            for (int i = 0; i < 8; i++)
-            {
-                v = (v << 8) | m_Data[m_Pos++];
-            }
-            return v;
-        }
-
         /// <summary>The client's writeString: [short n][n UTF-8 bytes], no terminator.</summary>
         public string String()
         {

@@ -30,25 +30,6 @@ namespace UnityEngine
         {
         }
 
-        public T Call<T>(string methodName, params object[] args)
-        {
-            return Nothing<T>(methodName);
-        }
-
-        public void CallStatic(string methodName, params object[] args)
-        {
-        }
-
-        public T CallStatic<T>(string methodName, params object[] args)
-        {
-            return Nothing<T>(methodName);
-        }
-
-        public T Get<T>(string fieldName)
-        {
-            return Nothing<T>(fieldName);
-        }
-
         public T GetStatic<T>(string fieldName)
         {
             return Nothing<T>(fieldName);

@@ -1,7 +1,7 @@
 // Stand-in for the engine's legacy Animation, AnimationState, AnimationClip and the Animator (headless): clips have
 // a name and a length, states keep play state, speed and time. A playing state's time advances with the game clock
 // (Time.time, read when asked; not while its object is inactive); a Once/Default state stops and rewinds at its
-// end, Loop and ClampForever run on. Nothing is posed or drawn.
+// end, Loop and PingPong run on. Nothing is posed or drawn.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -10,17 +10,10 @@ namespace UnityEngine
     public enum AnimationCullingType
     {
         AlwaysAnimate = 0,
-        BasedOnRenderers = 1,
-        BasedOnClipBounds = 2,
-        BasedOnUserBounds = 3
     }
 
     public sealed class AnimationClip : Object
     {
-        public AnimationClip()
-        {
-        }
-
         internal AnimationClip(string name, float length)
         {
             this.name = name;
@@ -82,12 +75,6 @@ namespace UnityEngine
         {
             get { Advance(); return baseTime; }
             set { Advance(); baseTime = value; }
-        }
-
-        public float normalizedTime
-        {
-            get { return length > 0f ? time / length : 0f; }
-            set { time = value * length; }
         }
 
         public float speed
@@ -173,38 +160,6 @@ namespace UnityEngine
             return s != null ? s.clip : null;
         }
 
-        public int GetClipCount()
-        {
-            return States.Count;
-        }
-
-        public bool isPlaying
-        {
-            get
-            {
-                foreach (AnimationState s in States.Values)
-                {
-                    if (s.enabled)
-                    {
-                        return true;
-                    }
-                }
-                return false;
-            }
-        }
-
-        public bool IsPlaying(string name)
-        {
-            AnimationState s = this[name];
-            return s != null && s.enabled;
-        }
-
-        // Plays the default clip; false when there is none.
-        public bool Play()
-        {
-            return clip != null && Play(clip.name);
-        }
-
         // Starts the named state (without rewinding it if it already plays) and stops the others.
         public bool Play(string animation)
         {
@@ -242,17 +197,6 @@ namespace UnityEngine
         public void Stop()
         {
             foreach (AnimationState s in States.Values)
-            {
-                s.enabled = false;
-                s.time = 0f;
-                s.weight = 0f;
-            }
-        }
-
-        public void Stop(string name)
-        {
-            AnimationState s = this[name];
-            if (s != null)
             {
                 s.enabled = false;
                 s.time = 0f;

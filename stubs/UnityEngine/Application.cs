@@ -13,13 +13,11 @@ namespace UnityEngine
         OSXPlayer = 1,
         WindowsPlayer = 2,
         OSXWebPlayer = 3,
-        OSXDashboardPlayer = 4,
         WindowsWebPlayer = 5,
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
         LinuxPlayer = 13,
-        LinuxEditor = 16
     }
 
     public static class Application
@@ -43,8 +41,6 @@ namespace UnityEngine
             }
         }
 
-        public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return true; } }
         public static int targetFrameRate { get; set; }
         public static bool runInBackground { get; set; }
 
@@ -116,18 +112,6 @@ namespace UnityEngine
         {
             Debug.Log("Application.Quit");
             EngineLoop.RequestQuit();
-        }
-
-        public static string loadedLevelName { get { return SceneManager.GetActiveScene().name; } }
-
-        public static void LoadLevel(string name)
-        {
-            SceneManager.LoadScene(name, LoadSceneMode.Single);
-        }
-
-        public static AsyncOperation LoadLevelAsync(string name)
-        {
-            return SceneManager.LoadSceneAsync(name, LoadSceneMode.Single);
         }
 
         public static AsyncOperation LoadLevelAdditiveAsync(string name)

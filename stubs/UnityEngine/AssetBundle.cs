@@ -47,7 +47,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Reflection;
 using System.Text;
 
@@ -119,39 +118,9 @@ namespace UnityEngine
             return bundle;
         }
 
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary)
-        {
-            return Parse("memory", binary);
-        }
-
-        public static AssetBundle CreateFromFile(string path)
-        {
-            if (!File.Exists(path))
-            {
-                Debug.LogError("Unable to open archive file: " + path);
-                return null;
-            }
-            return Parse(Path.GetFileNameWithoutExtension(path), File.ReadAllBytes(path));
-        }
-
         public Object mainAsset
         {
             get { return entries.Count > 0 ? Build(entries[0]) : null; }
-        }
-
-        public bool Contains(string name)
-        {
-            return Find(name, null) != null;
-        }
-
-        public string[] GetAllAssetNames()
-        {
-            List<string> names = new List<string>();
-            foreach (Entry e in entries)
-            {
-                names.Add(e.name);
-            }
-            return names.ToArray();
         }
 
         public Object Load(string name)
@@ -168,11 +137,6 @@ namespace UnityEngine
                 return null;
             }
             return AsType(Build(e), type);
-        }
-
-        public Object[] LoadAll()
-        {
-            return LoadAll(typeof(Object));
         }
 
         public Object[] LoadAll(Type type)

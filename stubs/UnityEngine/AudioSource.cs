@@ -19,7 +19,6 @@ namespace UnityEngine
         }
 
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public float pitch { get; set; }
         public bool playOnAwake { get; set; }
 
@@ -62,12 +61,6 @@ namespace UnityEngine
 
         public bool isPlaying { get { Advance(); return playing && !paused; } }
 
-        public float time
-        {
-            get { Advance(); return baseTime; }
-            set { Advance(); baseTime = value; }
-        }
-
         // Starts the clip from the beginning, or resumes it when paused; without a clip nothing plays.
         public void Play()
         {
@@ -97,12 +90,6 @@ namespace UnityEngine
             Advance();
             paused = playing;
         }
-
-        public void UnPause()
-        {
-            Advance();
-            paused = false;
-        }
     }
 
     public class AudioListener : Behaviour
@@ -114,7 +101,5 @@ namespace UnityEngine
             get { return vol; }
             set { vol = Mathf.Clamp01(value); }
         }
-
-        public static bool pause { get; set; }
     }
 }

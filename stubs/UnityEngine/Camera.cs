@@ -6,9 +6,6 @@ namespace UnityEngine
     public enum CameraClearFlags
     {
         Skybox = 1,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4
     }
 
     public class Camera : Behaviour
@@ -30,7 +27,6 @@ namespace UnityEngine
         public float orthographicSize { get; set; }
         public float nearClipPlane { get; set; }
         public float farClipPlane { get; set; }
-        public float depth { get; set; }
         public int cullingMask { get; set; }
         public CameraClearFlags clearFlags { get; set; }
         public Color backgroundColor { get; set; }
@@ -46,9 +42,6 @@ namespace UnityEngine
                 return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height);
             }
         }
-
-        public int pixelWidth { get { return (int)pixelRect.width; } }
-        public int pixelHeight { get { return (int)pixelRect.height; } }
 
         public float aspect
         {

@@ -6,7 +6,6 @@ namespace UnityEngine
         private bool on = true;
 
         public bool enabled { get { return on; } set { on = value; } }
-        public bool isTrigger { get; set; }
     }
 
     public class BoxCollider : Collider
@@ -16,7 +15,6 @@ namespace UnityEngine
             size = Vector3.one;
         }
 
-        public Vector3 center { get; set; }
         public Vector3 size { get; set; }
     }
 }

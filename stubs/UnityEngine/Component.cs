@@ -16,12 +16,6 @@ namespace UnityEngine
             get { return (object)go != null ? go.GetComponent<Renderer>() : null; }
         }
 
-        public string tag
-        {
-            get { return go.tag; }
-            set { go.tag = value; }
-        }
-
         internal override string GetName()
         {
             return (object)go != null ? go.name : base.GetName();
@@ -37,11 +31,6 @@ namespace UnityEngine
             {
                 base.SetName(value);
             }
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return go.CompareTag(tag);
         }
 
         public T GetComponent<T>()
@@ -72,31 +61,6 @@ namespace UnityEngine
         public Component[] GetComponentsInChildren(Type type)
         {
             return go.GetComponentsInChildren(type);
-        }
-
-        public void SendMessage(string methodName)
-        {
-            go.SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            go.SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            go.SendMessage(methodName, value, options);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            go.BroadcastMessage(methodName, parameter, options);
-        }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            go.SendMessageUpwards(methodName, value, options);
         }
     }
 

@@ -7,8 +7,6 @@ namespace UnityEngine
     {
         private static readonly object sync = new object();
 
-        public static bool isDebugBuild { get { return true; } }
-
         private static void Write(bool error, string prefix, object message)
         {
             string text = prefix + (message == null ? "Null" : message.ToString());
@@ -30,27 +28,12 @@ namespace UnityEngine
             Write(false, "", message);
         }
 
-        public static void Log(object message, Object context)
-        {
-            Write(false, "", message);
-        }
-
         public static void LogWarning(object message)
         {
             Write(true, "Warning: ", message);
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            Write(true, "Warning: ", message);
-        }
-
         public static void LogError(object message)
-        {
-            Write(true, "Error: ", message);
-        }
-
-        public static void LogError(object message, Object context)
         {
             Write(true, "Error: ", message);
         }

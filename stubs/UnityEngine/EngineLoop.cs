@@ -19,7 +19,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> sceneObjects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         private static readonly List<PendingDestroy> pendingDestroys = new List<PendingDestroy>();
-        private static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         private static float fixedAccumulator;
 
         private sealed class PendingDestroy
@@ -28,19 +27,10 @@ namespace UnityEngine
             public float time;
         }
 
-        private sealed class InvokeEntry
-        {
-            public MonoBehaviour owner;
-            public string method;
-            public float time;
-            public float repeat;
-            public bool cancelled;
-        }
-
         // ---- the frame ----
 
         // One frame: Start for new behaviours, FixedUpdate (as many fixed steps as the frame's time holds), Update,
-        // due Invokes, coroutines, LateUpdate, end-of-frame coroutines, then the due Destroys.
+        // coroutines, LateUpdate, end-of-frame coroutines, then the due Destroys.
         public static void Step()
         {
             Time.frames++;
@@ -78,34 +68,11 @@ namespace UnityEngine
             }
 
             SendAll("Update");
-            RunInvokes();
             CoroutineRunner.Resume();
             SendAll("LateUpdate");
             CoroutineRunner.ResumeEndOfFrame();
             RunDestroys();
             Compact();
-        }
-
-        public static void Run(int frames)
-        {
-            for (int i = 0; i < frames; i++)
-            {
-                Step();
-            }
-        }
-
-        // Steps until done() is true (checked before each frame); false if maxFrames passed first.
-        public static bool RunUntil(Func<bool> done, int maxFrames)
-        {
-            for (int i = 0; i < maxFrames; i++)
-            {
-                if (done())
-                {
-                    return true;
-                }
-                Step();
-            }
-            return done();
         }
 
         // Application.Quit: OnApplicationQuit to every behaviour on an active object, then QuitRequested is set.
@@ -123,16 +90,6 @@ namespace UnityEngine
                     Messages.Send(mb, "OnApplicationQuit");
                 }
             }
-        }
-
-        public static void SendApplicationPause(bool paused)
-        {
-            SendToActive("OnApplicationPause", paused);
-        }
-
-        public static void SendApplicationFocus(bool focused)
-        {
-            SendToActive("OnApplicationFocus", focused);
         }
 
         // Destroys every object now (OnDisable/OnDestroy are sent) and clears all loop state and time.
@@ -161,7 +118,6 @@ namespace UnityEngine
             sceneObjects.Clear();
             behaviours.Clear();
             CoroutineRunner.Clear();
-            invokes.Clear();
             pendingDestroys.Clear();
             fixedAccumulator = 0f;
             Time.Reset();
@@ -216,17 +172,6 @@ namespace UnityEngine
                 if (mb.liveEnabled && mb.started && !mb.destroyed)
                 {
                     Messages.Send(mb, message);
-                }
-            }
-        }
-
-        private static void SendToActive(string message, object value)
-        {
-            foreach (MonoBehaviour mb in behaviours.ToArray())
-            {
-                if (!mb.destroyed && mb.awoken && mb.go.activeInHierarchy)
-                {
-                    Messages.Send(mb, message, value);
                 }
             }
         }
@@ -456,7 +401,7 @@ namespace UnityEngine
                 {
                     Messages.Send(mb, "OnDestroy");
                 }
-                Forget(mb);
+                CoroutineRunner.StopAll(mb);
             }
             c.destroyed = true;
             if ((object)c.go != null)
@@ -507,84 +452,12 @@ namespace UnityEngine
                     MonoBehaviour mb = c as MonoBehaviour;
                     if (mb != null)
                     {
-                        Forget(mb);
+                        CoroutineRunner.StopAll(mb);
                     }
                     c.destroyed = true;
                 }
                 g.destroyed = true;
             }
-        }
-
-        private static void Forget(MonoBehaviour mb)
-        {
-            CoroutineRunner.StopAll(mb);
-            CancelInvokes(mb, null);
-        }
-
-        // ---- Invoke ----
-
-        internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
-        {
-            InvokeEntry e = new InvokeEntry();
-            e.owner = owner;
-            e.method = method;
-            e.time = Time.gameTime + (delay > 0f ? delay : 0f);
-            e.repeat = repeat;
-            invokes.Add(e);
-        }
-
-        internal static void CancelInvokes(MonoBehaviour owner, string method)
-        {
-            foreach (InvokeEntry e in invokes)
-            {
-                if (ReferenceEquals(e.owner, owner) && (method == null || e.method == method))
-                {
-                    e.cancelled = true;
-                }
-            }
-            invokes.RemoveAll(e => e.cancelled);
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (InvokeEntry e in invokes)
-            {
-                if (!e.cancelled && ReferenceEquals(e.owner, owner) && (method == null || e.method == method))
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
-        private static void RunInvokes()
-        {
-            foreach (InvokeEntry e in invokes.ToArray())
-            {
-                if (e.cancelled || e.time > Time.gameTime + Time.Epsilon)
-                {
-                    continue;
-                }
-                if (e.owner.destroyed)
-                {
-                    e.cancelled = true;
-                    continue;
-                }
-                if (e.repeat > 0f)
-                {
-                    e.time += e.repeat;
-                }
-                else
-                {
-                    e.cancelled = true;
-                }
-                if (!Messages.SendIfFound(e.owner, e.method))
-                {
-                    Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.method
-                        + " couldn't be called.");
-                }
-            }
-            invokes.RemoveAll(e => e.cancelled);
         }
     }
 
@@ -639,23 +512,6 @@ namespace UnityEngine
         {
             MethodInfo m = Lookup(mb.GetType(), name)[0];
             return m == null ? null : Call(mb, m, null);
-        }
-
-        internal static object Send(MonoBehaviour mb, string name, object value)
-        {
-            MethodInfo m = Find(mb.GetType(), name, true);
-            return m == null ? null : Call(mb, m, value);
-        }
-
-        internal static bool SendIfFound(MonoBehaviour mb, string name)
-        {
-            MethodInfo m = Lookup(mb.GetType(), name)[0];
-            if (m == null)
-            {
-                return false;
-            }
-            Call(mb, m, null);
-            return true;
         }
 
         // SendMessage to every behaviour on g; true if one had the method.

@@ -36,13 +36,7 @@ namespace UnityEngine
             set { queue = value; }
         }
 
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-
-        public bool HasProperty(string propertyName)
-        {
-            return colors.ContainsKey(propertyName) || floats.ContainsKey(propertyName) || textures.ContainsKey(propertyName);
-        }
 
         public void SetColor(string propertyName, Color color)
         {
@@ -58,12 +52,6 @@ namespace UnityEngine
         public void SetFloat(string propertyName, float value)
         {
             floats[propertyName] = value;
-        }
-
-        public float GetFloat(string propertyName)
-        {
-            float f;
-            return floats.TryGetValue(propertyName, out f) ? f : 0f;
         }
 
         public void SetTexture(string propertyName, Texture texture)

@@ -1,6 +1,5 @@
-// Stand-in for the engine's MonoBehaviour (headless): script component with messages, coroutines and invokes,
+// Stand-in for the engine's MonoBehaviour (headless): script component with messages and coroutines,
 // driven by EngineLoop.
-using System;
 using System.Collections;
 using System.Reflection;
 
@@ -42,36 +41,6 @@ namespace UnityEngine
         public void StopAllCoroutines()
         {
             CoroutineRunner.StopAll(this);
-        }
-
-        public void Invoke(string methodName, float time)
-        {
-            EngineLoop.AddInvoke(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            EngineLoop.AddInvoke(this, methodName, time, repeatRate);
-        }
-
-        public void CancelInvoke()
-        {
-            EngineLoop.CancelInvokes(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            EngineLoop.CancelInvokes(this, methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return EngineLoop.IsInvoking(this, null);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return EngineLoop.IsInvoking(this, methodName);
         }
     }
 }

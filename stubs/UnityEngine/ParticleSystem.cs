@@ -1,4 +1,4 @@
-// Stand-in for the engine's ParticleSystem (headless): play/pause/stop state, start size, loop and duration are
+// Stand-in for the engine's ParticleSystem (headless): play/pause state, start size, loop and duration are
 // kept; a playing system's time advances with the game clock (Time.time, read when asked; not while its object is
 // inactive), wrapping when it loops and stopping at the end when it does not. No particle is emitted or drawn.
 namespace UnityEngine
@@ -24,7 +24,6 @@ namespace UnityEngine
         public float startSize { get; set; }
         public float playbackSpeed { get; set; }
         public bool playOnAwake { get; set; }
-        public int particleCount { get { return 0; } }
 
         private void Advance()
         {
@@ -53,10 +52,6 @@ namespace UnityEngine
             get { Advance(); return baseTime; }
             set { Advance(); baseTime = Mathf.Clamp(value, 0f, duration); }
         }
-
-        public bool isPlaying { get { Advance(); return playing && !paused; } }
-        public bool isPaused { get { Advance(); return playing && paused; } }
-        public bool isStopped { get { Advance(); return !playing; } }
 
         private ParticleSystem[] Systems(bool withChildren)
         {
@@ -87,33 +82,12 @@ namespace UnityEngine
             }
         }
 
-        public void Pause()
-        {
-            Pause(true);
-        }
-
         public void Pause(bool withChildren)
         {
             foreach (ParticleSystem ps in Systems(withChildren))
             {
                 ps.Advance();
                 ps.paused = true;
-            }
-        }
-
-        public void Stop()
-        {
-            Stop(true);
-        }
-
-        public void Stop(bool withChildren)
-        {
-            foreach (ParticleSystem ps in Systems(withChildren))
-            {
-                ps.Advance();
-                ps.playing = false;
-                ps.paused = false;
-                ps.baseTime = 0f;
             }
         }
 

@@ -1,6 +1,6 @@
-// Stand-in for the engine's PlayerPrefs (headless): string/int/float values kept in
-// <persistentDataPath>/playerprefs.txt, one "kind<TAB>key<TAB>value" line each (kind s, i or f; \t \n \\ escaped);
-// loaded on first use, written on every Set/Delete and on Save.
+// Stand-in for the engine's PlayerPrefs (headless): string/int values kept in
+// <persistentDataPath>/playerprefs.txt, one "kind<TAB>key<TAB>value" line each (kind s or i; \t \n \\ escaped);
+// loaded on first use, written on every Set.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -37,10 +37,6 @@ namespace UnityEngine
                             if (parts[0] == "i")
                             {
                                 values[key] = int.Parse(val, CultureInfo.InvariantCulture);
-                            }
-                            else if (parts[0] == "f")
-                            {
-                                values[key] = float.Parse(val, CultureInfo.InvariantCulture);
                             }
                             else
                             {
@@ -109,9 +105,8 @@ namespace UnityEngine
             StringBuilder sb = new StringBuilder();
             foreach (KeyValuePair<string, object> kv in Values)
             {
-                string kind = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
-                string val = kv.Value is float ? ((float)kv.Value).ToString("R", CultureInfo.InvariantCulture)
-                    : Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
+                string kind = kv.Value is int ? "i" : "s";
+                string val = Convert.ToString(kv.Value, CultureInfo.InvariantCulture);
                 sb.Append(kind).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(val)).Append('\n');
             }
             File.WriteAllText(FilePath, sb.ToString(), new UTF8Encoding(false));
@@ -127,11 +122,6 @@ namespace UnityEngine
             Set(key, value);
         }
 
-        public static void SetFloat(string key, float value)
-        {
-            Set(key, value);
-        }
-
         public static string GetString(string key)
         {
             return GetString(key, "");
@@ -143,59 +133,10 @@ namespace UnityEngine
             return v ?? defaultValue;
         }
 
-        public static int GetInt(string key)
-        {
-            return GetInt(key, 0);
-        }
-
         public static int GetInt(string key, int defaultValue)
         {
             object v = Get(key);
             return v is int ? (int)v : defaultValue;
-        }
-
-        public static float GetFloat(string key)
-        {
-            return GetFloat(key, 0f);
-        }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            object v = Get(key);
-            return v is float ? (float)v : defaultValue;
-        }
-
-        public static bool HasKey(string key)
-        {
-            return Get(key) != null;
-        }
-
-        public static void DeleteKey(string key)
-        {
-            lock (sync)
-            {
-                if (Values.Remove(key))
-                {
-                    Write();
-                }
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (sync)
-            {
-                Values.Clear();
-                Write();
-            }
-        }
-
-        public static void Save()
-        {
-            lock (sync)
-            {
-                Write();
-            }
         }
     }
 }

@@ -23,64 +23,6 @@ namespace UnityEngine
         public float width { get { return m_Width; } set { m_Width = value; } }
         public float height { get { return m_Height; } set { m_Height = value; } }
 
-        public Vector2 position
-        {
-            get { return new Vector2(m_X, m_Y); }
-            set { m_X = value.x; m_Y = value.y; }
-        }
-
-        public Vector2 size
-        {
-            get { return new Vector2(m_Width, m_Height); }
-            set { m_Width = value.x; m_Height = value.y; }
-        }
-
-        public Vector2 center
-        {
-            get { return new Vector2(m_X + m_Width / 2f, m_Y + m_Height / 2f); }
-            set { m_X = value.x - m_Width / 2f; m_Y = value.y - m_Height / 2f; }
-        }
-
-        // Setting a min/max edge moves that edge only; the opposite edge stays.
-        public float xMin
-        {
-            get { return m_X; }
-            set { float max = xMax; m_X = value; m_Width = max - m_X; }
-        }
-
-        public float yMin
-        {
-            get { return m_Y; }
-            set { float max = yMax; m_Y = value; m_Height = max - m_Y; }
-        }
-
-        public float xMax
-        {
-            get { return m_X + m_Width; }
-            set { m_Width = value - m_X; }
-        }
-
-        public float yMax
-        {
-            get { return m_Y + m_Height; }
-            set { m_Height = value - m_Y; }
-        }
-
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            return Contains(new Vector2(point.x, point.y));
-        }
-
-        public bool Overlaps(Rect other)
-        {
-            return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
-        }
-
         public static bool operator ==(Rect a, Rect b)
         {
             return a.m_X == b.m_X && a.m_Y == b.m_Y && a.m_Width == b.m_Width && a.m_Height == b.m_Height;

@@ -13,8 +13,6 @@ namespace UnityEngine
         private int instanceOwner;
 
         public bool enabled { get { return on; } set { on = value; } }
-        public int sortingOrder { get; set; }
-
         public Material sharedMaterial
         {
             get { return shared; }

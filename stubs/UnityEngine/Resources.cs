@@ -62,24 +62,6 @@ namespace UnityEngine
             return File.Exists(full) ? Fit(LoadFile(full), typeof(T)) as T : null;
         }
 
-        // Forgets the loaded assets that were destroyed.
-        public static AsyncOperation UnloadUnusedAssets()
-        {
-            lock (loaded)
-            {
-                foreach (string key in new List<string>(loaded.Keys))
-                {
-                    if (loaded[key] == null)
-                    {
-                        loaded.Remove(key);
-                    }
-                }
-            }
-            AsyncOperation op = new AsyncOperation();
-            op.Finish();
-            return op;
-        }
-
         private static Object Fit(Object o, Type type)
         {
             if (o == null || type == null || type.IsInstanceOfType(o))

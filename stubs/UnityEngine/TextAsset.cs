@@ -8,16 +8,6 @@ namespace UnityEngine
         private readonly byte[] data;
         private string textCache;
 
-        public TextAsset() : this("")
-        {
-        }
-
-        public TextAsset(string text)
-        {
-            textCache = text ?? "";
-            data = Encoding.UTF8.GetBytes(textCache);
-        }
-
         internal TextAsset(string name, byte[] bytes)
         {
             this.name = name;

@@ -1,16 +1,11 @@
-// Stand-in for the engine's textures (headless): size and a plain pixel array are kept; nothing is drawn.
-// Image files (PNG, JPEG) give their real width and height; their pixels stay blank.
-using System;
-
+// Stand-in for the engine's textures (headless): only the size is kept; nothing is drawn.
+// Image files (PNG, JPEG) give their real width and height.
 namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        ARGB4444 = 2,
         RGB24 = 3,
         RGBA32 = 4,
-        ARGB32 = 5
     }
 
     public class Texture : Object
@@ -24,8 +19,6 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        private Color[] pixels;
-
         public TextureFormat format { get; private set; }
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true)
@@ -37,55 +30,24 @@ namespace UnityEngine
             w = width;
             h = height;
             this.format = format;
-            pixels = new Color[Math.Max(0, width * height)];
-        }
-
-        private void SetPixel(int x, int y, Color color)
-        {
-            if (x >= 0 && y >= 0 && x < w && y < h)
-            {
-                pixels[y * w + x] = color;
-            }
-        }
-
-        public Color[] GetPixels()
-        {
-            return (Color[])pixels.Clone();
-        }
-
-        public void SetPixels(Color[] colors)
-        {
-            if (colors == null || colors.Length != pixels.Length)
-            {
-                throw new ArgumentException("SetPixels: array size does not match the texture");
-            }
-            Array.Copy(colors, pixels, pixels.Length);
         }
 
         internal void Resize(int width, int height)
         {
             w = width;
             h = height;
-            pixels = new Color[Math.Max(0, width * height)];
         }
 
-        // Copies a block of the screen: the headless screen is black.
+        // Copies a block of the screen: the headless screen has no pixels to copy.
         public void ReadPixels(Rect source, int destX, int destY)
         {
-            for (int y = 0; y < (int)source.height; y++)
-            {
-                for (int x = 0; x < (int)source.width; x++)
-                {
-                    SetPixel(destX + x, destY + y, Color.black);
-                }
-            }
         }
 
         public void Apply()
         {
         }
 
-        // Takes the width and height of PNG or JPEG bytes; the pixels stay blank.
+        // Takes the width and height of PNG or JPEG bytes.
         public bool LoadImage(byte[] data)
         {
             int iw, ih;

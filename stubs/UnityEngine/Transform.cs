@@ -192,14 +192,6 @@ namespace UnityEngine
             return false;
         }
 
-        public void DetachChildren()
-        {
-            foreach (Transform child in children.ToArray())
-            {
-                child.SetParent(null, true);
-            }
-        }
-
         // Finds a child by name, or by a path "a/b" through the children (inactive ones too).
         public Transform Find(string name)
         {

@@ -29,7 +29,6 @@ namespace UnityEngine
         }
 
         public string url { get; private set; }
-        public bool isDone { get { return done; } }
         public float progress { get { return done ? 1f : prog; } }
         public override bool keepWaiting { get { return !done; } }
 

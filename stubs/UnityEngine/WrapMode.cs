@@ -8,6 +8,5 @@ namespace UnityEngine
         Clamp = 1,
         Loop = 2,
         PingPong = 4,
-        ClampForever = 8
     }
 }

@@ -15,10 +15,6 @@ public class EventDelegate
         public Object obj;
         public string field;
 
-        public Parameter()
-        {
-        }
-
         public Parameter(Object obj, string field)
         {
             this.obj = obj;

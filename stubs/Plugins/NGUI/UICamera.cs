@@ -1,7 +1,6 @@
 // Stand-in for NGUI's UICamera: holds the current touch and is the entry a touch stand-in calls to
-// click (or drag) an object. Events go to the object by SendMessage (OnPress, OnClick, OnDrag ...)
-// as NGUI delivers them; nothing is delivered to an inactive object, a disabled collider or a
-// disabled UIButton.
+// click an object. Events go to the object by SendMessage (OnPress, OnClick) as NGUI delivers them;
+// nothing is delivered to an inactive object, a disabled collider or a disabled UIButton.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -11,12 +10,9 @@ public class UICamera : MonoBehaviour
         public GameObject current;   // object under the touch
         public GameObject pressed;   // object that received the press
         public GameObject dragged;   // object being dragged
-        public Vector2 pos;
-        public Vector2 delta;
     }
 
     public static MouseOrTouch currentTouch = new MouseOrTouch();
-    public static GameObject hoveredObject;
 
     public static bool CanReceive(GameObject go)
     {
@@ -56,7 +52,6 @@ public class UICamera : MonoBehaviour
         touch.current = go;
         touch.pressed = go;
         currentTouch = touch;
-        hoveredObject = go;
         Notify(go, "OnPress", true);
         GameObject pressed = touch.pressed;
         Notify(pressed, "OnPress", false);
@@ -64,34 +59,6 @@ public class UICamera : MonoBehaviour
         {
             Notify(go, "OnClick", null);
         }
-        return true;
-    }
-
-    // Presses go, drags it by delta and drops it on surface (may be null).
-    public static bool Drag(GameObject go, Vector2 delta, GameObject surface)
-    {
-        if (!CanReceive(go))
-        {
-            return false;
-        }
-        MouseOrTouch touch = new MouseOrTouch();
-        touch.current = go;
-        touch.pressed = go;
-        touch.dragged = go;
-        touch.delta = delta;
-        currentTouch = touch;
-        hoveredObject = go;
-        Notify(go, "OnPress", true);
-        Notify(touch.dragged, "OnDragStart", null);
-        Notify(touch.dragged, "OnDrag", delta);
-        touch.current = surface;
-        hoveredObject = surface;
-        Notify(touch.dragged, "OnDragEnd", null);
-        if (surface != null && surface != touch.dragged)
-        {
-            Notify(surface, "OnDrop", touch.dragged);
-        }
-        Notify(touch.pressed, "OnPress", false);
         return true;
     }
 }

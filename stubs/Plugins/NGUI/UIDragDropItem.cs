@@ -1,6 +1,6 @@
-// Stand-in for NGUI's UIDragDropItem: an object that can be dragged (OnDragStart / OnDrag / OnDragEnd
-// messages from UICamera) and dropped on a surface. The drag moves it; on release it goes back under
-// its parent (mParent). Subclasses hook OnDragDropStart and OnDragDropRelease.
+// Stand-in for NGUI's UIDragDropItem: the base of a draggable item (the typed touch only clicks, so no
+// drag arrives). Subclasses hook OnDragDropStart and OnDragDropRelease; a release puts the item back
+// under its parent (mParent).
 using UnityEngine;
 
 public class UIDragDropItem : MonoBehaviour
@@ -8,16 +8,12 @@ public class UIDragDropItem : MonoBehaviour
     public enum Restriction
     {
         None,
-        Horizontal,
-        Vertical,
-        PressAndHold,
     }
 
     public Restriction restriction = Restriction.None;
 
     protected Transform mTrans;
     protected Transform mParent;
-    private bool mDragging;
 
     protected virtual void Start()
     {
@@ -25,39 +21,6 @@ public class UIDragDropItem : MonoBehaviour
         if (mParent == null)
         {
             mParent = mTrans.parent;
-        }
-    }
-
-    void OnDragStart()
-    {
-        if (!enabled)
-        {
-            return;
-        }
-        if (restriction == Restriction.Horizontal && Mathf.Abs(UICamera.currentTouch.delta.x) < Mathf.Abs(UICamera.currentTouch.delta.y))
-        {
-            return;
-        }
-        if (restriction == Restriction.Vertical && Mathf.Abs(UICamera.currentTouch.delta.y) < Mathf.Abs(UICamera.currentTouch.delta.x))
-        {
-            return;
-        }
-        OnDragDropStart();
-    }
-
-    void OnDrag(Vector2 delta)
-    {
-        if (mDragging)
-        {
-            mTrans.localPosition = mTrans.localPosition + new Vector3(delta.x, delta.y, 0f);
-        }
-    }
-
-    void OnDragEnd()
-    {
-        if (mDragging)
-        {
-            OnDragDropRelease(UICamera.hoveredObject);
         }
     }
 
@@ -71,12 +34,10 @@ public class UIDragDropItem : MonoBehaviour
         {
             mParent = mTrans.parent;
         }
-        mDragging = true;
     }
 
     protected virtual void OnDragDropRelease(GameObject surface)
     {
-        mDragging = false;
         if (mTrans != null && mParent != null && mTrans.parent != mParent)
         {
             mTrans.parent = mParent;

@@ -13,12 +13,6 @@ public class UILabel : UIWidget
         set { mText = value ?? ""; }
     }
 
-    public int fontSize
-    {
-        get { return mFontSize; }
-        set { mFontSize = value; }
-    }
-
     // Each character is as wide as the font size is high; colour markup like [ff0000] and [-] takes
     // no room; a line is one font size high.
     public Vector2 printedSize

@@ -1,6 +1,5 @@
 // Stand-in for PathologicalGames' SpawnPool (headless): a component that instantiates real copies of a prefab, keeps
 // despawned copies (deactivated, parked under the pool's own transform) and hands them out again on the next Spawn.
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -19,11 +18,6 @@ namespace PathologicalGames
 
         private readonly Dictionary<Transform, PrefabPool> prefabPools = new Dictionary<Transform, PrefabPool>();
         private readonly Dictionary<Transform, PrefabPool> owners = new Dictionary<Transform, PrefabPool>();
-
-        public Transform group
-        {
-            get { return transform; }
-        }
 
         void Awake()
         {
@@ -47,11 +41,6 @@ namespace PathologicalGames
         public Transform Spawn(Transform prefab, Transform parent)
         {
             return Spawn(prefab, prefab.position, prefab.rotation, parent);
-        }
-
-        public Transform Spawn(Transform prefab, Vector3 position, Quaternion rotation)
-        {
-            return Spawn(prefab, position, rotation, transform);
         }
 
         public Transform Spawn(Transform prefab, Vector3 position, Quaternion rotation, Transform parent)
@@ -103,20 +92,6 @@ namespace PathologicalGames
             instance.gameObject.SetActive(false);
             instance.parent = transform;
             pp.despawned.Add(instance);
-        }
-
-        public void Despawn(Transform instance, float seconds)
-        {
-            StartCoroutine(DespawnAfter(instance, seconds));
-        }
-
-        private IEnumerator DespawnAfter(Transform instance, float seconds)
-        {
-            yield return new WaitForSeconds(seconds);
-            if (IsSpawned(instance))
-            {
-                Despawn(instance);
-            }
         }
 
         public void DespawnAll()

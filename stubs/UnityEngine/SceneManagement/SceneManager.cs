@@ -21,7 +21,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public string name { get { return sceneName ?? ""; } }
-        public bool IsValid() { return !string.IsNullOrEmpty(sceneName); }
     }
 
     public static class SceneManager
@@ -53,11 +52,6 @@ namespace UnityEngine.SceneManagement
             {
                 sceneBuilder(sceneName);
             }
-        }
-
-        public static AsyncOperation LoadSceneAsync(string sceneName)
-        {
-            return LoadSceneAsync(sceneName, LoadSceneMode.Single);
         }
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
