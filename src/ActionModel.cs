@@ -4,19 +4,16 @@ using UnityEngine;
 // The base of the AI models a unit runs (UnitAiComponent holds one; EnumLibrary.ActionModel names them). A model
 // says whether a skill may start, whom the unit walks to when no skill starts, and which of a skill's candidate
 // targets it takes. The base behaves like the default model: any skill, every candidate, walk to the nearest enemy.
-// The constants repeat the ten EnumLibrary.ActionModel values under the same names, so that files importing
-// EnumLibrary can still write ActionModel.X (the global class wins the name lookup there).
+// The constants repeat the EnumLibrary.ActionModel values the commands name, so that files importing EnumLibrary
+// can write ActionModel.X (the global class wins the name lookup there).
 public class ActionModel
 {
-    public const EnumLibrary.ActionModel PATHING_MODEL = EnumLibrary.ActionModel.PATHING_MODEL;
-    public const EnumLibrary.ActionModel MOVE_FORWARD_MODEL = EnumLibrary.ActionModel.MOVE_FORWARD_MODEL;
     public const EnumLibrary.ActionModel ATTACK_NEAREST_MODEL = EnumLibrary.ActionModel.ATTACK_NEAREST_MODEL;
     public const EnumLibrary.ActionModel LOCK_ATTACK_MODEL = EnumLibrary.ActionModel.LOCK_ATTACK_MODEL;
     public const EnumLibrary.ActionModel DASH_MODEL = EnumLibrary.ActionModel.DASH_MODEL;
     public const EnumLibrary.ActionModel LINE_PEG_TOP_MODEL = EnumLibrary.ActionModel.LINE_PEG_TOP_MODEL;
     public const EnumLibrary.ActionModel WHIRL_PEG_TOP_MODEL = EnumLibrary.ActionModel.WHIRL_PEG_TOP_MODEL;
     public const EnumLibrary.ActionModel RUSH_MODEL = EnumLibrary.ActionModel.RUSH_MODEL;
-    public const EnumLibrary.ActionModel FEAR_MODEL = EnumLibrary.ActionModel.FEAR_MODEL;
     public const EnumLibrary.ActionModel BE_SNEER_MODEL = EnumLibrary.ActionModel.BE_SNEER_MODEL;
 
     protected Unit m_Owner;

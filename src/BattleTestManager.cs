@@ -1,16 +1,13 @@
 // The debug panel of a battle (GameApp.IsDebugModel only), under the battle UI root: a button per hero that fires its
-// active skill, an auto-battle switch, and the battle log (AddBattleLog keeps the last MAX_LOG lines; the label shows
-// the newest). Update marks each hero's button with its skill's readiness and hides the buttons of the fallen.
+// active skill, an auto-battle switch, and the battle log (AddBattleLog logs each line and shows the newest on the
+// label). Update marks each hero's button with its skill's readiness and hides the buttons of the fallen.
 using System.Collections.Generic;
 using UnityEngine;
 
 public class BattleTestManager
 {
-    private const int MAX_LOG = 200;
-
     private GameObject m_Panel;
     private UILabel m_LogLabel;
-    private List<string> m_Logs = new List<string>();
     private Dictionary<Unit, GameObject> m_SkillButtons = new Dictionary<Unit, GameObject>();
 
     public BattleTestManager(Transform root)
@@ -18,11 +15,6 @@ public class BattleTestManager
         m_Panel = BattleUIManager.NewChild(root, "BattleTest");
         m_Panel.AddComponent<UIPanel>();
         m_LogLabel = BattleUIManager.NewLabel(m_Panel.transform, "Log");
-    }
-
-    public List<string> Logs
-    {
-        get { return m_Logs; }
     }
 
     public void InitSkillButton()
@@ -61,11 +53,6 @@ public class BattleTestManager
     public void AddBattleLog(string content, BattleLogType type)
     {
         string line = "[" + type + "] " + content;
-        m_Logs.Add(line);
-        if (m_Logs.Count > MAX_LOG)
-        {
-            m_Logs.RemoveAt(0);
-        }
         Debuger.Log(line);
         if (m_LogLabel != null)
         {

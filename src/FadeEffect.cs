@@ -18,11 +18,6 @@ public class FadeEffect : MonoBehaviour
     private bool m_IsFading;
     private FadeCallBack m_OnFinish;
 
-    public bool IsFading
-    {
-        get { return m_IsFading; }
-    }
-
     public void Start(Color Target, float Seconds, FadeCallBack OnFinish)
     {
         m_From = MaskColor;

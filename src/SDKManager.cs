@@ -1,9 +1,9 @@
 /*
- * Stand-in for the native SDK side of the game (channel sign-in, billing, device info, game-event reports):
- * on this desktop there is no SDK, so IsSDK stays false and the game takes its own login path. Native sign-in
- * and billing are not rebuilt. What the SDK would answer comes back the way a native answer does: as a message
- * to the receiver object named in InitSDK ("GameComponents", whose GameApp hands it to the *Callback methods
- * here). Device info is the machine's id; a payment is always answered as not paid.
+ * The game's side of the native SDK (channel sign-in, billing, device info, game-event reports): on this
+ * desktop there is no SDK, so IsSDK stays false and the game takes its own login path. What the SDK would
+ * answer comes back the way a native answer does: as a message to the receiver object named in InitSDK
+ * ("GameComponents", whose GameApp hands it to the *Callback methods here). Device info is the machine's id; a
+ * payment is always answered as not paid.
  */
 using UnityEngine;
 
@@ -20,7 +20,6 @@ public class SDKManager
     public ChannelID ChannelId = ChannelID.DEBUG;
     public string LoginInfo = string.Empty; // the SDK's sign-in answer, sent to the login server
     public string DeviceInfo = string.Empty;
-    public string LastPayResult = string.Empty;
 
     private string m_ReceiverName = DEFAULT_RECEIVER;
 
@@ -198,7 +197,6 @@ public class SDKManager
 
     private void OnPay(string msg)
     {
-        LastPayResult = msg ?? string.Empty;
-        Debuger.LogWarning("SDKManager: payment not made (" + LastPayResult + ")");
+        Debuger.LogWarning("SDKManager: payment not made (" + msg + ")");
     }
 }

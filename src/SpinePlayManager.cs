@@ -31,11 +31,6 @@ public class SpinePlayManager : MonoBehaviour
     private float m_PassTime;
     private bool m_IsPlaying;
 
-    public bool IsPlaying
-    {
-        get { return m_IsPlaying; }
-    }
-
     void Awake()
     {
         Instance = this;
