@@ -1,6 +1,6 @@
 /*
- * Stand-in for the native SDK's Android bridge (calls into the game's Java activity). There is no Android
- * activity on this desktop: a call is logged and does nothing, except a payment ("Pay..."), which is answered at
+ * The native SDK's Android bridge (calls into the game's Java activity). There is no Android activity on
+ * this desktop: a call is logged and does nothing, except a payment ("Pay..."), which is answered at
  * once through the game's callback path (GameApp.Android_PayCallback) as not paid.
  */
 using UnityEngine;

@@ -1,6 +1,5 @@
-// Namespaces that game files import with `using` but from which they use nothing (the libraries behind them are not
-// part of this project). An empty declaration is enough for each `using` to compile; a dotted name also declares its
-// parent (PureMVC, cambrian, Stage, policy).
+// Namespaces that game files import with `using` but from which they use nothing. An empty declaration is enough
+// for each `using` to compile; a dotted name also declares its parent (PureMVC, cambrian, Stage, policy).
 namespace cambrian.Net { }
 namespace cambrian.tools { }
 namespace cambrian.ctr { }
@@ -31,6 +30,5 @@ namespace DataStructLib { }
 namespace CatLib { }
 namespace KKUnityExtend { }
 namespace Vectrosity { }
-// SharpZipLib 0.86's checksum namespace; the referenced 1.x package calls it ICSharpCode.SharpZipLib.Checksum.
-// UpgradeComponent.cs imports the old name and uses nothing from it.
+// UpgradeComponent.cs imports this checksum namespace and uses nothing from it.
 namespace ICSharpCode.SharpZipLib.Checksums { }

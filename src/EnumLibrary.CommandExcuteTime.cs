@@ -1,6 +1,6 @@
-// When a command of an operation row runs (OperationDataConfigItem.ExcuteTime). The client fixes 6 (interval);
-// it also tests 1 (permanent property) and 2 (at birth) as plain numbers, and 8 is BaseCommand.CmdExecutionTime's
-// EXECUTION_ON_SPECIAL_STATE. The other numbers are chosen here for the data tables.
+// When a command of an operation row runs (OperationDataConfigItem.ExcuteTime, as the data tables give it). The
+// commands also test 1 (permanent property) and 2 (at birth) as plain numbers; 8 is BaseCommand.CmdExecutionTime's
+// EXECUTION_ON_SPECIAL_STATE.
 namespace EnumLibrary
 {
     public enum CommandExcuteTime

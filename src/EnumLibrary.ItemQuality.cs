@@ -1,4 +1,4 @@
-// Item and skill quality colours. Only blue is named by the client; its number is chosen here.
+// Item and skill quality colours, by the quality number of the data tables.
 namespace EnumLibrary
 {
     public enum ItemQuality

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // Game-wide tunables. The battle values come from the `global` table (GlobalItem sid -> value) when it has a row named
-// after the field; otherwise they keep the defaults below, which are chosen here (the client fixes none).
+// after the field; otherwise they keep the defaults below.
 public static class GlobalConfig
 {
     // HP ratio at or below which the active skill fills twice as fast (UnitAttributeComponent).

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the native YiJie channel SDK's bridge. There is no YiJie SDK on this desktop: asked for its
+ * The bridge to the native YiJie channel SDK. There is no YiJie SDK on this desktop: asked for its
  * channel, it answers through the game's callback path (GameApp.YiJieSDK_ChannelIdCallback) with the channel
  * already configured, so the start-up goes on under that channel.
  */

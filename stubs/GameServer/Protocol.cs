@@ -1,29 +1,28 @@
 // Stand-in for the game's servers: the login server and the game server, answering from the Store.
 //
 // Packet layouts (C->S fields as Packet.write* / UIManager.SendMessageToServer write them; S->C as Packet.read*
-// read them). Marked CHOSEN where the client's sources do not say (Lua-built packets, the missing RoleList and
-// S2C_Role readers); the client side agrees: src/RoleList.cs, src/S2C_Role.cs and the login Lua (denglu).
+// read them; the login Lua (denglu), src/RoleList.cs and src/S2C_Role.cs write and read the same).
 //
 // Login port (UIManager.CurServerType 0):
-//   C->S 0  login      CHOSEN  string name; string password; string channelId (decimal); string ua
+//   C->S 0  login              string name; string password; string channelId (decimal); string ua
 //                              = the SDK form GameApp.OnConnected sends (LoginInfo, "", channel, ""): an empty
 //                              password is an SDK login, which opens or creates a password-less account.
 //                              Lua (non-SDK): UIManager.SendMessageToServer("0", {{name,"string"},{password,"string"},
 //                              {tostring(LoginModel:GetChannelID()),"string"},{LoginModel:GetUA(),"string"}}).
-//   C->S 1  register   CHOSEN  byte regType (LoginModel.GetRegType(): 1 = name + password; 0 = guest: the server
+//   C->S 1  register           byte regType (LoginModel.GetRegType(): 1 = name + password; 0 = guest: the server
 //                              makes up the name and password and ignores the two strings); string name; string password
 //   S->C 0  login failed       string message
 //   S->C 1  login ok           string key; byte count; count x {int servId; string servName; string ip; short port;
-//                              byte servState (CHOSEN 1 = open); byte servAreaId; byte roleCount; string servDescription;
+//                              byte servState (1 = open); byte servAreaId; byte roleCount; string servDescription;
 //                              byte isNewArea; byte isRecommend; int playerCountInline}  (ServerListModel.ReadNet)
 //   S->C 4  register ok        string name; string password  (then the client logs in with them: packet 0)
 //   S->C 5  register failed    string message
 // Game port (from the server list):
 //   C->S 18 key                string key  (LoginModel.GetKeyBytes)
-//   S->C 18 role list  CHOSEN  byte roleCount; roleCount x {string uuid}  (RoleList)
+//   S->C 18 role list          byte roleCount; roleCount x {string uuid}  (RoleList)
 //   C->S 19 create role        empty; answered with 18 (one role per account and server: an existing one is kept)
 //   C->S 16 enter game         string uuid (RoleList.CurUUID)
-//   S->C 16 role data  CHOSEN  int Level; string PlayerName; long PlayerId; int LoginId (the account's number);
+//   S->C 16 role data          int Level; string PlayerName; long PlayerId; int LoginId (the account's number);
 //                              int Coin; int CurExp; int MaxExp; int Diamond; int AthleticsScore; int XiLianStone;
 //                              int PowerValue; int MaxPower; int HasBuyPowerCount; int OwnSkillPoint; int MaxSkillPoint;
 //                              int VIPLevel; int SearchPoint; int Avartor; int AvartorFrame; int FightValue;

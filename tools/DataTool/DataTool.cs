@@ -1,7 +1,8 @@
 // DataTool: turns the readable table sources (Assets/DataSource/*.tsv) into the data bundle that GameDataLoader
 // reads (Assets/StreamingAssets/res/config/gamedata.assetbundle): one "@text <table> base64" block per table, in the
-// engine stand-in's text bundle form, each holding the table in the layout PacketDataUtils reads
-// (Int32 row count, then each row's columns in order; see shared notes data.md 1.2).
+// engine stand-in's text bundle form, each holding the table in the layout PacketDataUtils reads with a
+// BinaryReader (little-endian): Int32 row count, then each row's columns in order; a string is its 7-bit encoded
+// UTF-8 length then the bytes, a list an Int32 count then its rows.
 //
 // Usage, from the repository root:
 //     dotnet run --project tools/DataTool [-- <source folder> <bundle file>]
