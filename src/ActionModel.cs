@@ -1,11 +1,13 @@
+/*
+ * The base of the AI models a unit runs (UnitAiComponent holds one; EnumLibrary.ActionModel names them). A model
+ * says whether a skill may start, whom the unit walks to when no skill starts, and which of a skill's candidate
+ * targets it takes. The base behaves like the default model: any skill, every candidate, walk to the nearest enemy.
+ * The constants repeat the EnumLibrary.ActionModel values the commands name, so that files importing EnumLibrary
+ * can write ActionModel.X (the global class wins the name lookup there).
+ */
 using System.Collections.Generic;
 using UnityEngine;
 
-// The base of the AI models a unit runs (UnitAiComponent holds one; EnumLibrary.ActionModel names them). A model
-// says whether a skill may start, whom the unit walks to when no skill starts, and which of a skill's candidate
-// targets it takes. The base behaves like the default model: any skill, every candidate, walk to the nearest enemy.
-// The constants repeat the EnumLibrary.ActionModel values the commands name, so that files importing EnumLibrary
-// can write ActionModel.X (the global class wins the name lookup there).
 public class ActionModel
 {
     public const EnumLibrary.ActionModel ATTACK_NEAREST_MODEL = EnumLibrary.ActionModel.ATTACK_NEAREST_MODEL;

@@ -1,8 +1,10 @@
+/*
+ * The clip lists of the unit states (AnimationDataEnum → clips with their life time). GetData hands out a new list
+ * each time, since a state destroys its own list. A life time of 0 plays the clip once; the states that end on an
+ * outside event (idle, move, airborne, knocked back) hold their looping clip until then.
+ */
 using System.Collections.Generic;
 
-// The clip lists of the unit states (AnimationDataEnum → clips with their life time). GetData hands out a new list
-// each time, since a state destroys its own list. A life time of 0 plays the clip once; the states that end on an
-// outside event (idle, move, airborne, knocked back) hold their looping clip until then.
 public class AnimationDataManager
 {
     private const float Hold = 100000f;

@@ -1,6 +1,8 @@
-// Shows where a hero's active skill will land while its avatar is held: a circle (general effect EFFECT_CIRCLE_BIG,
-// scaled to the skill's AOE area) on the first target and a foot halo under every target (enemy or friend halo);
-// UpdateX keeps them on the targets as they move. Hide returns every object to the pool.
+/*
+ * Shows where a hero's active skill will land while its avatar is held: a circle (general effect EFFECT_CIRCLE_BIG,
+ * scaled to the skill's AOE area) on the first target and a foot halo under every target (enemy or friend halo);
+ * UpdateX keeps them on the targets as they move. Hide returns every object to the pool.
+ */
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -38,7 +38,10 @@ public class BaseCommand : ICommand
     private List<BaseCommand> ConditionsTriggerList = new List<BaseCommand>();
     //当前操作的索引值
     public int CommandIndex = 0;
-    public enum CmdExecutionTime { EXECUTION_ON_SPECIAL_STATE = 8 }    // ExcuteTime code: run on entering a state
+    public enum CmdExecutionTime
+    {
+        EXECUTION_ON_SPECIAL_STATE = 8,     // ExcuteTime code: run on entering a state
+    }
 
     public delegate void HurtInfoBroatcast(List<HurtInfo> info);
     public static event HurtInfoBroatcast GameHurtInfoBroatCast;

@@ -1,13 +1,15 @@
+/*
+ * A skill of a unit: its config, its skill-editor row (clips, effects, bullets), its cooldown and trigger count, the
+ * rules that pick the units it may start on (skill selector) and the units its commands hit (command selector).
+ * Executing it plays its clips (SkillEditorProtocol.AnimationData, built by ConfigFiles); at each event time of a
+ * step it shows the step's effects and, in the last step at the time of each bullet, runs its commands on the
+ * command targets ("hits"; a skill without bullets hits once, at the first event time of its last step or, lacking
+ * one, when its clips end).
+ */
 using System.Collections.Generic;
 using UnityEngine;
 using EnumLibrary;
 
-// A skill of a unit: its config, its skill-editor row (clips, effects, bullets), its cooldown and trigger count, the
-// rules that pick the units it may start on (skill selector) and the units its commands hit (command selector).
-// Executing it plays its clips (SkillEditorProtocol.AnimationData, built by ConfigFiles); at each event time of a
-// step it shows the step's effects and, in the last step at the time of each bullet, runs its commands on the
-// command targets ("hits"; a skill without bullets hits once, at the first event time of its last step or, lacking
-// one, when its clips end).
 public class BaseSkill
 {
     protected Unit m_Owner;

@@ -1,10 +1,12 @@
-// Decides how a battle ends and calls BattleApp.Win or Fail. Every removed unit ("dead" event) and every countdown tick
-// re-checks: all enemies down -> Win, all heroes down -> Fail, time up -> Fail (world boss: Win, the fight simply
-// ends). A stage's pass condition (AddCondition) adds its own rule:
-//   1 kill all within iParams[0] seconds (it sets the countdown), 5 win once monster iParams[0] is killed,
-//   6 hero card iParams[0] must survive, 7 skill iParams[0] must have been released iParams[1] times,
-//   8 monster iParams[0] must fall last, 9 the heroes may be hit at most iParams[0] times,
-//   10 at most iParams[0] heroes may die; 0, 2, 3, 4 are line-up rules with nothing to check in battle.
+/*
+ * Decides how a battle ends and calls BattleApp.Win or Fail. Every removed unit ("dead" event) and every countdown tick
+ * re-checks: all enemies down -> Win, all heroes down -> Fail, time up -> Fail (world boss: Win, the fight simply
+ * ends). A stage's pass condition (AddCondition) adds its own rule:
+ *   1 kill all within iParams[0] seconds (it sets the countdown), 5 win once monster iParams[0] is killed,
+ *   6 hero card iParams[0] must survive, 7 skill iParams[0] must have been released iParams[1] times,
+ *   8 monster iParams[0] must fall last, 9 the heroes may be hit at most iParams[0] times,
+ *   10 at most iParams[0] heroes may die; 0, 2, 3, 4 are line-up rules with nothing to check in battle.
+ */
 using System.Collections.Generic;
 
 public class BattleConditionManager

@@ -1,5 +1,7 @@
-// Battle kinds that BattlePreLoadManager switches BattleApp.BattleModel on (an int), so a class of int constants:
-// each is the BattleType number of that kind of battle.
+/*
+ * Battle kinds that BattlePreLoadManager switches BattleApp.BattleModel on (an int), so a class of int constants:
+ * each is the BattleType number of that kind of battle.
+ */
 public class BattleModel
 {
     public const int Guide = BattleType.TEST;                   // 0

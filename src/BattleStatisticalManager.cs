@@ -1,5 +1,7 @@
-// The battle's statistics: one StatisticalData per unit uid, made on first request (side and card taken from the
-// unit's data in UnitManager), summed from the damage, kill and healing reports of the units.
+/*
+ * The battle's statistics: one StatisticalData per unit uid, made on first request (side and card taken from the
+ * unit's data in UnitManager), summed from the damage, kill and healing reports of the units.
+ */
 using System.Collections.Generic;
 
 public class BattleStatisticalManager

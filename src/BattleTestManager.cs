@@ -1,6 +1,8 @@
-// The debug panel of a battle (GameApp.IsDebugModel only), under the battle UI root: a button per hero that fires its
-// active skill, an auto-battle switch, and the battle log (AddBattleLog logs each line and shows the newest on the
-// label). Update marks each hero's button with its skill's readiness and hides the buttons of the fallen.
+/*
+ * The debug panel of a battle (GameApp.IsDebugModel only), under the battle UI root: a button per hero that fires its
+ * active skill, an auto-battle switch, and the battle log (AddBattleLog logs each line and shows the newest on the
+ * label). Update marks each hero's button with its skill's readiness and hides the buttons of the fallen.
+ */
 using System.Collections.Generic;
 using UnityEngine;
 

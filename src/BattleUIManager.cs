@@ -1,10 +1,12 @@
-// The battle HUD, built in code under the battle UI root (BattleApp.m_rootUI, else "UIRoot"):
-//   BattleUi (panel): Countdown, Combo, Hit (the latest number or marker), Tips, WorldBoss labels and one
-//     Avatar_<position> per hero (labels Name, HP, SP, Tips; a tap fires the hero's active skill, holding it shows
-//     the skill's area);
-//   BattleBars (panel): the units' LifeBar and SkillProgressBar objects.
-// ShowBattleResult opens the result screen of the battle's type (BattleApp.BattleModel); for the world boss it first
-// reports the damage and the heroes to the server.
+/*
+ * The battle HUD, built in code under the battle UI root (BattleApp.m_rootUI, else "UIRoot"):
+ *   BattleUi (panel): Countdown, Combo, Hit (the latest number or marker), Tips, WorldBoss labels and one
+ *     Avatar_<position> per hero (labels Name, HP, SP, Tips; a tap fires the hero's active skill, holding it shows
+ *     the skill's area);
+ *   BattleBars (panel): the units' LifeBar and SkillProgressBar objects.
+ * ShowBattleResult opens the result screen of the battle's type (BattleApp.BattleModel); for the world boss it first
+ * reports the damage and the heroes to the server.
+ */
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,7 +1,9 @@
+/*
+ * Taunted (Enter(taunter, time)): for the time, harmful skills take only the taunter (SingleSelector picks it too)
+ * and the unit walks to it; then, or when the taunter is dead, the unit goes back to its own model.
+ */
 using System.Collections.Generic;
 
-// Taunted (Enter(taunter, time)): for the time, harmful skills take only the taunter (SingleSelector picks it too)
-// and the unit walks to it; then, or when the taunter is dead, the unit goes back to its own model.
 public class BeSneerModel : ActionModel
 {
     private Unit m_Target;

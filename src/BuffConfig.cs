@@ -1,9 +1,11 @@
+/*
+ * One row of the buffs table (BuffInfoItem) as the battle uses it: typed columns, the '#'-separated lists as int
+ * lists, the Ext column as key/value pairs ("hex" = the model a hex buff turns its owner into), and two flags
+ * derived from the buff's states.
+ */
 using System.Collections.Generic;
 using EnumLibrary;
 
-// One row of the buffs table (BuffInfoItem) as the battle uses it: typed columns, the '#'-separated lists as int
-// lists, the Ext column as key/value pairs ("hex" = the model a hex buff turns its owner into), and two flags
-// derived from the buff's states.
 public class BuffConfig
 {
     public static Dictionary<int, BuffConfig> dic = new Dictionary<int, BuffConfig>();

@@ -1,11 +1,13 @@
+/*
+ * Builds commands from the operations table. One operation id (OPId) names one or more rows; each row names a
+ * command id (ExcuteCMDId), and the command table gives the class that runs it (ExcuteClass), made by reflection
+ * over the game assembly. Each command gets its own copy of its row, because the command rewrites its parameters.
+ */
 using System;
 using System.Collections.Generic;
 using EnumLibrary;
 using UnityEngine;
 
-// Builds commands from the operations table. One operation id (OPId) names one or more rows; each row names a
-// command id (ExcuteCMDId), and the command table gives the class that runs it (ExcuteClass), made by reflection
-// over the game assembly. Each command gets its own copy of its row, because the command rewrites its parameters.
 public class CommandLibrary
 {
     private static CommandLibrary m_Instance;

@@ -1,10 +1,12 @@
+/*
+ * Runs once the static data tables are parsed (GameApp.LoadExcelData): builds the configs derived from them
+ * (tutorial steps and dialogues, global values, skills, buffs, units, target selectors, the command index) and
+ * fills the skill-editor fields that are not table columns. A config that fails is logged; the others still load.
+ */
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-// Runs once the static data tables are parsed (GameApp.LoadExcelData): builds the configs derived from them
-// (tutorial steps and dialogues, global values, skills, buffs, units, target selectors, the command index) and
-// fills the skill-editor fields that are not table columns. A config that fails is logged; the others still load.
 public static class ConfigFiles
 {
     public static void Load()

@@ -1,8 +1,10 @@
+/*
+ * Dashing to a unit (Enter(speed, target), CommandDash): the unit flies straight at it at the speed (three times its
+ * walking speed when none is given) until it touches it, starting no other skill meanwhile; then it goes back to its
+ * own model.
+ */
 using UnityEngine;
 
-// Dashing to a unit (Enter(speed, target), CommandDash): the unit flies straight at it at the speed (three times its
-// walking speed when none is given) until it touches it, starting no other skill meanwhile; then it goes back to its
-// own model.
 public class DashModel : ActionModel
 {
     private const float Contact = 0.05f;

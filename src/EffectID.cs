@@ -1,5 +1,7 @@
-// General battle effects shown by id through EffectManager.ShowGeneralEffect; each is a key of
-// EffectManager.GeneralEffectConfigs.
+/*
+ * General battle effects shown by id through EffectManager.ShowGeneralEffect; each is a key of
+ * EffectManager.GeneralEffectConfigs.
+ */
 public enum EffectID
 {
     Dodge = EffectManager.EFFECT_DODGE,                 // 闪避

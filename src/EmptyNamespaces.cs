@@ -1,5 +1,7 @@
-// Namespaces that game files import with `using` but from which they use nothing. An empty declaration is enough
-// for each `using` to compile; a dotted name also declares its parent (PureMVC, cambrian, Stage, policy).
+/*
+ * Namespaces that game files import with `using` but from which they use nothing. An empty declaration is enough
+ * for each `using` to compile; a dotted name also declares its parent (PureMVC, cambrian, Stage, policy).
+ */
 namespace cambrian.Net { }
 namespace cambrian.tools { }
 namespace cambrian.ctr { }

@@ -1,5 +1,7 @@
-// The AI behaviours a unit can run (UnitAiComponent.ChangeActionModel). The global class ActionModel repeats these
-// names as constants, for the files that import EnumLibrary and still write ActionModel.X.
+/*
+ * The AI behaviours a unit can run (UnitAiComponent.ChangeActionModel). The global class ActionModel repeats these
+ * names as constants, for the files that import EnumLibrary and still write ActionModel.X.
+ */
 namespace EnumLibrary
 {
     public enum ActionModel

@@ -1,5 +1,7 @@
-// States a buff puts its owner in (BuffInfoItem.BuffStateList, '#'-separated). The client fixes no numbers;
-// the data tables use these.
+/*
+ * States a buff puts its owner in (BuffInfoItem.BuffStateList, '#'-separated). The client fixes no numbers;
+ * the data tables use these.
+ */
 namespace EnumLibrary
 {
     public enum BuffStateType

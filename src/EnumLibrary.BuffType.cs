@@ -1,4 +1,6 @@
-// Gain or harm (BuffInfoItem.BuffType). The client fixes no numbers; the data tables use these.
+/*
+ * Gain or harm (BuffInfoItem.BuffType). The client fixes no numbers; the data tables use these.
+ */
 namespace EnumLibrary
 {
     public enum BuffType

@@ -1,4 +1,6 @@
-// A card's career (CardPropertyItem.Profession); 1/2/3 as the lineup grid types and ProfessionSelectPriority.
+/*
+ * A card's career (CardPropertyItem.Profession); 1/2/3 as the lineup grid types and ProfessionSelectPriority.
+ */
 namespace EnumLibrary
 {
     public enum CardProfession

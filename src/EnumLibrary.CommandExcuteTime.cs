@@ -1,6 +1,8 @@
-// When a command of an operation row runs (OperationDataConfigItem.ExcuteTime, as the data tables give it). The
-// commands also test 1 (permanent property) and 2 (at birth) as plain numbers; 8 is BaseCommand.CmdExecutionTime's
-// EXECUTION_ON_SPECIAL_STATE.
+/*
+ * When a command of an operation row runs (OperationDataConfigItem.ExcuteTime, as the data tables give it). The
+ * commands also test 1 (permanent property) and 2 (at birth) as plain numbers; 8 is BaseCommand.CmdExecutionTime's
+ * EXECUTION_ON_SPECIAL_STATE.
+ */
 namespace EnumLibrary
 {
     public enum CommandExcuteTime

@@ -1,5 +1,7 @@
-// Which hits a unit's ignore-hurt counter swallows (UnitPropType.INGNORE_HURT_TYPE); CommandAttack tests the same
-// property as 0/1/2.
+/*
+ * Which hits a unit's ignore-hurt counter swallows (UnitPropType.INGNORE_HURT_TYPE); CommandAttack tests the same
+ * property as 0/1/2.
+ */
 namespace EnumLibrary
 {
     public enum IgnoreHurtType

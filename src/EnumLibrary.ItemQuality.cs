@@ -1,4 +1,6 @@
-// Item and skill quality colours, by the quality number of the data tables.
+/*
+ * Item and skill quality colours, by the quality number of the data tables.
+ */
 namespace EnumLibrary
 {
     public enum ItemQuality

@@ -1,5 +1,7 @@
-// When an automatic skill is checked within an attack round (SkillInfoItem.CheckTiming, as the data tables give
-// it). Normal is 0, the value UnitSkillComponent's timing field starts with.
+/*
+ * When an automatic skill is checked within an attack round (SkillInfoItem.CheckTiming, as the data tables give
+ * it). Normal is 0, the value UnitSkillComponent's timing field starts with.
+ */
 namespace EnumLibrary
 {
     public enum SkillCheckTimingType

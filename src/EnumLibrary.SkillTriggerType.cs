@@ -1,4 +1,6 @@
-// What makes a passive skill fire (SkillInfoItem.TriggerType). The client fixes no numbers; the data tables use these.
+/*
+ * What makes a passive skill fire (SkillInfoItem.TriggerType). The client fixes no numbers; the data tables use these.
+ */
 namespace EnumLibrary
 {
     public enum SkillTriggerType

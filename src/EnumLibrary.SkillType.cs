@@ -1,4 +1,6 @@
-// Kinds of skill (SkillInfoItem.SkillType). The client fixes no numbers; the data tables use these.
+/*
+ * Kinds of skill (SkillInfoItem.SkillType). The client fixes no numbers; the data tables use these.
+ */
 namespace EnumLibrary
 {
     public enum SkillType

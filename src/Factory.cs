@@ -1,8 +1,10 @@
+/*
+ * Makes the battle's run-time objects: target selectors by AOE type, buffs, bullets (with their motor and display
+ * effect), halos and area buffs (AreaBuffObject), and attached skill triggers.
+ */
 using System.Collections.Generic;
 using UnityEngine;
 
-// Makes the battle's run-time objects: target selectors by AOE type, buffs, bullets (with their motor and display
-// effect), halos and area buffs (AreaBuffObject), and attached skill triggers.
 public static class Factory
 {
     public static TargetSelector CreateTargetSelector(AOEType type)

@@ -1,5 +1,7 @@
-// Knocked down (a hit with ACTION_FALL): out of control while the fall clips play; at their end
-// UnitStateComponent.ActionListEnd chooses GetUp or CounterGetUp.
+/*
+ * Knocked down (a hit with ACTION_FALL): out of control while the fall clips play; at their end
+ * UnitStateComponent.ActionListEnd chooses GetUp or CounterGetUp.
+ */
 public class FallState : UnitState
 {
     public FallState(Unit role, UnitStateType state)

@@ -1,7 +1,9 @@
+/*
+ * Feared (a fear buff; the buff's end restores the model): no skill starts and the unit keeps running away from the
+ * nearest enemy.
+ */
 using UnityEngine;
 
-// Feared (a fear buff; the buff's end restores the model): no skill starts and the unit keeps running away from the
-// nearest enemy.
 public class FearModel : ActionModel
 {
     private const float RepathTime = 0.5f;

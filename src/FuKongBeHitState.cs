@@ -1,5 +1,7 @@
-// Hit again while in the air: a small re-launch away from the attacker; out of control until the landing
-// (UnitStateComponent.TouchGround → AfterFuKong).
+/*
+ * Hit again while in the air: a small re-launch away from the attacker; out of control until the landing
+ * (UnitStateComponent.TouchGround → AfterFuKong).
+ */
 public class FuKongBeHitState : UnitState
 {
     public FuKongBeHitState(Unit role, UnitStateType state)

@@ -1,5 +1,7 @@
-// Getting up after landing from the air: out of control and out of reach of harmful skills until the clips end
-// (then Idle).
+/*
+ * Getting up after landing from the air: out of control and out of reach of harmful skills until the clips end
+ * (then Idle).
+ */
 public class FuKongGetUpState : UnitState
 {
     public FuKongGetUpState(Unit role, UnitStateType state)

@@ -1,7 +1,9 @@
+/*
+ * Launched into the air (after BeforeFuKong, Enter(attacker)): thrown up and away from the attacker; out of control
+ * until SteeringComponent reports the landing (UnitStateComponent.TouchGround → AfterFuKong).
+ */
 using UnityEngine;
 
-// Launched into the air (after BeforeFuKong, Enter(attacker)): thrown up and away from the attacker; out of control
-// until SteeringComponent reports the landing (UnitStateComponent.TouchGround → AfterFuKong).
 public class FuKongState : UnitState
 {
     public const float LaunchForce = 4f;

@@ -1,4 +1,6 @@
-// Getting up after a fall: out of control and out of reach of harmful skills until the clip ends (then Idle).
+/*
+ * Getting up after a fall: out of control and out of reach of harmful skills until the clip ends (then Idle).
+ */
 public class GetUpState : UnitState
 {
     public GetUpState(Unit role, UnitStateType state)

@@ -1,7 +1,9 @@
+/*
+ * Game-wide tunables. The battle values come from the `global` table (GlobalItem sid -> value) when it has a row named
+ * after the field; otherwise they keep the defaults below.
+ */
 using UnityEngine;
 
-// Game-wide tunables. The battle values come from the `global` table (GlobalItem sid -> value) when it has a row named
-// after the field; otherwise they keep the defaults below.
 public static class GlobalConfig
 {
     // HP ratio at or below which the active skill fills twice as fast (UnitAttributeComponent).

@@ -1,6 +1,8 @@
-// The UI guide's explain bubble: a panel "GuideExplain" under the UI root with the step's text (label "Tips") on its
-// background sprite ("TipsBg", the step's TipsRes) and the step's dialogue line (label "Dialogue"), placed at the
-// step's position and depth. Built on the first Show; Hide keeps it for the next step, Destroy removes it.
+/*
+ * The UI guide's explain bubble: a panel "GuideExplain" under the UI root with the step's text (label "Tips") on its
+ * background sprite ("TipsBg", the step's TipsRes) and the step's dialogue line (label "Dialogue"), placed at the
+ * step's position and depth. Built on the first Show; Hide keeps it for the next step, Destroy removes it.
+ */
 using UnityEngine;
 
 public class GuideExplain

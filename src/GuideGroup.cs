@@ -1,5 +1,7 @@
-// One group of the UI guide (table uigroupguide): the guide steps (GuideStepItem ids) it runs in order, its type
-// and the step whose completion is saved. The guideUI Lua walks a group's steps.
+/*
+ * One group of the UI guide (table uigroupguide): the guide steps (GuideStepItem ids) it runs in order, its type
+ * and the step whose completion is saved. The guideUI Lua walks a group's steps.
+ */
 using System.Collections.Generic;
 
 public class GuideGroup

@@ -1,6 +1,8 @@
-// One step of the UI guide (table uiguide): which action on which widget completes it, the UI module it runs in,
-// the widgets to mark, and the explain text with its place. Enter (from the guideUI Lua) marks the widgets and shows
-// the text; Evaluate tells GuideUIManager whether an action completes the step; Exit clears what Enter showed.
+/*
+ * One step of the UI guide (table uiguide): which action on which widget completes it, the UI module it runs in,
+ * the widgets to mark, and the explain text with its place. Enter (from the guideUI Lua) marks the widgets and shows
+ * the text; Evaluate tells GuideUIManager whether an action completes the step; Exit clears what Enter showed.
+ */
 using System.Collections.Generic;
 using UnityEngine;
 

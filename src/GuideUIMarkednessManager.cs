@@ -1,6 +1,8 @@
-// The guide's highlight: marks the widgets a step points at (found by name among the shown UI), puts the finger
-// effect ("GuideFinger") on the first of them at the step's effect offset "x,y". Reset removes the marks and the
-// finger. One instance, made by CreateInstance.
+/*
+ * The guide's highlight: marks the widgets a step points at (found by name among the shown UI), puts the finger
+ * effect ("GuideFinger") on the first of them at the step's effect offset "x,y". Reset removes the marks and the
+ * finger. One instance, made by CreateInstance.
+ */
 using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;

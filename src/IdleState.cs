@@ -1,4 +1,6 @@
-// Standing: the idle clip loops until another state takes over.
+/*
+ * Standing: the idle clip loops until another state takes over.
+ */
 public class IdleState : UnitState
 {
     public IdleState(Unit role, UnitStateType state)

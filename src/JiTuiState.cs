@@ -1,5 +1,7 @@
-// Knocked back (a hit with ACTION_REPEL, Enter(attacker)): slides away from the attacker facing it; out of control
-// until SteeringComponent reports the end of the slide (PassivityDisplaceCompleted → Idle).
+/*
+ * Knocked back (a hit with ACTION_REPEL, Enter(attacker)): slides away from the attacker facing it; out of control
+ * until SteeringComponent reports the end of the slide (PassivityDisplaceCompleted → Idle).
+ */
 public class JiTuiState : UnitState
 {
     public const float PushForce = 3f;

@@ -1,5 +1,7 @@
-// A battle event dispatched through LEventManager; EventType names it ("dead", "eng_full",
-// "active_skill_release_completed", "timing").
+/*
+ * A battle event dispatched through LEventManager; EventType names it ("dead", "eng_full",
+ * "active_skill_release_completed", "timing").
+ */
 public class LEvent
 {
     private string m_EventType;

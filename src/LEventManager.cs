@@ -1,8 +1,10 @@
+/*
+ * The battle's event hub: listeners by event type; DispatchEvent calls those of the event's type in the order they
+ * were added (a listener added or removed meanwhile takes effect from the next dispatch). Destroy drops them all.
+ */
 using System;
 using System.Collections.Generic;
 
-// The battle's event hub: listeners by event type; DispatchEvent calls those of the event's type in the order they
-// were added (a listener added or removed meanwhile takes effect from the next dispatch). Destroy drops them all.
 public class LEventManager
 {
     private static LEventManager s_Instance;

@@ -1,7 +1,9 @@
-// A unit's life bar in the battle HUD (made by BattleUIManager.CreateLifeBar): a slider holding the unit's HP rate and
-// a label "name cur/max". While the unit has HP it shows by the side's HpBarDisplayModel: Resident always, WhenHurt
-// for a few seconds after the unit loses HP or after Show(true) (a revive, the end of an active skill), Never not at
-// all. Hide takes it away until the next Show; Pause holds the timer.
+/*
+ * A unit's life bar in the battle HUD (made by BattleUIManager.CreateLifeBar): a slider holding the unit's HP rate and
+ * a label "name cur/max". While the unit has HP it shows by the side's HpBarDisplayModel: Resident always, WhenHurt
+ * for a few seconds after the unit loses HP or after Show(true) (a revive, the end of an active skill), Never not at
+ * all. Hide takes it away until the next Show; Pause holds the timer.
+ */
 using UnityEngine;
 
 public class LifeBar : MonoBehaviour

@@ -1,10 +1,12 @@
+/*
+ * Spinning along a line while its skill lasts (Enter(speed, direction, skill, bullet, selector),
+ * CommandLinePegTopModel): the unit rolls straight on (stopping at the edge of the area) and every unit the selector
+ * finds around it is hit once by the skill's hit commands; no other skill starts. When the skill ends the unit goes
+ * back to its own model.
+ */
 using System.Collections.Generic;
 using UnityEngine;
 
-// Spinning along a line while its skill lasts (Enter(speed, direction, skill, bullet, selector),
-// CommandLinePegTopModel): the unit rolls straight on (stopping at the edge of the area) and every unit the selector
-// finds around it is hit once by the skill's hit commands; no other skill starts. When the skill ends the unit goes
-// back to its own model.
 public class LinePegTopModel : ActionModel
 {
     private float m_Speed;

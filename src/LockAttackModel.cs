@@ -1,7 +1,9 @@
+/*
+ * Locked on one enemy (Enter(target), e.g. a summoned ghost): harmful skills take only it and the unit walks to it;
+ * once it is dead the unit goes back to its own model.
+ */
 using System.Collections.Generic;
 
-// Locked on one enemy (Enter(target), e.g. a summoned ghost): harmful skills take only it and the unit walks to it;
-// once it is dead the unit goes back to its own model.
 public class LockAttackModel : ActionModel
 {
     private Unit m_Target;

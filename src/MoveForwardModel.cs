@@ -1,7 +1,9 @@
+/*
+ * A unit born outside the moving area: it walks straight towards the enemy side, fighting whoever comes in range,
+ * and turns to the default model once inside the area (or, UnitAiComponent.WhenDamage, when hit in melee).
+ */
 using UnityEngine;
 
-// A unit born outside the moving area: it walks straight towards the enemy side, fighting whoever comes in range,
-// and turns to the default model once inside the area (or, UnitAiComponent.WhenDamage, when hit in melee).
 public class MoveForwardModel : ActionModel
 {
     private const float Inside = 0.5f;

@@ -1,4 +1,6 @@
-// Walking (entered by SteeringComponent.Move): the move clip loops; the steering leaves to Idle on arrival.
+/*
+ * Walking (entered by SteeringComponent.Move): the move clip loops; the steering leaves to Idle on arrival.
+ */
 public class MoveState : UnitState
 {
     public MoveState(Unit role, UnitStateType state)

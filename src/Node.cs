@@ -1,7 +1,9 @@
+/*
+ * One cell of the battle ground grid (PathingManager): its column/row, its centre and whether a unit stands on it
+ * (Blocked), walks through it (TempBlock) or it is free (Walkable).
+ */
 using UnityEngine;
 
-// One cell of the battle ground grid (PathingManager): its column/row, its centre and whether a unit stands on it
-// (Blocked), walks through it (TempBlock) or it is free (Walkable).
 public class Node
 {
     public int X;

@@ -1,5 +1,7 @@
-// A skill the unit fires by itself (normal attacks, normal, genius, counter and additional skills): the first clip
-// makes it the unit's casting skill, the last one casts it (its cooldown starts again).
+/*
+ * A skill the unit fires by itself (normal attacks, normal, genius, counter and additional skills): the first clip
+ * makes it the unit's casting skill, the last one casts it (its cooldown starts again).
+ */
 public class NormalSkill : BaseSkill
 {
     public NormalSkill(SkillConfig conf, Unit owner)

@@ -1,5 +1,7 @@
-// Casting a normal, genius or additional skill (Enter(skill) from Unit.OnSkillStart and the skill0/skill2 clip
-// start): the skill plays its own clips, the state only keeps the skill and takes its super armour (isBaTi).
+/*
+ * Casting a normal, genius or additional skill (Enter(skill) from Unit.OnSkillStart and the skill0/skill2 clip
+ * start): the skill plays its own clips, the state only keeps the skill and takes its super armour (isBaTi).
+ */
 public class NormalSkillState : UnitState
 {
     private BaseSkill m_Skill;

@@ -1,8 +1,10 @@
+/*
+ * Takes a unit to its target (UnitAiComponent.WhenNoSkillTrigger): hands the walk to SteeringComponent and, when the
+ * steering arrives at the target, makes sure the unit does not stop on a cell another unit holds (it steps to the
+ * nearest free cell first). Other walks (models, win position) stop where they arrive.
+ */
 using UnityEngine;
 
-// Takes a unit to its target (UnitAiComponent.WhenNoSkillTrigger): hands the walk to SteeringComponent and, when the
-// steering arrives at the target, makes sure the unit does not stop on a cell another unit holds (it steps to the
-// nearest free cell first). Other walks (models, win position) stop where they arrive.
 public class PathingComponent : MonoBehaviour
 {
     private const int SearchRings = 3;

@@ -1,7 +1,9 @@
+/*
+ * The battle ground as a grid of cells over the moving area (BattleApp.MovingLimit: x from z to w, z from x to y):
+ * SteeringComponent marks the cells its unit holds, PathingComponent looks for a free one to stand on.
+ */
 using UnityEngine;
 
-// The battle ground as a grid of cells over the moving area (BattleApp.MovingLimit: x from z to w, z from x to y):
-// SteeringComponent marks the cells its unit holds, PathingComponent looks for a free one to stand on.
 public class PathingManager
 {
     public const float CellSize = 0.25f;

@@ -1,7 +1,9 @@
+/*
+ * Fighting in place: the unit holds its position point (Enter(stance)), walks back to it when moved off, and only
+ * fights what comes in range.
+ */
 using UnityEngine;
 
-// Fighting in place: the unit holds its position point (Enter(stance)), walks back to it when moved off, and only
-// fights what comes in range.
 public class PathingModel : ActionModel
 {
     private const float Tolerance = 0.1f;

@@ -1,5 +1,7 @@
-// Which hits the ignore-hurt counter swallows, as CommandAddHurtByReduceHP names them (same numbers as
-// EnumLibrary.IgnoreHurtType).
+/*
+ * Which hits the ignore-hurt counter swallows, as CommandAddHurtByReduceHP names them (same numbers as
+ * EnumLibrary.IgnoreHurtType).
+ */
 public enum PlayerIngnoreHurtType
 {
     INGNORE_ALL = 0,

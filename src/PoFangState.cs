@@ -1,7 +1,9 @@
+/*
+ * Guard broken (a block taken too much damage or hit with ACTION_POFANG): the block's end clip and the guard-break
+ * effect; then Idle.
+ */
 using System.Collections.Generic;
 
-// Guard broken (a block taken too much damage or hit with ACTION_POFANG): the block's end clip and the guard-break
-// effect; then Idle.
 public class PoFangState : UnitState
 {
     public PoFangState(Unit role, UnitStateType state)

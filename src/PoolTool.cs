@@ -1,7 +1,9 @@
-// Spawns battle objects from the scene's PathologicalGames pools: models, effects and spines from "GameObjectPool"
-// (their prefab asked of ResManager, which answers at once for what the battle preload kept), UI number/tip effects
-// from "UiPool" (the prefab from the UI package, else the UI effects). Despawn returns an instance to the pool that
-// made it, or destroys an object no pool made.
+/*
+ * Spawns battle objects from the scene's PathologicalGames pools: models, effects and spines from "GameObjectPool"
+ * (their prefab asked of ResManager, which answers at once for what the battle preload kept), UI number/tip effects
+ * from "UiPool" (the prefab from the UI package, else the UI effects). Despawn returns an instance to the pool that
+ * made it, or destroys an object no pool made.
+ */
 using System;
 using System.Collections.Generic;
 using PathologicalGames;

@@ -1,7 +1,9 @@
+/*
+ * A numbered standing place of the battle scene (under BattleApp.m_PointsTran, found by AssistTool.FindPositionPoints):
+ * units are born on it and PathingModel holds it.
+ */
 using UnityEngine;
 
-// A numbered standing place of the battle scene (under BattleApp.m_PointsTran, found by AssistTool.FindPositionPoints):
-// units are born on it and PathingModel holds it.
 public class PositionPoint : MonoBehaviour
 {
 }

@@ -1,5 +1,7 @@
-// A property change sent through BattleBuffManager's UpdatePlayerProperty broadcast: which unit (PlayerId), caused by
-// whom (TriggerId) and which buff, the property and the amount (CUR_HP: a heal when positive, a hurt when negative).
+/*
+ * A property change sent through BattleBuffManager's UpdatePlayerProperty broadcast: which unit (PlayerId), caused by
+ * whom (TriggerId) and which buff, the property and the amount (CUR_HP: a heal when positive, a hurt when negative).
+ */
 namespace BattleDataStructLib
 {
     public class PropertyUpdateInfo

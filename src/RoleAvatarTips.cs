@@ -1,5 +1,7 @@
-// The status tips of one character (or character type) for its battle portrait: per state id a StateTips with the
-// text ids configured for it. GetTextId picks one: at random when the state is marked random, else the next in turn.
+/*
+ * The status tips of one character (or character type) for its battle portrait: per state id a StateTips with the
+ * text ids configured for it. GetTextId picks one: at random when the state is marked random, else the next in turn.
+ */
 using System.Collections.Generic;
 
 public class RoleAvatarTips

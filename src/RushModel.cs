@@ -1,9 +1,11 @@
+/*
+ * Charging (Enter(speed, distance, delay, acceleration, target), CommandRush): after the delay the unit runs straight
+ * the way of the target, its speed growing by the acceleration each second, for the distance (when none is given:
+ * to the target and one radius past it) or until the edge of the area; meanwhile no other skill starts. Then it goes
+ * back to its own model.
+ */
 using UnityEngine;
 
-// Charging (Enter(speed, distance, delay, acceleration, target), CommandRush): after the delay the unit runs straight
-// the way of the target, its speed growing by the acceleration each second, for the distance (when none is given:
-// to the target and one radius past it) or until the edge of the area; meanwhile no other skill starts. Then it goes
-// back to its own model.
 public class RushModel : ActionModel
 {
     private float m_Speed;

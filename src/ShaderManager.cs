@@ -1,5 +1,7 @@
-// The battle's shader names and a by-name cache of the shaders they resolve to (units fade out with FADE_SHADER when
-// they die and get DEFAULT back).
+/*
+ * The battle's shader names and a by-name cache of the shaders they resolve to (units fade out with FADE_SHADER when
+ * they die and get DEFAULT back).
+ */
 using System.Collections.Generic;
 using UnityEngine;
 

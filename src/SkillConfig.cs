@@ -1,9 +1,11 @@
+/*
+ * One row of the skills table (SkillInfoItem) as the battle uses it: typed columns, the Ext column as key/value pairs,
+ * the skill's level and the values that skill-grow commands change (GetBaseProperty/SetBaseProperty). dic holds one
+ * template per skill id; GetSkillConfig hands out a copy, since a unit changes its own copy.
+ */
 using System.Collections.Generic;
 using EnumLibrary;
 
-// One row of the skills table (SkillInfoItem) as the battle uses it: typed columns, the Ext column as key/value pairs,
-// the skill's level and the values that skill-grow commands change (GetBaseProperty/SetBaseProperty). dic holds one
-// template per skill id; GetSkillConfig hands out a copy, since a unit changes its own copy.
 public class SkillConfig
 {
     public static Dictionary<int, SkillConfig> dic = new Dictionary<int, SkillConfig>();

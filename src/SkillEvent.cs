@@ -1,4 +1,6 @@
-// A skill event ("eng_full", "active_skill_release_completed"): TriggerUid is the uid of the skill's owner.
+/*
+ * A skill event ("eng_full", "active_skill_release_completed"): TriggerUid is the uid of the skill's owner.
+ */
 public class SkillEvent : LEvent
 {
     public int TriggerUid;

@@ -1,6 +1,8 @@
-// The guide (casting) bar of a unit's active skill in the battle HUD (made by BattleUIManager.CreateSkillProgressBar):
-// Show(time) fills its slider from 0 to 1 over time seconds while the unit is not paused, then hides it; it also hides
-// when the unit stops casting (the skill was broken).
+/*
+ * The guide (casting) bar of a unit's active skill in the battle HUD (made by BattleUIManager.CreateSkillProgressBar):
+ * Show(time) fills its slider from 0 to 1 over time seconds while the unit is not paused, then hides it; it also hides
+ * when the unit stops casting (the skill was broken).
+ */
 using UnityEngine;
 
 public class SkillProgressBar : MonoBehaviour

@@ -1,6 +1,8 @@
-// One speed segment of an animation clip (AnimationData.SpeedDatas, played by UnitAnimationComponent): from
-// StartTime (clip time) the clip runs at Speed, changed by Accelerate every physics step, until clip time EndTime.
-// Speed 0 with Accelerate 0 holds the clip for EndTime seconds instead.
+/*
+ * One speed segment of an animation clip (AnimationData.SpeedDatas, played by UnitAnimationComponent): from
+ * StartTime (clip time) the clip runs at Speed, changed by Accelerate every physics step, until clip time EndTime.
+ * Speed 0 with Accelerate 0 holds the clip for EndTime seconds instead.
+ */
 public class SpeedData
 {
     public float StartTime;

@@ -1,8 +1,10 @@
-// Plays the battle's spine cut-ins (the opening one, a hero's active-skill one): PlaySpine(data) spawns each spine
-// model and spine effect of the data under this object at its ShowTime, with its offset/rotation/scale, returns it
-// to the pool after its LastTime, and when TotalLastTime has passed clears everything and raises OnComplete (always
-// on a later frame, so a handler added just after PlaySpine is called). A new PlaySpine ends the one playing.
-// A component of the battle scene; Instance is the live one.
+/*
+ * Plays the battle's spine cut-ins (the opening one, a hero's active-skill one): PlaySpine(data) spawns each spine
+ * model and spine effect of the data under this object at its ShowTime, with its offset/rotation/scale, returns it
+ * to the pool after its LastTime, and when TotalLastTime has passed clears everything and raises OnComplete (always
+ * on a later frame, so a handler added just after PlaySpine is called). A new PlaySpine ends the one playing.
+ * A component of the battle scene; Instance is the live one.
+ */
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,7 @@
-// One unit's battle statistics (its summons' numbers count for it): damage taken and dealt, kills, healing, whether
-// it survived, the last skill that hit it, its side and card; kept by BattleStatisticalManager by unit uid.
+/*
+ * One unit's battle statistics (its summons' numbers count for it): damage taken and dealt, kills, healing, whether
+ * it survived, the last skill that hit it, its side and card; kept by BattleStatisticalManager by unit uid.
+ */
 public class StatisticalData
 {
     public int Uid;

@@ -1,7 +1,9 @@
+/*
+ * One row of the target selector table (TargetSelectorItem): whom a skill, bullet or area picks and how
+ * (Factory.CreateTargetSelector makes the selector for aOEType).
+ */
 using System.Collections.Generic;
 
-// One row of the target selector table (TargetSelectorItem): whom a skill, bullet or area picks and how
-// (Factory.CreateTargetSelector makes the selector for aOEType).
 public class TargetSelectorConfig
 {
     public static Dictionary<int, TargetSelectorConfig> dic = new Dictionary<int, TargetSelectorConfig>();

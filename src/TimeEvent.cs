@@ -1,4 +1,6 @@
-// A timing event ("timing"): TriggerId says which timer fired.
+/*
+ * A timing event ("timing"): TriggerId says which timer fired.
+ */
 public class TimeEvent : LEvent
 {
     public int TriggerId;

@@ -1,7 +1,9 @@
+/*
+ * One row of the card table (CardPropertyItem) as a battle unit uses it. Lengths are stored in cm and rates in
+ * 1/10000 in the table (as RoleCardInfo reads speeds and rates); here they are metres and 0..1 chances.
+ */
 using System.Collections.Generic;
 
-// One row of the card table (CardPropertyItem) as a battle unit uses it. Lengths are stored in cm and rates in
-// 1/10000 in the table (as RoleCardInfo reads speeds and rates); here they are metres and 0..1 chances.
 public class UnitConfig
 {
     public static Dictionary<int, UnitConfig> dic = new Dictionary<int, UnitConfig>();

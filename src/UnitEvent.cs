@@ -1,4 +1,6 @@
-// A unit event ("dead"): TriggerUid is the uid of the unit concerned.
+/*
+ * A unit event ("dead"): TriggerUid is the uid of the unit concerned.
+ */
 public class UnitEvent : LEvent
 {
     public int TriggerUid;

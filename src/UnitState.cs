@@ -1,8 +1,10 @@
+/*
+ * The base of a unit's states (UnitStateComponent keeps one of each): which state it is, its owner, the clips it
+ * plays and the flags the battle reads while a unit is in it (can it be hit by harmful skills, by damage or healing
+ * over time, by action-changing buffs; is it super-armoured (BaTi) or out of control).
+ */
 using System.Collections.Generic;
 
-// The base of a unit's states (UnitStateComponent keeps one of each): which state it is, its owner, the clips it
-// plays and the flags the battle reads while a unit is in it (can it be hit by harmful skills, by damage or healing
-// over time, by action-changing buffs; is it super-armoured (BaTi) or out of control).
 public class UnitState
 {
     protected Unit m_Owner;

@@ -1,4 +1,6 @@
-// The winners' pose at the end of a battle (Unit.ShowWin): nothing reaches or moves the unit any more.
+/*
+ * The winners' pose at the end of a battle (Unit.ShowWin): nothing reaches or moves the unit any more.
+ */
 public class VictoryState : UnitState
 {
     public VictoryState(Unit role, UnitStateType state)

@@ -1,7 +1,9 @@
+/*
+ * Whirling (Enter(time, speed), CommandWhirlPegTopModel): for the time the unit spins after the nearest enemy at the
+ * speed (its walking speed when none is given), starting no skill; then it goes back to its own model.
+ */
 using UnityEngine;
 
-// Whirling (Enter(time, speed), CommandWhirlPegTopModel): for the time the unit spins after the nearest enemy at the
-// speed (its walking speed when none is given), starting no skill; then it goes back to its own model.
 public class WhirlPegTopModel : ActionModel
 {
     private const float Contact = 0.05f;

@@ -1,7 +1,9 @@
+/*
+ * Stiff from a hit (ACTION_YINGZHI, or hit while casting the active skill): one of the two hit clips; no skill
+ * starts until it ends (then Idle).
+ */
 using System.Collections.Generic;
 
-// Stiff from a hit (ACTION_YINGZHI, or hit while casting the active skill): one of the two hit clips; no skill
-// starts until it ends (then Idle).
 public class YingZhiState : UnitState
 {
     private List<AnimationData> m_SecondDatas;

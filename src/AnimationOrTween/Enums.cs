@@ -255,7 +255,8 @@ public enum ChannelID {
     IOS_HAIMA = 90010,
     IOS_ITOOL = 90006,
     IOS_XX = 90011,
-    Internal = DEBUG, VIET_SEA = 300,
+    Internal = DEBUG,
+    VIET_SEA = 300,
   
 
 }
@@ -544,7 +545,9 @@ public enum UnitLifeState
 }
 public enum UnitPropType
 {
-	NONE = 0, Null = 0, NULL = 0,	// 无属性 (the code spells it three ways)
+	NONE = 0,				// 无属性
+	Null = 0,
+	NULL = 0,
 	HP_MAX = 1,				// 生命
 	ATK_PHY = 2,			// 物攻
 	ATK_MAG = 3,            // 魔攻
