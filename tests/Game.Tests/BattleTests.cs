@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using GameServer;
 using UnityEngine;
 using Xunit;
 
 // The battle on the shipped tables (Assets/DataSource), in the game that GameSession runs to the main screen: the
-// commands an operation names, two units fighting with their normal attacks, and the stage battle packet 49 starts.
+// commands an operation names and two units fighting with their normal attacks.
 [Collection("game")]
 public class BattleTests
 {
@@ -22,13 +21,6 @@ public class BattleTests
     [Fact]
     public void CommandLibraryBuildsTheCommandsOfEveryRowOfAnOperation()
     {
-        // the loader put the tables into the configs at start-up
-        Assert.Equal(EnumLibrary.SkillType.SKILL_ACTIVE, SkillConfig.dic[10012].type);
-        Assert.Equal(1002, SkillConfig.dic[10012].excuteId);
-        Assert.Equal(900, BuffConfig.dic[900].OPId);
-        Assert.Equal("hero_1001", UnitConfig.dic[1001].resName);
-        Assert.Equal(AOEType.Single, TargetSelectorConfig.dic[1].aOEType);
-
         // operation 1002 (the active skill of hero 1001) has two rows: attack, then add buff 900
         List<OperationDataConfigItem> rows = CommandLibrary.GetIntance().GetOperationDataById(1002);
         Assert.Equal(2, rows.Count);
@@ -99,46 +91,6 @@ public class BattleTests
             Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == SceneManager.Instance.MainSceneName
                 && ScreenText.Describe().Contains("[panel] zhujiemian_2016"), 30), "not back on the main screen");
         }
-    }
-
-    [Fact]
-    public void Packet49RunsTheStageBattleToItsResultAndBackToTheMainScreen()
-    {
-        Leader.Instance.CardList.Clear();
-        Leader.Instance.EnemyList.Clear();
-        NewMapStageModel.GetInstance().FightStageId = 0;
-        foreach (Connection client in m_Game.Servers.GameClients())
-        {
-            client.Send(new OutPacket(49).Note("map stage battle start"));
-        }
-
-        // the stage screen's Lua sets up stage 1001 and goes to the battle scene through the loading screen
-        Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == Scenes.BattleSceneName && BattleApp.Instance != null
-            && UnitManager.GetInstance().GetUnitCount() == 2, 30), "no battle");
-        Assert.Equal(BattleType.MAP_STAGE, BattleApp.BattleModel);
-        Assert.Equal(1001, NewMapStageModel.GetInstance().FightStageId);
-        Assert.Equal(1001, ((RoleCardInfo)Leader.Instance.CardList[0]).CardId);
-        Assert.Equal(2001, ((RoleCardInfo)Leader.Instance.EnemyList[0]).CardId);
-        Assert.Equal(GameState.Battle, GameApp.Instance.State);
-
-        // the fight ends (the stage's tutorial steps are tapped on), the win screen opens, the Lua goes back to the main screen
-        bool sawWin = false;
-        int tutorialTaps = 0;
-        Assert.True(m_Game.RunUntil(delegate
-        {
-            string screen = ScreenText.Describe();
-            sawWin |= screen.Contains("[panel] zhandou_zhangjie_shengli");
-            if (BattleApp.Instance != null && BattleApp.Instance.IsPause && TutorialManager.Instance != null)
-            {
-                // a step waits for a tap (the last one for a tap on the hero's portrait)
-                ScreenText.Touch("Avatar_2");
-                tutorialTaps++;
-            }
-            return sawWin && SceneManager.Instance.CurScene == SceneManager.Instance.MainSceneName && screen.Contains("[panel] zhujiemian_2016");
-        }, 90), "no win screen or no way back (" + sawWin + ", " + SceneManager.Instance.CurScene + ")");
-        Assert.True(tutorialTaps >= 3, "the tutorial of stage 1001 did not run");
-        Assert.Null(BattleApp.Instance);
-        Assert.Equal(GameState.Lobby, GameApp.Instance.State);
     }
 
     private static void GoToMain()

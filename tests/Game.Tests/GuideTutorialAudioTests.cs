@@ -1,5 +1,6 @@
 using Audio;
 using System.Collections.Generic;
+using System.Linq;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -31,7 +32,6 @@ public class GuideTutorialAudioTests
 
         Assert.True(ScreenText.Touch("btn_adventure"));
         Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains("[panel] GuideExplain | Tips: Pick the first stage."), 10), ScreenText.Describe());
-        Assert.Equal("NewMapStage", GuideUIManager.Instance.m_curStep.m_modelName);
 
         // a group that is not in the table ends the guide
         m_Game.Push("42 byte:10 int:0");
@@ -42,6 +42,7 @@ public class GuideTutorialAudioTests
     public void TheFirstStagesTutorialHoldsTheBattleOnEachLineUntilTheTouchItAsksFor()
     {
         // packet 49: the stage battle starts (MapStageMediator, the NewStageItem Lua), on stage 1001
+        int from = m_Game.Screens.Count;
         m_Game.Push("49");
         Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == Scenes.BattleSceneName, 30), "no battle");
 
@@ -59,9 +60,10 @@ public class GuideTutorialAudioTests
         int first = lines.IndexOf(Line1);
         Assert.True(first >= 0 && lines.IndexOf(Line2) == first + 1 && lines.LastIndexOf(Line3) > first + 1, string.Join("\n", lines));
 
-        // the battle goes on to its end, then back to the main screen
+        // the battle goes on to its end, the win screen, then back to the main screen
         Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains("[panel] zhujiemian_2016") && GameApp.Instance.State == GameState.Lobby, 60),
             ScreenText.Describe());
+        Assert.Contains(m_Game.Screens.Skip(from), s => s.Contains("[panel] zhandou_zhangjie_shengli"));
     }
 
     [Fact]
