@@ -122,11 +122,12 @@ public class BattleUIManager
         RefreshSP(hero, m_SpRates.TryGetValue(uid, out rate) ? rate : 0f);
     }
 
-    // A tap on a hero's portrait: its active skill, when the battle lets one be cast.
+    // A tap on a hero's portrait: its active skill, when the battle (or the tutorial step holding it) lets one be cast.
     private void OnAvatarClick(int uid)
     {
         Unit hero = UnitManager.GetInstance().GetUnitByUID(uid);
-        if (m_AvatarPaused || hero == null || BattleApp.Instance == null || !BattleApp.Instance.CanTriggerActiveSkill
+        bool asked = TutorialManager.Instance != null && TutorialManager.Instance.WaitsForClick(m_Avatars[uid]);
+        if (m_AvatarPaused && !asked || hero == null || BattleApp.Instance == null || !BattleApp.Instance.CanTriggerActiveSkill
             || BattleApp.Instance.aBattleState != BattleApp.BattleState.Combat || hero.StateComp.LifeState != UnitLifeState.Living
             || hero.SkillComp.GetActiveSkill() == null)
         {

@@ -1,8 +1,9 @@
 /*
  * The battle tutorial of the first stage: BattleTutorialController hands it step groups (StepGroupConfig) on battle
  * events, and it walks their steps (StepConfig) in order, on a coroutine of the battle (BattleApp). A step runs its
- * enter handler, shows its dialogue line (DialogueFrame) and marks its widgets, waits for its interaction, then hides
- * the dialogue, clears the marks and runs its exit handler. The interaction: for an Assign target a click (or long
+ * enter handler (for an Assign target once the widget shows, as a battle held before would keep it hidden), shows
+ * its dialogue line (DialogueFrame) and marks its widgets, waits for its interaction, then hides the dialogue, clears
+ * the marks and runs its exit handler. The interaction: for an Assign target a click (or long
  * press) on the named widget, or the widget showing for Open; for a CountDown target the seconds of the ext key
  * "time" (3 by default, real time); for WaitMsg the battle event named by the widget name; otherwise any tap. A group
  * shown while another runs waits for it. Destroy stops the walk and removes the dialogue.
@@ -78,6 +79,14 @@ public class TutorialManager
         host.StartCoroutine(Walk(group, m_Run));
     }
 
+    /// <summary>
+    /// True while the step waits for a click on that widget.
+    /// </summary>
+    public bool WaitsForClick(GameObject widget)
+    {
+        return m_Step != null && m_Step.interactionType == InteractionType.Click && m_Widget == widget;
+    }
+
     public void Destroy()
     {
         m_Run++;
@@ -145,7 +154,10 @@ public class TutorialManager
         {
             LEventManager.GetInstance().AddEventListener(step.interactionWidgetName ?? string.Empty, OnMessage);
         }
-        MakeHandler(step.enterHandler).Handle(step);
+        if (step.targetType != InteractionTargetType.Assign)
+        {
+            MakeHandler(step.enterHandler).Handle(step);
+        }
         DialogueConfig dialogue;
         if (step.dialogueId > 0 && DialogueConfig.dic.TryGetValue(step.dialogueId, out dialogue) && Frame() != null)
         {
@@ -194,6 +206,7 @@ public class TutorialManager
                     {
                         return true;
                     }
+                    MakeHandler(step.enterHandler).Handle(step);
                     if (step.interactionType == InteractionType.Open)
                     {
                         return false;

@@ -130,8 +130,11 @@ public class BattleTests
             sawWin |= screen.Contains("[panel] zhandou_zhangjie_shengli");
             if (BattleApp.Instance != null && BattleApp.Instance.IsPause && TutorialManager.Instance != null)
             {
-                // a step waits for a tap (the last one for a tap on the hero's portrait)
-                ScreenText.Touch("Avatar_2");
+                // a step waits for a tap (the last one for a tap on the hero's portrait, hidden while its skill is cast)
+                if (!ScreenText.Touch("Avatar_2"))
+                {
+                    ScreenText.Touch("Content");
+                }
                 tutorialTaps++;
             }
             return sawWin && SceneManager.Instance.CurScene == SceneManager.Instance.MainSceneName && screen.Contains("[panel] zhujiemian_2016");

@@ -46,18 +46,23 @@ public class GuideTutorialAudioTests
         Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == Scenes.BattleSceneName, 30), "no battle");
 
         // group 1 (the 10 s timing): lines 1 and 2, each until a tap; group 2 (the hero's energy full, also filled by
-        // line 2): line 3, until the hero's portrait is touched
+        // line 2): line 3, until the hero's portrait is touched, which casts the hero's skill and spends its energy
+        // (the portrait's line holds the battle once the portrait is back from a cast, never after a cast won the fight)
         List<string> lines = new List<string>();
+        int casts = 0;
         while (lines.Count < 10 && m_Game.RunUntil(() => Line() != null || SceneManager.Instance.CurScene != Scenes.BattleSceneName, 60)
-            && Line() != null)
+            && Line() != null && BattleApp.Instance != null)
         {
             lines.Add(Line());
-            Assert.True(BattleApp.Instance.IsPause, Line());
-            Assert.True(ScreenText.Touch(Line() == Line3 ? "Avatar_2" : "Content"));
+            BaseSkill skill = Line() == Line3 ? UnitManager.GetInstance().GetUnitById(1001)[0].SkillComp.GetActiveSkill() : null;
+            Assert.True(m_Game.RunUntil(() => BattleApp.Instance == null || BattleApp.Instance.IsPause && ScreenText.Touch(skill != null ? "Avatar_2" : "Content"), 30),
+                ScreenText.Describe());
             RunFrames(3);
+            casts += skill != null && m_Game.RunUntil(() => !skill.IsActive, 2) ? 1 : 0;
         }
         int first = lines.IndexOf(Line1);
         Assert.True(first >= 0 && lines.IndexOf(Line2) == first + 1 && lines.LastIndexOf(Line3) > first + 1, string.Join("\n", lines));
+        Assert.True(casts > 0, "no tap on the portrait cast the skill");
 
         // the battle goes on to its end, then back to the main screen
         Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains("[panel] zhujiemian_2016") && GameApp.Instance.State == GameState.Lobby, 60),
