@@ -2,7 +2,8 @@
 // Usage: GameServer [--login-port 29001] [--game-port 29002] [--http-port 29080] [--data DIR] [--update DIR]
 //                   [--name "Local Server"]
 // Console: `<id> <type>:<value> ...` pushes a packet to every connected game client (types byte, short, int, long,
-// float, string; a value with spaces in "double quotes"), e.g. `49 int:1001 string:abc`; `clients`; `quit`.
+// float, string; a value with spaces in "double quotes" or 'single quotes', which keep double quotes as JSON needs),
+// e.g. `49 int:1001 string:abc`; `clients`; `quit`.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -144,21 +145,21 @@ namespace GameServer
             return null;
         }
 
-        /// <summary>Splits on spaces; double quotes keep spaces inside a word (and are removed).</summary>
+        /// <summary>Splits on spaces; double or single quotes keep spaces (and the other quote) inside a word, and are removed.</summary>
         private static List<string> Split(string line)
         {
             List<string> words = new List<string>();
             StringBuilder cur = new StringBuilder();
-            bool quoted = false;
+            char quote = '\0';
             bool any = false;
             foreach (char ch in line)
             {
-                if (ch == '"')
+                if (ch == quote || quote == '\0' && (ch == '"' || ch == '\''))
                 {
-                    quoted = !quoted;
+                    quote = quote == '\0' ? ch : '\0';
                     any = true;
                 }
-                else if (ch == ' ' && !quoted)
+                else if (ch == ' ' && quote == '\0')
                 {
                     if (any)
                     {

@@ -111,6 +111,8 @@ public class UIScreenTests
         m_Game.Push("47 byte:6 int:990001 int:1");
         // ladder arena coins (type 3)
         m_Game.Push("82 byte:3 int:120");
+        // maze buffs (type 0), a JSON string in single quotes
+        m_Game.Push("86 byte:0 string:'{\"buffList\": [3, 5]}'");
         m_Game.Push("105 string:\"2026-12-01 08:00:00\" int:5 int:9 string:n1 string:d1");
         SignInModel signIn = SignInModel.GetInstance();
         Assert.True(m_Game.RunUntil(() => signIn.is_DaySignIn == "d1", 10));
@@ -120,6 +122,7 @@ public class UIScreenTests
         Assert.Equal("21:00", ShopDataModel.Instance.m_strRefreshTime);
         Assert.Equal(3, BagData.Instance.consumUseCount(990001));
         Assert.Equal(120, ArenaBattleChooseRivalModel.GetInstance().ArenaCoin);
+        Assert.Equal(new[] { 3, 5 }, MazeModel.getInstance().GetBuffList());
         Assert.Equal(new DateTime(2026, 12, 1, 8, 0, 0), signIn.newplayerDate);
         Assert.Equal(new object[] { 5, 9, "n1" }, new object[] { signIn.signInCount_new, signIn.signInCount_Day, signIn.is_newSignIn });
     }
