@@ -18,6 +18,11 @@ public class NetworkTests
         m_Game.Servers.Stop();
         Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains("[panel] tips_erciqueren"), 30), "no network alert");
 
+        // pressed while the server is still down: back at the login, whose connection fails and alerts again
+        Assert.True(ScreenText.Touch("Button_Sure"));
+        Assert.True(m_Game.RunUntil(() => GameApp.Instance.State == GameState.Login && ScreenText.Describe().Contains("[panel] tips_erciqueren"), 30),
+            "no second alert");
+
         m_Game.StartServers();
         Assert.True(ScreenText.Touch("Button_Sure"));
         Assert.True(m_Game.RunUntil(() => GameApp.Instance.State == GameState.Login, 30), "not back at the login");
