@@ -35,6 +35,11 @@ public class CommonResPreLoadManager
             m_LoadFiles.Add(new LoadItem(noExtensionName, ResType.UIAtalas, null));
         }
 
+        foreach (string name in ResPathManager.GetAllFileByPath(ResPathManager.UiEffectPath).Keys)
+        {
+            m_LoadFiles.Add(new LoadItem(name.Split('.')[0], ResType.UIEffectPackage, null));
+        }
+
         m_LoadFiles.Add(new LoadItem("uiPrefab", ResType.UIPackage, null));
 
         m_LoadFiles.Add(new LoadItem("uiTex", ResType.UITexPackage, (LoadItem.CallBack)delegate(object go)

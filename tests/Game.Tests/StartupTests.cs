@@ -20,6 +20,10 @@ public class StartupTests
         Assert.Equal("1", VersionConfig.RES_VERSION.ToString());
         Assert.True(GameData.Instance.LangDictionary.Count > 0);
         Assert.True(StepConfig.dic.Count > 0);
+        // and the UI effects: one is there on its first request
+        GameObject effect = EffectManager.GetInstance().PlayUIEffect(null, "3d_huaping_lz", -1, true, 0, 0, 0);
+        Assert.NotNull(effect);
+        Object.Destroy(effect);
 
         // the login screen came first, then the loading screen, then the main screen
         int login = m_Game.Screens.FindIndex(s => s.Contains("[panel] denglu"));
