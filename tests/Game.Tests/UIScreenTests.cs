@@ -65,6 +65,39 @@ public class UIScreenTests
     }
 
     [Fact]
+    public void EveryModulesScreenOpensWithoutAnErrorAndItsMediatorClosesItAgain()
+    {
+        TextWriter stderr = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        try
+        {
+            HashSet<string> prefabs = new HashSet<string>();
+            foreach (KeyValuePair<string, string> module in ModulesLibs.ModuleToResourceDic.ToList())
+            {
+                // "assistant" names the prefab of "little_helper": CPanelManager shows the panel already loaded
+                if (!prefabs.Add(module.Value))
+                {
+                    continue;
+                }
+                BaseMediator mediator = UIManager.GetInstance().GetMediatorByModuleName(module.Key);
+                UIManager.GetInstance().SendNotification(module.Key, UIManager.SHOW_VIEW, null);
+                Assert.True(m_Game.RunUntil(() => Shown(module.Value) && (mediator == null || !mediator.IsLoading), 10), module.Key + " not shown:\n" + log);
+                if (mediator != null)
+                {
+                    UIManager.GetInstance().SendNotification(module.Key, UIManager.CLOSE_VIEW, null);
+                    Assert.True(m_Game.RunUntil(() => !Shown(module.Value), 10), module.Key + " not closed");
+                }
+            }
+        }
+        finally
+        {
+            Console.SetError(stderr);
+        }
+        Assert.DoesNotMatch("(Error|Exception): ", log.ToString());
+    }
+
+    [Fact]
     public void CloseViewThatComesWhileTheScreenIsStillLoadingKeepsItClosed()
     {
         BaseMediator shop = UIManager.GetInstance().GetMediatorByModuleName("shop");
