@@ -118,10 +118,12 @@ public static class Scenes
     }
 
     // The login scene: GameComponents with GameApp, its fade mask (a full-screen widget under the UI root, so it
-    // outlives a second GameComponents that destroys itself on relogin), the upgrade tips, the sound manager.
+    // outlives a second GameComponents that destroys itself on relogin), the upgrade tips (their own panel), the
+    // sound manager.
     private static void BuildFirstScene(GameObject root)
     {
         GameObject tipsObject = new GameObject("UpgradeTips");
+        tipsObject.AddComponent<UIPanel>();
         UpgradeTips tips = tipsObject.AddComponent<UpgradeTips>();
         tips.m_LoadingSpine = Child(tipsObject, "LoadingSpine");
         tips.m_Text = Child(tipsObject, "Text").AddComponent<UILabel>();

@@ -1,5 +1,6 @@
 // Stand-in for the engine's renderer: nothing is drawn; when what the screen shows changes, it is
-// written as text: each open panel under a UI root, with the text of its visible labels.
+// written as text: each open panel under a UI root, then each one on its own at the top of the scene (the update
+// dialog, the start-up tips), with the text of its visible labels.
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
@@ -19,22 +20,34 @@ public static class ScreenText
             }
             foreach (Transform child in root.transform)
             {
-                if (!child.gameObject.activeInHierarchy || child.GetComponent<UIPanel>() == null)
-                {
-                    continue;
-                }
-                text.Append("[panel] ").Append(child.name);
-                foreach (UILabel label in child.GetComponentsInChildren<UILabel>())
-                {
-                    if (!string.IsNullOrEmpty(label.text))
-                    {
-                        text.Append(" | ").Append(label.name).Append(": ").Append(label.text.Replace("\n", " "));
-                    }
-                }
-                text.Append('\n');
+                Panel(text, child);
+            }
+        }
+        foreach (UIPanel panel in UIPanel.list.ToArray())
+        {
+            if (panel.transform.parent == null && panel.GetComponent<UIRoot>() == null)
+            {
+                Panel(text, panel.transform);
             }
         }
         return text.ToString();
+    }
+
+    private static void Panel(StringBuilder text, Transform panel)
+    {
+        if (!panel.gameObject.activeInHierarchy || panel.GetComponent<UIPanel>() == null)
+        {
+            return;
+        }
+        text.Append("[panel] ").Append(panel.name);
+        foreach (UILabel label in panel.GetComponentsInChildren<UILabel>())
+        {
+            if (!string.IsNullOrEmpty(label.text))
+            {
+                text.Append(" | ").Append(label.name).Append(": ").Append(label.text.Replace("\n", " "));
+            }
+        }
+        text.Append('\n');
     }
 
     /// <summary>

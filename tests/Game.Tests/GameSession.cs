@@ -11,6 +11,7 @@ using Xunit;
 public class GameSession
 {
     public readonly Store Store;
+    public readonly string UpdateFolder;
     public Servers Servers { get; private set; }
     public readonly List<string> Screens = new List<string>();
 
@@ -24,7 +25,8 @@ public class GameSession
         // the ports of Assets/StreamingAssets/res/system_config.txt
         Store = new Store(Path.Combine(temp, "server"));
         StartServers();
-        new UpdateServer(29080, Path.Combine(temp, "update")).Start();
+        UpdateFolder = Path.Combine(temp, "update");
+        new UpdateServer(29080, UpdateFolder).Start();
 
         Scenes.StartGame();
         Assert.True(RunUntil(() => ScreenText.Describe().Contains("[panel] zhujiemian_2016"), 60), "the main screen was not reached:\n" + string.Join("\n", Screens));

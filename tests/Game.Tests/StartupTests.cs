@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -25,10 +26,12 @@ public class StartupTests
         Assert.NotNull(effect);
         Object.Destroy(effect);
 
-        // the login screen came first, then the loading screen, then the main screen
+        // the start-up tips told of the resource loading; the login screen came first, then the loading screen, then
+        // the main screen
         int login = m_Game.Screens.FindIndex(s => s.Contains("[panel] denglu"));
         int loading = m_Game.Screens.FindIndex(s => s.Contains("[panel] loading"));
         Assert.True(login >= 0 && loading > login, string.Join("\n", m_Game.Screens));
+        Assert.Contains(m_Game.Screens, s => s.Contains("[panel] UpgradeTips | Text: Resource Loading"));
         Assert.Equal(GameState.Lobby, GameApp.Instance.State);
         Assert.Equal(SceneManager.Instance.MainSceneName, SceneManager.Instance.CurScene);
 
@@ -37,5 +40,25 @@ public class StartupTests
         Assert.Equal(1, m_Game.Store.RoleCount);
         Assert.NotEqual(string.Empty, PlayerPrefs.GetString("aName", string.Empty));
         Assert.Equal(RoleList.CurUUID, Leader.Instance.PlayerId.ToString());
+    }
+
+    [Fact]
+    public void AnUpdateFolderOfferingANewerResourceVersionShowsTheUpdateDialogOnTheScreen()
+    {
+        // resource version 2, whose list has a newer system config
+        Directory.CreateDirectory(Path.Combine(m_Game.UpdateFolder, "res1"));
+        File.WriteAllText(Path.Combine(m_Game.UpdateFolder, "res1", "manifest2.txt"), "system_config.txt:2\n");
+        File.WriteAllText(Path.Combine(m_Game.UpdateFolder, "version.txt"), "2");
+        try
+        {
+            new UpgradeManager().QueryIncrementUpgradeInfo();
+            Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains(
+                "[panel] tips_dialog(Clone) | title: Update prompt | content: Update detected | caption: Update"), 10), ScreenText.Describe());
+        }
+        finally
+        {
+            File.Delete(Path.Combine(m_Game.UpdateFolder, "version.txt"));
+            TipsDialogManager.GetInstance().Hide();
+        }
     }
 }
