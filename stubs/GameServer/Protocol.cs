@@ -32,7 +32,13 @@
 //   S->C 42 role update        byte 30 = GAME_PROTOCOL_RECEIVED: everything for entering has been sent
 //   S->C 10 forced disconnect  string reason  (unknown key or a role that is not the account's)
 //   S->C 70 multi-device       empty: to an older connection when the same role enters from another one
-// Both ports: C->S 17 heartbeat (empty) and 37 guide log (string) are taken without an answer.
+// Both ports:
+//   C->S 17 heartbeat          empty; no answer
+//   C->S 37 guide log/command  string: a guide log when it contains "guide" (UIManager.SendNewHandOperationData), no
+//                              answer; else a command (an alert's button, GameRoleInfoMeditor.AlertTips), which the
+//                              game waits on (UIManager.CheckLoading): answered with 73
+//   S->C 73 command done       empty (ProtocolLibrary.NETSC_CMD_SEND_SUCCESS): the game has no handler for it; like
+//                              any packet it ends the waiting (LNetManager.InvokeHandlers)
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -179,7 +185,7 @@ namespace GameServer
             Log.Line(c.Tag + " closed");
         }
 
-        /// <summary>Heartbeat and guide log, on either port: no answer.</summary>
+        /// <summary>Heartbeat and guide log, on either port: no answer; a command: 73.</summary>
         private bool Common(Connection c, InPacket p)
         {
             switch (p.Id)
@@ -187,8 +193,17 @@ namespace GameServer
                 case 17:
                     return true;
                 case 37:
-                    Log.Line(c.Tag + " <- 37 guide log " + (p.Remaining >= 2 ? p.String() : string.Empty));
-                    return true;
+                    {
+                        string text = p.Remaining >= 2 ? p.String() : string.Empty;
+                        if (text.Contains("guide"))
+                        {
+                            Log.Line(c.Tag + " <- 37 guide log " + text);
+                            return true;
+                        }
+                        Log.Line(c.Tag + " <- 37 command " + text);
+                        c.Send(new OutPacket(73).Note("command done"));
+                        return true;
+                    }
             }
             return false;
         }

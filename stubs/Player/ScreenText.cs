@@ -1,6 +1,7 @@
 // Stand-in for the engine's renderer: nothing is drawn; when what the screen shows changes, it is
 // written as text: each open panel under a UI root, then each one on its own at the top of the scene (the update
-// dialog, the start-up tips), with the text of its visible labels.
+// dialog, the start-up tips), with the text of its visible labels, then the names of its objects that a tap acts on
+// (those with a collider or an event listener).
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
@@ -47,6 +48,19 @@ public static class ScreenText
                 text.Append(" | ").Append(label.name).Append(": ").Append(label.text.Replace("\n", " "));
             }
         }
+        List<string> touch = new List<string>();
+        foreach (Transform t in panel.GetComponentsInChildren<Transform>())
+        {
+            GameObject go = t.gameObject;
+            if ((go.GetComponent<Collider>() != null || go.GetComponent<UIEventListener>() != null) && UICamera.CanReceive(go))
+            {
+                touch.Add(go.name);
+            }
+        }
+        if (touch.Count > 0)
+        {
+            text.Append(" | touch: ").Append(string.Join(", ", touch));
+        }
         text.Append('\n');
     }
 
@@ -65,11 +79,15 @@ public static class ScreenText
     }
 
     /// <summary>
-    /// The touch stand-in: finds an active object by path or by name and clicks it.
+    /// The touch stand-in: finds an active object by path, or by name in the panel drawn on top, and clicks it.
     /// </summary>
     public static bool Touch(string name)
     {
-        GameObject target = GameObject.Find(name);
+        GameObject target = name.Contains("/") ? null : OnTop(name);
+        if (target == null)
+        {
+            target = GameObject.Find(name);
+        }
         if (target == null)
         {
             foreach (UIRoot root in UIRoot.list)
@@ -83,6 +101,32 @@ public static class ScreenText
         }
         Input.Tap();
         return target != null && UICamera.Click(target);
+    }
+
+    // The active object of that name in the panel drawn last: the highest render queue (by depth, then the panel
+    // shown later), as a finger reaches the topmost one.
+    private static GameObject OnTop(string name)
+    {
+        GameObject top = null;
+        int topQueue = int.MinValue;
+        foreach (UIPanel panel in UIPanel.list.ToArray())
+        {
+            int queue = panel.renderQueue;
+            if (queue <= topQueue || !panel.gameObject.activeInHierarchy)
+            {
+                continue;
+            }
+            foreach (Transform t in panel.GetComponentsInChildren<Transform>())
+            {
+                if (t.name == name && UIPanel.Find(t) == panel)
+                {
+                    top = t.gameObject;
+                    topQueue = queue;
+                    break;
+                }
+            }
+        }
+        return top;
     }
 
     private static GameObject FindActive(Transform parent, string name)
