@@ -47,6 +47,7 @@ public class ActiveSkill : BaseSkill
             {
                 return;
             }
+            bool wasActive = m_IsActive;
             m_CurCD = value;
             if (m_CurCD < 0)
             {
@@ -63,7 +64,7 @@ public class ActiveSkill : BaseSkill
             }
             if (m_Owner.Type == UnitType.Hero)
             {
-                if (m_IsActive)
+                if (m_IsActive && !wasActive)
                 {
                     SkillEvent cevent = new SkillEvent("eng_full");
                     cevent.TriggerUid = Owner.AttributeComp.Prop.Uid;

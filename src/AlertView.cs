@@ -240,8 +240,8 @@ public class AlertView
 
 			if(CloseViewCallBack!=null)
 			{
-				// Both kinds are wrapped as CloseCallBack so that CloseAlertView can call them the
-				// same way.
+				// A LuaFunction and a VoidDelegate are both wrapped as CloseCallBack so that
+				// CloseAlertView can call them the same way.
 				CloseCallBack CloseCallFunc=null;
 				if (CloseViewCallBack is LuaFunction)
 				{
@@ -249,6 +249,10 @@ public class AlertView
 						(CloseViewCallBack as LuaFunction).Call(go);
 					};
 					
+				}
+				else if (CloseViewCallBack is UIEventListener.VoidDelegate)
+				{
+					CloseCallFunc = new CloseCallBack(CloseViewCallBack as UIEventListener.VoidDelegate);
 				}
 				else
 				{

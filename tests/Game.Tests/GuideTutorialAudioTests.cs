@@ -46,11 +46,10 @@ public class GuideTutorialAudioTests
         m_Game.Push("49");
         Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == Scenes.BattleSceneName, 30), "no battle");
 
-        // group 1 (the 10 s timing): lines 1 and 2, each until a tap; group 2 (the hero's energy full, also filled by
-        // line 2): line 3, until the hero's portrait is touched, which casts the hero's skill and spends its energy
-        // (the portrait's line holds the battle once the portrait is back from a cast, never after a cast won the fight)
+        // group 1 (the 10 s timing): lines 1 and 2, each until a tap; group 2 (the hero's energy full, which line 2 fills
+        // and the skill's charge alone does not reach first): line 3, until the hero's portrait is touched, and that tap
+        // casts the hero's skill and spends its energy
         List<string> lines = new List<string>();
-        int casts = 0;
         while (lines.Count < 10 && m_Game.RunUntil(() => Line() != null || SceneManager.Instance.CurScene != Scenes.BattleSceneName, 60)
             && Line() != null && BattleApp.Instance != null)
         {
@@ -59,11 +58,9 @@ public class GuideTutorialAudioTests
             Assert.True(m_Game.RunUntil(() => BattleApp.Instance == null || BattleApp.Instance.IsPause && ScreenText.Touch(skill != null ? "Avatar_2" : "Content"), 30),
                 ScreenText.Describe());
             RunFrames(3);
-            casts += skill != null && m_Game.RunUntil(() => !skill.IsActive, 2) ? 1 : 0;
+            Assert.True(skill == null || m_Game.RunUntil(() => !skill.IsActive, 2), "the tap on the portrait did not cast: " + ScreenText.Describe());
         }
-        int first = lines.IndexOf(Line1);
-        Assert.True(first >= 0 && lines.IndexOf(Line2) == first + 1 && lines.LastIndexOf(Line3) > first + 1, string.Join("\n", lines));
-        Assert.True(casts > 0, "no tap on the portrait cast the skill");
+        Assert.Equal(new[] { Line1, Line2, Line3 }, lines.Take(3));
 
         // the battle goes on to its end, the win screen, then back to the main screen
         Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains("[panel] zhujiemian_2016") && GameApp.Instance.State == GameState.Lobby, 60),

@@ -160,6 +160,28 @@ public class UIScreenTests
         Assert.Equal(new object[] { 5, 9, "n1" }, new object[] { signIn.signInCount_new, signIn.signInCount_Day, signIn.is_newSignIn });
     }
 
+    [Fact]
+    public void CancelOnTheChestRewardAlertSendsItsCommandAndClosesTheAlert()
+    {
+        // packet 46, type 11: the chest reward alert with its cancel command (the server writes each 37 it gets)
+        TextWriter stdout = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(TextWriter.Synchronized(log));
+        try
+        {
+            m_Game.Push("46 byte:11 byte:1 string:Chest string:'Gold x100' string:chest:close");
+            Assert.True(m_Game.RunUntil(() => Shown("zhangjie_chakanbaoxiang"), 10), ScreenText.Describe());
+            Assert.True(ScreenText.Touch("Button_Cancel"));
+            Assert.True(m_Game.RunUntil(() => !Shown("zhangjie_chakanbaoxiang") && Regex.IsMatch(log.ToString(), @"<- 37 .* chest:close\r?\n"), 10),
+                ScreenText.Describe());
+        }
+        finally
+        {
+            Console.SetOut(stdout);
+        }
+        Assert.DoesNotContain("Exception", log.ToString());
+    }
+
     // The panel is open: a line of the screen text names it.
     private static bool Shown(string prefab)
     {
