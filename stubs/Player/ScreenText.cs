@@ -88,17 +88,6 @@ public static class ScreenText
         {
             target = GameObject.Find(name);
         }
-        if (target == null)
-        {
-            foreach (UIRoot root in UIRoot.list)
-            {
-                target = FindActive(root.transform, name);
-                if (target != null)
-                {
-                    break;
-                }
-            }
-        }
         Input.Tap();
         return target != null && UICamera.Click(target);
     }
@@ -127,26 +116,5 @@ public static class ScreenText
             }
         }
         return top;
-    }
-
-    private static GameObject FindActive(Transform parent, string name)
-    {
-        foreach (Transform child in parent)
-        {
-            if (!child.gameObject.activeInHierarchy)
-            {
-                continue;
-            }
-            if (child.name == name)
-            {
-                return child.gameObject;
-            }
-            GameObject found = FindActive(child, name);
-            if (found != null)
-            {
-                return found;
-            }
-        }
-        return null;
     }
 }
