@@ -22,8 +22,8 @@ public class AlertView
 	public const string CLOSE_FINGER_LEAVE = "CLOSE_FINGER_LEAVE";
 	public const string CLOSE_CLICK_SCREEN = "CLOSE_CLICK_SCREEN";
 	/// <summary>
-	/// Running depth for views that have no fixed depth: each such Alert raises it by one and every
-	/// CloseAlertView lowers it by one, so from 500 two open views get 501 and 502.
+	/// Running depth for views that have no fixed depth: each such Alert raises it by one and closing
+	/// such a view lowers it by one, so from 500 two open views get 501 and 502.
 	/// </summary>
 	public static  int CurAlertDepth = 500;
 	/// <summary>
@@ -64,6 +64,7 @@ public class AlertView
 	/// remove entries, only Clear does, so the bulk close methods test activeSelf.
 	/// </summary>
 	List<GameObject> AlertNameList;
+	List<GameObject> DepthViewList;
 
 	public AlertView ()
 	{
@@ -74,6 +75,7 @@ public class AlertView
 		AlertNameList = new List<GameObject>();
 		ViewEventDic = new Dictionary<string, List<GameObject>>();
 		CloseCallDic = new Dictionary<GameObject, CloseCallBack>();
+		DepthViewList = new List<GameObject>();
 	}
 	
 	public static AlertView GetInstance()
@@ -166,6 +168,7 @@ public class AlertView
 				// Other names stack: each call takes the next depth, so a newer alert draws above
 				// older ones.
 				CurAlertDepth++;
+				DepthViewList.Add(View);
 				ViewPanel.depth = CurAlertDepth;
 			}
 
@@ -373,7 +376,10 @@ public class AlertView
 			CloseCallDic[go](go);
 			CloseCallDic.Remove(go);
 		}
-		CurAlertDepth--;
+		if (DepthViewList.Remove(go))
+		{
+			CurAlertDepth--;
+		}
 	}
 
 	public void ReceiveScreenEvent( ScreenEvent Event)
@@ -439,7 +445,7 @@ public class AlertView
 		{
 			// Same as CloseAllTips but only for views whose GameObject name equals tip_name
 			// exactly.
-			if(Node.name!=null&&Node.activeSelf&&Node.name==tip_name)
+			if(Node!=null&&Node.activeSelf&&Node.name==tip_name)
 			{
 				CacheManager.Instance.SaveCache(CacheType.CACHE_UI, Node);
 			}
