@@ -147,8 +147,11 @@ public class AroundByCenter : MonoBehaviour
 
     public void PlayRotation(int Dir)
     {        
-        // Resetting progress means a call during a rotation starts a full new step from the
-        // current positions.
+        // A call while a step is still turning is ignored, so every step ends on a slot.
+        if(IsStartRotate && RotatedAngel < NeedRotateAngel)
+        {
+            return;
+        }
         RotatedAngel = 0;
         IsStartRotate = true;
         CurRotationDir = Dir;
@@ -156,8 +159,9 @@ public class AroundByCenter : MonoBehaviour
 
     public void PlayToBall(string Name)
     {
-        // Once Update has sorted, the last entry is the ball with the smallest z; before the first
-        // sort it is simply BallList[2].
+        // Sorting first makes the last entry the ball with the smallest z, even before any
+        // rotation has run.
+        BallList.Sort(DepthSort);
         if(BallList[BallList.Count-1].name==Name)
         {
             return;
