@@ -51,8 +51,9 @@ public class ArtDigital : MonoBehaviour
         for (int i = 0; i < sLen; ++i)
         {
             UISprite sprite = DigitalList[i];
-            // Enables the sprite component but does not reactivate slot GameObjects that SetValue
+            // Enables the sprite component and reactivates slot GameObjects that SetValue
             // deactivated.
+            sprite.gameObject.SetActive(true);
             sprite.enabled = true;
             sprite.spriteName = spriteName;
         }
