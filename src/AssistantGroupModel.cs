@@ -67,13 +67,12 @@ public class AssistantGroupModel
 				group_item _item = new group_item();
 				
 				// Each entry is read as slot, then unlock flag, then card id as a string, and this
-				// order has to match the sender. Entries are keyed by their position i, so two
-				// entries land under keys 0 and 1 whatever their slot numbers.
+				// order has to match the sender. Entries are keyed by their slot number.
 				_info.SlotNum = (int)Data.readInt();
 				_info.If_unlock = (int)Data.readInt();
 				_info.CardId = long.Parse(Data.readString());
 
-				Leader.Instance.mAssistantGroupDict[i] = _info;
+				Leader.Instance.mAssistantGroupDict[_info.SlotNum] = _info;
 				
 				// 遍历卡片列表
 				if(_info.CardId != -1)
