@@ -81,7 +81,7 @@ namespace Audio {
 		public void Pause() {
 			// Calling this twice does nothing more. If the manager already paused the source, only
 			// the flag is set, so the manager's unpause leaves it silent.
-			if ( !_isSelfPaused && _audioSource.isPlaying ) {
+			if ( !_isSelfPaused && ( _audioSource.isPlaying || _isPausedByManager ) ) {
 
 				if ( !_isPausedByManager && gameObject.activeSelf ) {
 					_audioSource.Pause();
