@@ -23,6 +23,7 @@ public class AvatorComponent : MonoBehaviour {
     UISprite AvatorSprite;
     UnityEngine.Material AvatorMat;
     public int AvatorId;
+    AvatorType AppliedType;
 	string SquarePre = "Frame_";
 	string CirclePre = "Circle_";
 	int WIDTH = 167;
@@ -179,9 +180,9 @@ public class AvatorComponent : MonoBehaviour {
 			return ;
 		}
 		
-		// A repeat call with the same id returns here even when Shade changed Type, so the sprite
-		// keeps its old name and position.
-		if (AvatorId == _AvatorId && AvatorSprite != null)
+		// A repeat call with the same id and the same Type returns here, so the sprite keeps its
+		// name and position.
+		if (AvatorId == _AvatorId && AvatorSprite != null && AppliedType == Type)
 		{
 			return ;
 		}
@@ -192,6 +193,7 @@ public class AvatorComponent : MonoBehaviour {
 		}
 		
 		AvatorId = _AvatorId;
+		AppliedType = Type;
 		// Returns the existing UISprite or adds one.
 		AvatorSprite = NGUITools.AddMissingComponent<UISprite>(gameObject);
 		
