@@ -89,7 +89,7 @@ public class BagData
     }
 
     /// <summary>
-    /// Empties the store and the four typed lists and clears the selection; sucaiList,
+    /// Empties the store, the four typed lists and sucaiList and clears the selection;
     /// consumUseList and the per-type new counters keep their values.
     /// </summary>
     public void InitData()
@@ -99,6 +99,7 @@ public class BagData
         consumeList.Clear();
         toolList.Clear();
         stoneList.Clear();
+        sucaiList.Clear();
         m_strCurSelItemId = string.Empty;
         m_strCurSelBagId = string.Empty;
         m_isNew = false;
@@ -161,9 +162,9 @@ public class BagData
         }
         else if (item1.OrderId == item2.OrderId)
         {
-            if (obj1.itemCount <= obj2.itemCount)
+            if (obj1.itemCount < obj2.itemCount)
                 result = 1;
-            else
+            else if (obj1.itemCount > obj2.itemCount)
                 result = -1;
         }
         return result;
@@ -1030,9 +1031,9 @@ public class BagData
             int mHasCount = BagData.Instance.getItemCountByItemId(mOne[0]);
             int mNeedCount = int.Parse(mOne[1]);
             // A short material recurses to craft the gap: needing 2 parents at 3 each while
-            // holding 2 asks for 2*3-2 = 4 of that material. A sufficient amount is checked in
-            // whole multiples: holding 4 at 3 each covers 4/3 = 1 parent, which is below 2, so the
-            // result is false. Each material is checked against the full bag count on its own.
+            // holding 2 asks for 2*3-2 = 4 of that material. An amount that covers fewer parents
+            // than needed recurses the same way: holding 4 at 3 each for 2 parents asks for
+            // 2*3-4 = 2. Each material is checked against the full bag count on its own.
             if (mHasCount < mNeedCount)
             {
                 //材料不足
@@ -1046,7 +1047,10 @@ public class BagData
             {
                 if ((mHasCount / mNeedCount) < _parNeedCount)
                 {
-                    return false;
+                    if (!IsCanCompose(int.Parse(mOne[0]), _parNeedCount * mNeedCount - mHasCount))
+                    {
+                        return false;
+                    }
                 }
             }
         }
