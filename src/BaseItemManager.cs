@@ -238,6 +238,8 @@ public class BaseItemManager : MonoBehaviour
         {
             NorvaniaItem norvaniaItem = mItemList[i];
             norvaniaItem.resetPrefab(mPrefabName, getPrefabClone(), mTransSelf);
+            mBindPrefab(norvaniaItem);
+            mSetPrefab(norvaniaItem.dataId, norvaniaItem);
         }
 
         for (int i = 0; i < mItemCacheList.size; ++i)
@@ -246,6 +248,7 @@ public class BaseItemManager : MonoBehaviour
 
             GameObject cloneObj = getPrefabClone();
             norvaniaItem.resetPrefab(mPrefabName, cloneObj, mTransSelf);
+            mBindPrefab(norvaniaItem);
             cloneObj.SetActive(false);
         }
     }
@@ -645,7 +648,7 @@ public class BaseItemManager : MonoBehaviour
         if (_curRow != 0) _firstDataId -= _curRow;
         mCurFirstDataId = _firstDataId;
 
-        if (sizeTruly == mItemList.size && sizeTruly <= (itemNeedTruly() - column))
+        if (sizeTruly == mItemList.size && sizeTruly <= (itemNeedTruly() - row))
         {
             _dataId = 0;
             _len = _dataId;
@@ -657,9 +660,9 @@ public class BaseItemManager : MonoBehaviour
         {
             _dataId = sizeTruly - mItemList.size;
             _curRow = _dataId % row;
-            _yOffset = -_curRow * cellHeight;
+            _yOffset = _curRow * cellHeight;
             int subDid = _dataId - _curRow;
-            _xOffset = (_firstDataId - subDid) / row * cellWidth;
+            _xOffset = -((_firstDataId - subDid) / row * cellWidth);
             _len = _curRow;
         }
         else
@@ -718,7 +721,7 @@ public class BaseItemManager : MonoBehaviour
         }
 
         // 重定位当前第一个显示的id
-        if (closestIdex < (mItemList.size - 1))
+        if (closestIdex < mItemList.size)
         {
             mCurFirstDataId = mItemList[closestIdex].dataId;
         }
@@ -727,6 +730,7 @@ public class BaseItemManager : MonoBehaviour
             mCurFirstDataId = 0;
         }
 
+        if (closest == null && mItemList.size == 0) return;
         if (closest == null) closest = mItemList[0].tRoot;
 
         Transform trans = mPanel.cachedTransform;
@@ -832,10 +836,6 @@ public class BaseItemManager : MonoBehaviour
         {
             float moveTimeStep = (0.01f / maxMoveTime);
             curMoveTime += moveTimeStep;
-            if (curMoveTime >= 1f)
-            {
-                moveState = MOVE_NONE;
-            }
             float xOff = 0f;
             float yOff = 0f;
             if (moveState == MOVE_ROW_NEXT)
@@ -857,8 +857,9 @@ public class BaseItemManager : MonoBehaviour
             Vector3 mv = new Vector3(xOff, yOff, 0f);
             mScrollView.MoveRelative(mv);
 
-            if (moveState == MOVE_NONE)
+            if (curMoveTime >= 1f)
             {
+                moveState = MOVE_NONE;
                 realign(getAlignPoint(ALIGN_TOPLEFT));
                 if (mMoveFinished != null)
                 {
