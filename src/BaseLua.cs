@@ -34,6 +34,8 @@ public class BaseLua : MonoBehaviour
 
     private Dictionary<GameObject, object> ObjectClickInfo = new Dictionary<GameObject, object>();
 
+    private static readonly List<object[]> eventCallBacks = new List<object[]>();
+
     private void Start()
     {
     }
@@ -249,6 +251,7 @@ public class BaseLua : MonoBehaviour
                     });
                 };
                 UIEventListener.Get(Go).onClick += del;
+                eventCallBacks.Add(new object[] {Go, EventType, CallBack, del});
                 break;
             case "OnLongPress":
                 UIEventListener.IntDelegate lps = delegate(GameObject Target, int state)
@@ -261,6 +264,7 @@ public class BaseLua : MonoBehaviour
                     });
                 };
                 UIEventListener.Get(Go).onLongPress += lps;
+                eventCallBacks.Add(new object[] {Go, EventType, CallBack, lps});
                 break;
         }
     }
@@ -270,29 +274,29 @@ public class BaseLua : MonoBehaviour
         switch (eventType)
         {
             case "OnClick":
-                UIEventListener.VoidDelegate del = delegate(GameObject Target)
-                {
-                    (callBack as LuaFunction).Call(new object[]
-                    {
-                        Target,
-                        Params
-                    });
-                };
+                UIEventListener.VoidDelegate del = TakeEventCallBack(go, eventType, callBack) as UIEventListener.VoidDelegate;
                 UIEventListener.Get(go).onClick -= del;
                 break;
             case "OnLongPress":
-                UIEventListener.IntDelegate lps = delegate(GameObject Target, int state)
-                {
-                    (callBack as LuaFunction).Call(new object[]
-                    {
-                        Target,
-                        state,
-                        Params
-                    });
-                };
+                UIEventListener.IntDelegate lps = TakeEventCallBack(go, eventType, callBack) as UIEventListener.IntDelegate;
                 UIEventListener.Get(go).onLongPress -= lps;
                 break;
         }
+    }
+
+    private static Delegate TakeEventCallBack(GameObject go, string eventType, object callBack)
+    {
+        for (int i = 0; i < eventCallBacks.Count; i++)
+        {
+            object[] entry = eventCallBacks[i];
+            if (ReferenceEquals(entry[0], go) && (string) entry[1] == eventType && object.Equals(entry[2], callBack))
+            {
+                eventCallBacks.RemoveAt(i);
+                return entry[3] as Delegate;
+            }
+        }
+
+        return null;
     }
 
     public void addNorvaniaItemListener(Transform tRoot, string itemName)

@@ -47,6 +47,18 @@ namespace LuaInterface
             }
         }
 
+        // Two references to the same Lua function are equal, as in the bridge (its LuaBase compares the references).
+        public override bool Equals(object o)
+        {
+            LuaFunction f = o as LuaFunction;
+            return f != null && value.Equals(f.value);
+        }
+
+        public override int GetHashCode()
+        {
+            return value.GetHashCode();
+        }
+
         // Target of the delegates built from Lua functions: first result converted to the delegate's return type.
         internal object CallForDelegate(object[] args, Type returnType)
         {
