@@ -601,7 +601,7 @@ public class BattleApp : MonoBehaviour
 
     private void ChangeMainCameraCoverColorComplete()
     {
-        if (m_BattleState != BattleState.GameOver)
+        if (m_BattleState != BattleState.GameOver && m_BattleState != BattleState.Win && m_BattleState != BattleState.Fail)
         {
             BattleCameraManager.GetInstance().SetSub2Default();
             Instance.EndCastActiveSkill();
