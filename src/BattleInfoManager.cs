@@ -160,6 +160,7 @@ public class BattleInfoManager : MonoBehaviour
         foreach (BattleDataStructLib.PropertyUpdateInfo UpdateInfo in Info)
         {
             Target = UnitManager.GetInstance().GetUnitByUID(UpdateInfo.PlayerId);
+            if (Target == null) continue;
             Trigger = UnitManager.GetInstance().GetData(UpdateInfo.TriggerId);
             if (UpdateInfo.PropertyType == UnitPropType.CUR_HP)
             {
@@ -183,5 +184,6 @@ public class BattleInfoManager : MonoBehaviour
     {
         BaseCommand.GameHurtInfoBroatCast -= ReceivePlayerHurtInfo;
         BaseCommand.GameCureBroatCast -= ReceivePlayerCureInfo;
+        BattleBuffManager.GetInstance().GameUpdatePlayerProperty -= ReceiveUpdatePlayerPropertyInfo;
 	}
 }
