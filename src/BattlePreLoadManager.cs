@@ -175,12 +175,12 @@ public class BattlePreLoadManager : PreLoadInterface
     {
         if (!m_IsAllLoad && m_Runable)
         {
-            m_Progress = m_LoadedCount / m_WillBeLoadCount;
             if (m_CurLoad.IsLoaded)
             {
                 m_LoadedCount++;
                 Load();
             }
+            m_Progress = m_LoadedCount / m_WillBeLoadCount;
             SetProgress( m_LoadedCount / m_WillBeLoadCount );
         }
     }
@@ -304,6 +304,7 @@ public class BattlePreLoadManager : PreLoadInterface
                         if (!GameData.Instance.SpineDataDictionary.ContainsKey(SkillConfig.id))
                         {
                             UnityEngine.Debug.LogError("Spine动画" + SkillConfig.id + "不存在");
+                            continue;
                         }
                         SpineData data2 = GameData.Instance.SpineDataDictionary[SkillConfig.id];
                         foreach (SpineEffectData data3 in data2.SpineEffectConfig)
