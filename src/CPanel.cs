@@ -72,7 +72,7 @@ public class CPanel
         BaseLua _lua = go.GetComponent<BaseLua>();
 
         CPanel Result = new CPanel();
-        Result.mGroup = 0;
+        Result.mGroup = group;
         Result.mPanelObj = go;
         Result.mPanel = panel;
         Result.mBaseLua = _lua;
