@@ -230,7 +230,9 @@ public class CPanelManager
     {
         get
         {
-            GameObject uiroot = GameObject.Find("UIRoot");
+            if (_MainUICamera != null)
+                return _MainUICamera;
+            GameObject uiroot = UIRoot;
             if (null == uiroot)
             {
                 return null;
