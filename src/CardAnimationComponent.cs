@@ -199,11 +199,13 @@ public class CardAnimationComponent  : MonoBehaviour {
         CardId = _CardId;
         IsStartPlay = true;
         CurState = null;
+        SkillInfo = null;
         ParentPanel = Parent;
     }
 
     public void EndPlay () {
         IsStartPlay = false;
+        EffectEditorList.Clear ();
         RemoveEffect ();
     }
 
