@@ -573,8 +573,8 @@ public class ChapterUIManager : MonoBehaviour
 
 		mPanel.clipOffset = new Vector2(posX, 0);
 
-		// Only the current chapter stays active and all others are hidden; the animated move does
-		// not change which chapters are active.
+		// Only the current chapter stays active and all others are hidden; the animated move
+		// activates its destination chapter before it starts.
 		foreach ( NorvaniaItem item in chapterDict.Values ) {
 
 			GameObject tRoot = item.goRoot;
@@ -612,6 +612,7 @@ public class ChapterUIManager : MonoBehaviour
 			}
 			else
 			{
+				ShowChapter(desChapterId);
 				Move2Right(moveTime);
 			}
 		}
@@ -633,7 +634,17 @@ public class ChapterUIManager : MonoBehaviour
 			}
 			else
 			{
+				ShowChapter(desChapterId);
 				Move2Left(moveTime);
+			}
+		}
+	}
+
+	private void ShowChapter(int index)
+	{
+		foreach ( NorvaniaItem item in chapterDict.Values ) {
+			if ( item.dataId == index ) {
+				item.goRoot.SetActive(true);
 			}
 		}
 	}
