@@ -185,7 +185,7 @@ public class CommandAttack : BaseCommand
             }
             foreach (var item in avrageTargets)
             {
-                value = PropertyCalculateUtils.CalculateHurterDemageByHurtValue(item,value) ;
+                var itemValue = PropertyCalculateUtils.CalculateHurterDemageByHurtValue(item,value) ;
                 var  info = new HurtInfo
                 {
                     Attacker = Trigger,
@@ -194,7 +194,7 @@ public class CommandAttack : BaseCommand
                     HurtExtraType = HurtExtraType.HURT_NONE,
                     HurtSkillId = 0,
                     HurtType = HurtType.HURT_NORMAL,
-                    HurtValue = (int)value
+                    HurtValue = (int)itemValue
                 };
                 hurtInfos.Add(info);
             }
