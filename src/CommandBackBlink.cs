@@ -16,6 +16,8 @@ public class CommandBackBlink : BaseCommand
     protected override void OnExcuteCMD(UnitPropData Trigger, List<Unit> Targets, params object[] Params)
     {
         //获取目标单位
+        if (Targets.Count == 0)
+            return;
         var target = Targets[0];
         //播放瞬移特效
         EffectManager.GetInstance().ShowGeneralEffect(20029, target.GetPosition(), Vector3.zero);

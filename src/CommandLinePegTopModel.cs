@@ -18,6 +18,8 @@ public class CommandLinePegTopModel : BaseCommand
     {
         BaseSkill skill = (BaseSkill)Params[0];
         TargetSelectorConfig selectorConfig = TargetSelectorConfig.dic[(int.Parse(skill.ExtConfigs[SkillExtType.BulletTargetSelectorId]))];
+        if (Targets.Count == 0)
+            return;
         Vector3 tempDir = (Targets[0].GetPosition() - Trigger.Owner.GetPosition());
         tempDir.y = 0;
         tempDir.Normalize();
