@@ -228,7 +228,7 @@ public class EffectManager
                 tran.parent = anchor;
 
                 //设置闪电的起止物体
-                CheckLineEffect(owner.UID, TriggerId, tran);
+                CheckLineEffect(TriggerId, owner.UID, tran);
 
                 tran.localPosition = new Vector3(config.x, config.y, config.z);
                 tran.localRotation = Quaternion.Euler(new Vector3(config.RotationX, config.RotationY, config.RotationZ));
@@ -275,7 +275,7 @@ public class EffectManager
                 }
 
                 //设置闪电的起止物体
-                CheckLineEffect(owner.UID, TriggerId, tran);
+                CheckLineEffect(TriggerId, owner.UID, tran);
 
                 tran.position = pos;
 
