@@ -18,7 +18,7 @@ public class GameDataScriptable : ScriptableObject
 	public List<TargetSelectorItem> _TargetSelectorDictionary = new List<TargetSelectorItem>();
 	public List<MapStageItem> _MapStageDictionary = new List<MapStageItem>();
 	public List<SkillEditorProtocol>	_SkillEditorDictionary = new List<SkillEditorProtocol>();
-    private List<WndLayoutItem> _WndLayoutDictionary = new List<WndLayoutItem>();
+    [SerializeField] private List<WndLayoutItem> _WndLayoutDictionary = new List<WndLayoutItem>();
     public List<SpineData> _SpineDataDictionary = new List<SpineData>();
 	public List<ChapterItem> _ChapterDictionary = new List<ChapterItem>();
 	public List<StageItem> _StageDictionary = new List<StageItem>();
