@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class GameRoleInfoMeditor : BaseMediator
 {
@@ -168,9 +169,9 @@ public class GameRoleInfoMeditor : BaseMediator
                 {
                     string WashSignId = Data.readLong().ToString();
                     RoleCardInfo WashInfo = new RoleCardInfo();
-                    WashInfo.WashPropertyDic.Add(UnitPropType.HP_MAX, float.Parse(Data.readString()));
-                    WashInfo.WashPropertyDic.Add(UnitPropType.ATK_PHY, float.Parse(Data.readString()));
-                    WashInfo.WashPropertyDic.Add(UnitPropType.BLOCK_MAX_DAMAGE, float.Parse(Data.readString()));
+                    WashInfo.WashPropertyDic.Add(UnitPropType.HP_MAX, float.Parse(Data.readString(), CultureInfo.InvariantCulture));
+                    WashInfo.WashPropertyDic.Add(UnitPropType.ATK_PHY, float.Parse(Data.readString(), CultureInfo.InvariantCulture));
+                    WashInfo.WashPropertyDic.Add(UnitPropType.BLOCK_MAX_DAMAGE, float.Parse(Data.readString(), CultureInfo.InvariantCulture));
                     WashSignIdList.Add(WashSignId);
                     WashInfoList.Add(WashInfo);
                     Debuger.Log(".........................................猎人洗练下发数据》》》》》》》》》》》》》》" + i + ":" + WashSignId + WashInfo.WashPropertyDic[UnitPropType.HP_MAX] + ":" + WashInfo.WashPropertyDic[UnitPropType.ATK_PHY] + ":" + WashInfo.WashPropertyDic[UnitPropType.BLOCK_MAX_DAMAGE]);
