@@ -65,6 +65,10 @@ public class GuideUIManager
         ForceExit();
         _Instance = null;
         m_luaLib = null;
+        if (m_GuideExplain != null)
+        {
+            m_GuideExplain.Destroy();
+        }
         m_GuideExplain = null;
         m_curStep = null;
         m_curGroup = null;
@@ -208,7 +212,10 @@ public class GuideUIManager
             && step.m_targetType == InteractionTargetType.Assign)
         {
             GuideUIMarkednessManager.Instance.Reset();
-            m_GuideExplain.Hide();
+            if (m_GuideExplain != null)
+            {
+                m_GuideExplain.Hide();
+            }
         }
         return false;
     }
