@@ -198,6 +198,7 @@ public class GuildStageModel{
                             if (cardBornItem == null)
                             {
                                 Debug.LogError("找不到怪物ID:" + bossItem.MonsterId);
+                                index++;
                                 continue;
                             }
                             info = Leader.Instance.GetCardById((int)cardBornItem.CardId, cardBornItem.Level, cardBornItem.StarLevel, cardBornItem.Quality, string.Empty);
@@ -421,7 +422,7 @@ public class GuildStageModel{
 		foreach(GuildBossData bossData in curStageInfo.BossStageList)
 		{
 			// Buff handling runs again for every floor after all the death flags are set.
-			HandleBossBuff(CurCheckStageId,bossData.FloorId);
+			HandleBossBuff(StageId,bossData.FloorId);
 		}
 	}
 	//获得对应boss的buff列表
