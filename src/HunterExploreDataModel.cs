@@ -75,12 +75,15 @@ public class HunterExploreDataModel
 	//根据最低品质等级计算指定数量卡牌
 	public int getCardCountReachQualityLevel(int _QualityLevel)
 	{
-		// Each pass adds one, so the result equals OwnCardList.Count at call time.
+		// Counts the cards whose QualityLevel is at least _QualityLevel.
 		int counterTemp = 0;
 
 		for (int i = 0 ; i < OwnCardList.Count ; i++)
 		{
-			counterTemp++;
+			if (OwnCardList[i] != null && OwnCardList[i].QualityLevel >= _QualityLevel)
+			{
+				counterTemp++;
+			}
 		}
 
 		return counterTemp;
@@ -249,7 +252,7 @@ public class HunterExploreDataModel
 			HunterExploreSpecialtyItemTemp = GameData.Instance.HunterExploreSpecialtyDictionary [obj1.CardId] as HunterExploreSpecialtyItem;
 		}else
 		{
-			return -1;
+			return GameData.Instance.HunterExploreSpecialtyDictionary.ContainsKey (obj2.CardId) ? -1 : 0;
 		}
 		
 		if (GameData.Instance.HunterExploreSpecialtyDictionary.ContainsKey (obj2.CardId))
@@ -298,7 +301,7 @@ public class HunterExploreDataModel
 			return 1;
 		}
 
-		return judgeValueTemp;
+		return 0;
 	}
 
 	/// <summary>
@@ -345,7 +348,7 @@ public class HunterExploreDataModel
 			HunterExploreSpecialtyItemTemp = GameData.Instance.HunterExploreSpecialtyDictionary [obj1.CardId] as HunterExploreSpecialtyItem;
 		}else
 		{
-			return 1;
+			return GameData.Instance.HunterExploreSpecialtyDictionary.ContainsKey (obj2.CardId) ? 1 : 0;
 		}
 		
 		if (GameData.Instance.HunterExploreSpecialtyDictionary.ContainsKey (obj2.CardId))
@@ -353,7 +356,7 @@ public class HunterExploreDataModel
 			HunterExploreSpecialtyItemTemp1 = GameData.Instance.HunterExploreSpecialtyDictionary [obj2.CardId] as HunterExploreSpecialtyItem;
 		}else
 		{
-			return 1;
+			return -1;
 		}
 		
 		//英雄自身工作数量
@@ -381,7 +384,7 @@ public class HunterExploreDataModel
 			return 1;
 		}
 		
-		return judgeValueTemp;
+		return 0;
 	}
 	#endregion
 }
