@@ -40,6 +40,7 @@ public class LLoadTask{
 		else if ( m_RetryCount > 0  )
 		{
             m_RetryCount--;
+			SafeReleaseWWW();
 			Load();
 		}
 		else
