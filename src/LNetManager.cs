@@ -109,6 +109,7 @@ public class LNetManager
             if (m_LoadingUiDelayTime <= 0f)
             {
                 IsShowLoading = true;
+                m_IsReadyShowLoading = false;
                 UIManager.GetInstance().SendNotification("waiting", "SHOW_VIEW", null);
             }
         }
@@ -228,7 +229,7 @@ public class LNetManager
     {
         if (!IsReceiveRunning)
             return;
-        while (IsReceiveRunning)
+        while (IsReceiveRunning && Thread.CurrentThread == SocketReceiveThread)
         {
             if (m_SocketMgr == null || !m_SocketMgr.Connected || m_SocketMgr.NativeSock == null)
             {
@@ -264,7 +265,7 @@ public class LNetManager
     {
         if (!IsSendRunning)
             return;
-        while (IsSendRunning)
+        while (IsSendRunning && Thread.CurrentThread == SocketSendThread)
         {
             if (m_SocketMgr == null || !m_SocketMgr.Connected)
             {
