@@ -113,7 +113,9 @@ public class LSocketManager {
 				Decrypt(data, 0, packetLen);
 				Packet pack = new Packet(data);
 
-				m_RecvQueue.Enqueue(pack);
+				lock (m_LockObject) {
+					m_RecvQueue.Enqueue(pack);
+				}
 			}else {
 				// recv seek 
 				int seed = LBitConverter.ToInt(data, 1, true);
@@ -141,12 +143,14 @@ public class LSocketManager {
 			return;
 		}
 		
-		lock (m_LockObject) {
+		while (true) {
 			int nLen = 0;
-			Packet pack = null;
-
-			while ( m_SendQueue.Count > 0 ) {
-				pack = m_SendQueue.Dequeue();
+			byte[] data = null;
+			lock (m_LockObject) {
+				if ( m_SendQueue.Count <= 0 ) {
+					break;
+				}
+				Packet pack = m_SendQueue.Dequeue();
 				if (pack == null) {
 					Debug.LogWarning("Packet Is Null !!!");
 					continue;
@@ -159,8 +163,13 @@ public class LSocketManager {
 
 				m_SendBuffer = pack.GetData();
 				Encrypt(m_SendBuffer, 0, nLen);
-				m_Socket.Send(m_SendBuffer, 0, nLen, SocketFlags.None);
-
+				data = m_SendBuffer;
+			}
+			// wait for room outside the lock: the receive thread and the main thread take it too
+			int sent = 0;
+			while (sent < nLen) {
+				m_Socket.Poll(-1, SelectMode.SelectWrite);
+				sent += m_Socket.Send(data, sent, nLen - sent, SocketFlags.None);
 			}
 		}
 	}
@@ -182,10 +191,12 @@ public class LSocketManager {
 	}
 
 	public Packet GetPacket() {
-		if (m_RecvQueue.Count <= 0) {
-			return null;
+		lock (m_LockObject) {
+			if (m_RecvQueue.Count <= 0) {
+				return null;
+			}
+			return m_RecvQueue.Dequeue();
 		}
-		return m_RecvQueue.Dequeue();
 	}
 
 	public void Connect(string addr, int port) {
@@ -205,7 +216,7 @@ public class LSocketManager {
 			IPAddress[] ipList = Dns.EndGetHostAddresses(async);
 			if (PrefetchSocketPolicy(ipList[0].ToString())) {
 				IPEndPoint ipe = new IPEndPoint(ipList[0], port);
-				m_Socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+				m_Socket = new Socket(ipList[0].AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 				m_Socket.Blocking = false;
 				Debug.LogWarning("Begin connect to " + ipList[0] + "  Port : " + port);
 				m_Socket.BeginConnect(ipe, new AsyncCallback(EndConnect), null);
@@ -266,22 +277,24 @@ public class LSocketManager {
 
 		try {
 			m_Socket.Shutdown(SocketShutdown.Both);
-			m_Socket.Close();
-			m_Socket = null;
 		} catch ( SocketException se ) {
 			Debug.LogWarning(se.ToString());
 		}
+		m_Socket.Close();
+		m_Socket = null;
 	}
 
 	private void ClearBuffer() {
-		m_RecvSize = 0;
-		m_IsHaveRecvSeek = false;
-		IsReceiveComplete = true;
-		m_PacketId = 0;
-		m_SendQueue.Clear();
-		m_RecvQueue.Clear();
-		Array.Clear(m_RecvBuffer, 0, m_RecvBuffer.Length);
-		Array.Clear(m_SendBuffer, 0, m_SendBuffer.Length);
+		lock (m_LockObject) {
+			m_RecvSize = 0;
+			m_IsHaveRecvSeek = false;
+			IsReceiveComplete = true;
+			m_PacketId = 0;
+			m_SendQueue.Clear();
+			m_RecvQueue.Clear();
+			Array.Clear(m_RecvBuffer, 0, m_RecvBuffer.Length);
+			Array.Clear(m_SendBuffer, 0, m_SendBuffer.Length);
+		}
 	}
 
 	/// <summary>
