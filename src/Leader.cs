@@ -132,14 +132,14 @@ public class Leader
 	
 	/// <summary>
 	/// Empties the hero, equipment, slot and new-flag collections. Scalar fields such as Level or
-	/// Coin, OwnCardListOfCardId, RewardMissionCardIdList and mAssistantGroupDict are left as they
-	/// are.
+	/// Coin, RewardMissionCardIdList and mAssistantGroupDict are left as they are.
 	/// </summary>
 	public void Clear()
 	{
 		FightCardIdList.Clear();
 		this.CardList.Clear();
 		OwnCardList.Clear();
+		OwnCardListOfCardId.Clear();
 		EnemyList.Clear();
 		AssistantGroupCardIdList.Clear ();
 		AssistantGroupBuffAddDic.Clear();
