@@ -36,6 +36,10 @@ public class LightningEffect : MonoBehaviour
                 LineComponent.enabled = false;
             }
         }
+        else
+        {
+            LineComponent.enabled = false;
+        }
     }
 
     //隔一段时间后显示闪电，equip中有材质初始化的问题（绿叶烟花）
