@@ -209,8 +209,8 @@ public class LineUpSlotMap
         }
         LineUpSlot srcSlot = this.GetSlot(srcSlotId);
         LineUpSlot dstSlot = this.GetSlot(dstSlotId);
-        // A move needs an occupied source and an unoccupied destination.
-        if (srcSlot == null || dstSlot == null || srcSlot.GetState() != LineUpSlot.STATE_USED || dstSlot.GetState() == LineUpSlot.STATE_USED)
+        // A move needs an occupied source and an empty destination.
+        if (srcSlot == null || dstSlot == null || srcSlot.GetState() != LineUpSlot.STATE_USED || dstSlot.GetState() != LineUpSlot.STATE_EMPTY)
         {
             return false;
         }
