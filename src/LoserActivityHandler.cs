@@ -65,13 +65,13 @@ public class LoserActivityHandler : MonoBehaviour {
 
 		/// <summary>
 		/// Hides the first 5 - _stars sprites, counting from index 0: with _stars = 2 the loop
-		/// disables uiStars[0] to uiStars[2] and leaves two visible. No sprite is ever re-enabled
-		/// here, so stars hidden by an earlier call stay hidden; 5 or more stars hides none.
+		/// disables uiStars[0] to uiStars[2] and leaves two visible. Every other sprite is enabled,
+		/// so stars hidden by an earlier call show again; 5 or more stars hides none.
 		/// </summary>
 		public void setStars(int _stars){
 			int star = 5 - _stars;
-			for(int i = 0; i < star; ++i){
-				uiStars[i].enabled = false;
+			for(int i = 0; i < uiStars.Length; ++i){
+				uiStars[i].enabled = i >= star;
 			}
 		}
 	}
