@@ -297,6 +297,8 @@ public class NewMapStageModel
 		PassData.Clear();
 
 		PassMap.Clear();
+
+		ChpterGiftOfMode.Clear();
 	}
 	/**   
 	 * @Title: getMapIdByChapter   
