@@ -84,8 +84,8 @@ public class NorvaniaItem
 
     public void resetPrefab(string _prefabName, GameObject _goRoot, Transform _tParent)
     {
-        // DestroyImmediate removes the old root before the new one is parented; unlike the
-        // constructor, no listener is bound to the new root.
+        // DestroyImmediate removes the old root before the new one is parented; as in the
+        // constructor, a listener on the new root is bound to this item.
         GameObject.DestroyImmediate(goRoot);
         this.labels.Clear();
         this.sprites.Clear();
@@ -96,6 +96,12 @@ public class NorvaniaItem
         tRoot = goRoot.transform;
         tRoot.parent = _tParent;
         tRoot.localScale = new Vector3(1f, 1f, 1f);
+
+        NorvaniaItemListener yil = tRoot.GetComponent<NorvaniaItemListener>();
+        if (yil != null)
+        {
+            yil.Bind(this);
+        }
     }
 
     public void BindOnClick(GameObject gameobject, object click)
