@@ -592,9 +592,8 @@ public class PacketDataUtils
 					                     ((char2 & 0x3F) << 6) | ((char3 & 0x3F) << 0)));
 					break;
 				// A lead byte of 10xx (a continuation byte) or 1111 throws OutOfMemoryException,
-				// which the catch below turns into a console report followed by a return of the
-				// chars decoded so far; the plain Exception throws above are not caught here and
-				// reach the caller.
+				// which the catch below reports to the console and rethrows to the caller; the
+				// plain Exception throws above are not caught here and also reach the caller.
 				default:
 					/* 10xx xxxx,  1111 xxxx */
 					throw new OutOfMemoryException();
@@ -611,7 +610,7 @@ public class PacketDataUtils
 			Console.WriteLine(e.InnerException);
 			Console.WriteLine(e.Source);
 			Console.WriteLine(e.TargetSite);
-
+			throw;
 		}
 		return retStr.ToString();
 	}
@@ -626,12 +625,12 @@ public class PacketDataUtils
 			throw new Exception();
 
 		int n = 0;
-		if (n < len)
+		while (n < len)
 		{
-			// One Read call copies up to len bytes into b, starting at off.
+			// Each Read call copies up to the remaining bytes into b, starting at off + n.
 			int count = input.Read(b, off + n, len - n);
-			if (count < 0)
-				throw new Exception();
+			if (count <= 0)
+				throw new EndOfStreamException();
 			n += count;
 		}
 	}
