@@ -36,8 +36,8 @@ public class PageUp : MonoBehaviour
         this.setRange(_minValue, _maxValue);
         this.width = _width;
         this.height = _height;
-        // Integer division: a height of 32 gives a delta of 6, so the five steps move each sprite
-        // 30 rather than 32.
+        // Integer division: a height of 32 gives a delta of 6; the last of the five steps takes the
+        // remainder, so each sprite moves the full 32.
         this.delta = this.height / offsetTimes;
         this.nextPos = new Vector3(0f, (float)height);
     }
@@ -101,8 +101,9 @@ public class PageUp : MonoBehaviour
                 Transform nextT = this.nextPage.transform;
                 Vector3 curLocPos = curT.localPosition;
                 Vector3 nextLocPos = nextT.localPosition;
-                curLocPos.y -= this.delta;
-                nextLocPos.y -= this.delta;
+                int step = flipOnceCount == 0 ? this.height - this.delta * (offsetTimes - 1) : this.delta;
+                curLocPos.y -= step;
+                nextLocPos.y -= step;
                 curT.localPosition = curLocPos;
                 nextT.localPosition = nextLocPos;
                 if (flipOnceCount == 0)
