@@ -86,14 +86,14 @@ public class PlayTipsModel
     {
         if (worldBossPlayerTip.damage != null)
         {
-            int damage = int.Parse(worldBossPlayerTip.damage);
+            long damage = long.Parse(worldBossPlayerTip.damage);
             List<int> DamageNumber = new List<int>();
-            while (damage != 0)
+            do
             {
-                int temp = damage % 10;
+                int temp = (int)(damage % 10);
                 DamageNumber.Add(temp);
                 damage /= 10;
-            }
+            } while (damage != 0);
             DamageNumber.Reverse();
             return DamageNumber;
         }
