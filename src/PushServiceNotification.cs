@@ -18,9 +18,10 @@ public class PushServiceNotification
     {
         string currentTime = string.Empty;
 
-        string mHour = DateTime.Now.Hour.ToString();
-        string mMinute = DateTime.Now.Minute.ToString();
-        string mSecond = DateTime.Now.Second.ToString();
+        DateTime now = DateTime.Now;
+        string mHour = now.Hour.ToString();
+        string mMinute = now.Minute.ToString();
+        string mSecond = now.Second.ToString();
 
         currentTime = mHour + ":" + mMinute + ":" + mSecond;
 
@@ -29,15 +30,19 @@ public class PushServiceNotification
 
     public void StartPushService(string uuid,string loginid,string serviceid,string appno,string peach_time)
     {
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        jo.Call("startPushService", uuid, loginid, serviceid, appno, peach_time);
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+        {
+            jo.Call("startPushService", uuid, loginid, serviceid, appno, peach_time);
+        }
     }
 
     public void ShowOneNotification(string title, string content)
     {
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        jo.Call("showNotification", title, content);
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+        {
+            jo.Call("showNotification", title, content);
+        }
     }
 }
