@@ -106,6 +106,10 @@ public class RollNumber : MonoBehaviour
     }
     public void RollCount(int _count, int _damage)
     {
+        if (_count > mDamageList.Length)
+        {
+            System.Array.Resize(ref mDamageList, Mathf.Max(_count, mDamageList.Length * 2));
+        }
         mDamageList[_count - 1] = _damage;
         maxRollCount = _count;
         
