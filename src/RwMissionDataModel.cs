@@ -125,7 +125,7 @@ public class RwMissionDataModel
             // match gives false.
             for (int i = 0; i < this.useHeroIdListTmp.Count; i++)
             {
-                if (this.useHeroIdListTmp[i] == (object)_cardId)
+                if (object.Equals(this.useHeroIdListTmp[i], _cardId))
                 {
                     return true;
                 }
@@ -180,7 +180,7 @@ public class RwMissionDataModel
         // Linear scan of the busy bag ids; an empty list gives false.
         for (int i = 0; i < this.rwMissionBattledHeroList.Count; i++)
         {
-            if (this.rwMissionBattledHeroList[i] == (object)_cardId)
+            if (object.Equals(this.rwMissionBattledHeroList[i], _cardId))
             {
                 return true;
             }
