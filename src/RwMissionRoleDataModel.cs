@@ -152,11 +152,11 @@ internal class RwMissionRoleDataModel
     /// Orders cards for the selected mission. Nulls come first, and cards out on a mission or
     /// picked temporarily come after free ones. Next, cards at or above the mission's HunterLevel
     /// come before those below it, then higher StarLevel, higher QualityLevel, higher CurLevel and
-    /// lower CardId. Pairs tied on every key return result, which is 1.
+    /// lower CardId. Pairs tied on every key return result, which is 0.
     /// </summary>
     static private int sortRwMissionRoleCompare(RoleCardInfo obj1, RoleCardInfo obj2)
     {
-        int result = 1;
+        int result = 0;
         if (obj1 == null && obj2 == null)
         {
             return 0;
