@@ -108,6 +108,7 @@ public class ShopDataModel
             if (goods != null)
             {
                 goods.remainCount = remainCount;
+                goods.total = goods.remainCount != -1 ? goods.remainCount * goods.price : goods.price;
             }
             else
             {

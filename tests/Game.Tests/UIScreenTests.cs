@@ -136,7 +136,7 @@ public class UIScreenTests
     [Fact]
     public void EachAreasPacketsReachItsModel()
     {
-        // shop list (type 0: one good, 3 left at 50 each), then one good's stock (type 1)
+        // shop list (type 0: one good, 3 left at 50 each), then one good's stock (type 1: 2 left, so 100 in all)
         m_Game.Push("45 byte:0 byte:2 byte:1 int:7001 int:3001 short:3 int:50 byte:1 short:1 string:21:00 int:600 int:20 int:4 int:1 int:900");
         m_Game.Push("45 byte:1 byte:2 int:7001 short:2");
         // item use counts: the list (type 3), then one more use (type 6)
@@ -151,7 +151,7 @@ public class UIScreenTests
         Assert.True(m_Game.RunUntil(() => signIn.is_DaySignIn == "d1", 10));
 
         ShopDataModel.ShopData goods = ShopDataModel.Instance.getGoods(7001);
-        Assert.Equal(new[] { 3001, 2, 150, 2, 900 }, new[] { goods.itemId, goods.remainCount, goods.total, ShopDataModel.Instance.m_iShopType, ShopDataModel.Instance.m_Cur_Coin });
+        Assert.Equal(new[] { 3001, 2, 100, 2, 900 }, new[] { goods.itemId, goods.remainCount, goods.total, ShopDataModel.Instance.m_iShopType, ShopDataModel.Instance.m_Cur_Coin });
         Assert.Equal("21:00", ShopDataModel.Instance.m_strRefreshTime);
         Assert.Equal(3, BagData.Instance.consumUseCount(990001));
         Assert.Equal(120, ArenaBattleChooseRivalModel.GetInstance().ArenaCoin);
