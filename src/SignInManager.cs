@@ -25,7 +25,7 @@ public class SignInManager : BaseUIView
     #region 判断是否是当天领取
     public bool LoadPicture(int ID,bool isNewPlayer)
     {
-        int y   =1>>ID+1;
+        int y   =1<<ID-1;
 
         if (isNewPlayer) //判断新手签到
         {
@@ -103,7 +103,7 @@ public class SignInManager : BaseUIView
         int baseNumber = 1<<0;
         for (int i = 1; i <= SignInModel.GetInstance().getToday(); i++)
         {
-            if ((SignInModel.GetInstance().signInCount_new & (baseNumber << i)) != 0)
+            if ((SignInModel.GetInstance().signInCount_new & (baseNumber << (i - 1))) != 0)
                 count++;
         }
         return count;
@@ -115,7 +115,7 @@ public class SignInManager : BaseUIView
         int baseNumber = 1 << 0;
         for (int i = 1; i <= SignInModel.GetInstance().getToday(); i++)
         {
-            if ((SignInModel.GetInstance().signInCount_Day & (baseNumber << i)) != 0)
+            if ((SignInModel.GetInstance().signInCount_Day & (baseNumber << (i - 1))) != 0)
                 count++;
         }
         return count;
