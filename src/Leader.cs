@@ -702,7 +702,7 @@ public class Leader
 				{
 					string[] nameValue = propStr.Split(new char[]{':'});
 					int key = int.Parse(nameValue[0]);
-					float value = float.Parse(nameValue[1]);
+					float value = float.Parse(nameValue[1], System.Globalization.CultureInfo.InvariantCulture);
 					Card.BasePropertyDic[(UnitPropType)key] = value;
 					Card.AttachPropertyDic[(UnitPropType)key] = 0;
 				}
@@ -895,7 +895,7 @@ public class Leader
 			float value = Info.GetProperty(key);
 			if (value != 0)
 			{
-				tmp += (int)key + ":" + value + "|";
+				tmp += (int)key + ":" + value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "|";
 			}
 		}
 		param_data[index] = new object[] { tmp, "string" };
@@ -955,7 +955,7 @@ public class Leader
 				float value = Info.GetProperty(key);
 				if (value != 0)
 				{
-					tmp += (int)key + ":" + value + "|";
+					tmp += (int)key + ":" + value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "|";
 				}
 			}
 			
@@ -1071,6 +1071,10 @@ public class Leader
 					string[] equipProperty = nv[1].Split('|');
 					foreach (string equipId in equipProperty)
 					{
+						if (equipId == string.Empty)
+						{
+							continue;
+						}
 						int equipbaseId = int.Parse(equipId);
 						EquipInfo equipInfo = Card.CreateEquipInfoById(equipbaseId, equipbaseId);
 						Card.EquipList.Add(equipInfo);
@@ -1088,7 +1092,7 @@ public class Leader
 						{
 							string[] nameValue = prop.Split(':');
 							int key = int.Parse(nameValue[0]);
-							float value = float.Parse(nameValue[1]);
+							float value = float.Parse(nameValue[1], System.Globalization.CultureInfo.InvariantCulture);
 							Card.BasePropertyDic[(UnitPropType)key] = value;
 						}
 					}

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 public class SkyArenaMenuMediator : BaseMediator
 {
@@ -109,6 +110,10 @@ public class SkyArenaMenuMediator : BaseMediator
 
                         foreach (string id in ids)
                         {
+                            if (id == string.Empty)
+                            {
+                                continue;
+                            }
                             int id1 = int.Parse(id);
                             EquipInfo equip = c.CreateEquipInfoById(id1, id1);
                             c.EquipList.Add(equip);
@@ -121,7 +126,7 @@ public class SkyArenaMenuMediator : BaseMediator
                             if (node_p1!=string.Empty) {
                             string[] property=node_p1.Split(':');
                             int id=int.Parse(property[0]);
-                            float value=float.Parse(property[1]);
+                            float value=float.Parse(property[1], CultureInfo.InvariantCulture);
                             c.BasePropertyDic[(UnitPropType)id]=value;
                             }
                         }
