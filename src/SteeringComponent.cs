@@ -298,6 +298,7 @@ public class SteeringComponent : MonoBehaviour
                     {
                         m_Self.StateComp.ChangeState(UnitStateType.Idle);
                     }
+                    return;
                 }
                 else
                 {
