@@ -29,12 +29,12 @@ public class TestRoleBox : MonoBehaviour
             RoleInfo roleInfo = roleInfoList[i];
             int id = verify(roleInfo.inputId.value);
             int lv = verify(roleInfo.inputLv.value);
-            byte pos = (byte)verify(roleInfo.inputPos.value);
+            int pos = verify(roleInfo.inputPos.value);
 
             if (id < 1 || lv < 1 || pos < 1)
                 continue;
 
-            cloneData(id, lv, pos);
+            cloneData(id, lv, (byte)pos);
 
             Debug.Log("----------" + i + "----------");
             Debug.Log("id = " + id);
