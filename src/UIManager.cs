@@ -575,7 +575,10 @@ public class UIManager
         {
             RegisterList.Remove(ModelName);
             MediatorDic.Remove(ModelName);
-            ObserverMap.Remove(ModelName);
+            foreach (List<string> ObserverList in ObserverMap.Values)
+            {
+                ObserverList.Remove(ModelName);
+            }
         }
     }
 
@@ -1033,21 +1036,23 @@ public class UIManager
 
     private int SortViewDepth(List<UIPanel> P1, List<UIPanel> P2)
     {
-        if (P1[0] == null && P2[0] != null)
+        UIPanel First1 = P1.Count > 0 ? P1[0] : null;
+        UIPanel First2 = P2.Count > 0 ? P2[0] : null;
+        if (First1 == null && First2 != null)
         {
             return 1;
         }
-        if (P1[0] != null && P2[0] == null)
+        if (First1 != null && First2 == null)
         {
             return -1;
         }
-        if (P1[0] != null && P2[0] != null)
+        if (First1 != null && First2 != null)
         {
-            if (P1[0].depth >= P2[0].depth)
+            if (First1.depth > First2.depth)
             {
                 return -1;
             }
-            else if (P1[0].depth < P2[0].depth)
+            else if (First1.depth < First2.depth)
             {
                 return 1;
             }
