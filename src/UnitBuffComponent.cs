@@ -145,10 +145,12 @@ public class UnitBuffComponent : MonoBehaviour
                 if ( repeatBuff.Config.isOverLay )
                 {
                     repeatBuff.LayCount++;
-                    BattleApp.Instance.AddBattleLog(unitPropDate.Config.name + " 给 " + m_Self.AttributeComp.Prop.Config.name + " 增加BUFF " + buffConfig.name + "，已存在BUFF  叠加+1", BattleLogType.Buff);
+                    if (unitPropDate != null)
+                        BattleApp.Instance.AddBattleLog(unitPropDate.Config.name + " 给 " + m_Self.AttributeComp.Prop.Config.name + " 增加BUFF " + buffConfig.name + "，已存在BUFF  叠加+1", BattleLogType.Buff);
                 }else{
                     repeatBuff.m_DurationTime = 0;
-                    BattleApp.Instance.AddBattleLog(unitPropDate.Config.name + " 给 " + m_Self.AttributeComp.Prop.Config.name + " 增加BUFF " + buffConfig.name + "，已存在BUFF  刷新持续时间", BattleLogType.Buff);
+                    if (unitPropDate != null)
+                        BattleApp.Instance.AddBattleLog(unitPropDate.Config.name + " 给 " + m_Self.AttributeComp.Prop.Config.name + " 增加BUFF " + buffConfig.name + "，已存在BUFF  刷新持续时间", BattleLogType.Buff);
                 }
 
                 return repeatBuff;
