@@ -31,6 +31,15 @@ public class LEventManager
         list.Add(listener);
     }
 
+    public void RemoveEventListener(string type, Action<LEvent> listener)
+    {
+        List<Action<LEvent>> list;
+        if (m_Listeners.TryGetValue(type, out list))
+        {
+            list.Remove(listener);
+        }
+    }
+
     public void DispatchEvent(LEvent e)
     {
         List<Action<LEvent>> list;

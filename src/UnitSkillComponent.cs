@@ -125,6 +125,8 @@ public class UnitSkillComponent : MonoBehaviour
 
 
 
+        LEventManager.GetInstance().RemoveEventListener("dead", EventHandler);
+
         m_Self = null;
         m_ActiveSkill = null;
         m_CounterSkill = null;
