@@ -446,7 +446,7 @@ public class UnitStateComponent : MonoBehaviour
             || m_CurState.State == UnitStateType.FuKongBeHit
             || m_CurState.State == UnitStateType.Bounce)
         {
-            if (m_FuKongBeHitCount <= FuKongBeHitMaxCount)
+            if (m_FuKongBeHitCount < FuKongBeHitMaxCount)
             {
                 ChangeState(UnitStateType.FuKongBeHit);
                 m_FuKongBeHitCount++;
