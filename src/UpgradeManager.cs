@@ -37,6 +37,7 @@ public class UpgradeManager
     private byte[] m_firstUnzipBytes;
     private bool m_isFirstUnzip = false;
     private bool m_isFirstLoadFnish = false;
+    private bool m_isFirstLoadFailed = false;
     private bool m_NeedCheckFinish = false;
     private bool m_IsDownloading = false;
     private float m_Progress = 0.0f;
@@ -428,11 +429,14 @@ public class UpgradeManager
 
     public bool IsAllFilesDownloadFinish()
     {
-        foreach (KeyValuePair<string, bool> keyValuePair in m_DownloadRecord)
+        lock (m_DownloadRecord)
         {
-            if (!keyValuePair.Value)
+            foreach (KeyValuePair<string, bool> keyValuePair in m_DownloadRecord)
             {
-                return false;
+                if (!keyValuePair.Value)
+                {
+                    return false;
+                }
             }
         }
         return true;
@@ -537,20 +541,25 @@ public class UpgradeManager
                             else
                             {
                                 Debug.LogError (infoMsg);
+                                m_isFirstLoadFailed = true;
+                                return;
                             }
 
                             //解压完成后，记录配置文件
                             byte[] zipBytes = System.BitConverter.GetBytes(1);
-                            FileStream fs1 = new FileStream(ResPathManager.ResDicCheckPath + "zip_config.txt", FileMode.OpenOrCreate, FileAccess.Write);
-                            fs1.SetLength(0);
-                            fs1.Write(zipBytes, 0, zipBytes.Length);
-                            fs1.Flush();
-                            fs1.Close();
+                            using (FileStream fs1 = new FileStream(ResPathManager.ResDicCheckPath + "zip_config.txt", FileMode.OpenOrCreate, FileAccess.Write))
+                            {
+                                fs1.SetLength(0);
+                                fs1.Write(zipBytes, 0, zipBytes.Length);
+                                fs1.Flush();
+                                fs1.Close();
+                            }
                             m_isFirstLoadFnish = true;
                         }
                         catch (System.Exception ex)
                         {
                             Debug.LogError(ex);
+                            m_isFirstLoadFailed = true;
                         }
                         finally
                         {
@@ -559,6 +568,15 @@ public class UpgradeManager
                     }
                 );
 
+                return;
+            }
+
+            if (m_isFirstLoadFailed)
+            {
+                m_isFirstLoadFailed = false;
+                m_isFirstLoad = false;
+                m_firstUnzipBytes = null;
+                TipsDialogManager.GetInstance().Show("Update failed", "Fail to decompress the resources, please try again!", "Try again", RetryQueryFirstUpgrade);
                 return;
             }
 
@@ -626,15 +644,25 @@ public class UpgradeManager
 
                 try
                 {
-                    FileStream fs = new FileStream(infloFullPath, FileMode.OpenOrCreate, FileAccess.Write);
-                    fs.SetLength(0);
-                    fs.Write(bytes, 0, bytes.Length);
-                    fs.Flush();
-                    fs.Close();
+                    Directory.CreateDirectory(infoPath);
+                    using (FileStream fs = new FileStream(infloFullPath, FileMode.OpenOrCreate, FileAccess.Write))
+                    {
+                        fs.SetLength(0);
+                        fs.Write(bytes, 0, bytes.Length);
+                        fs.Flush();
+                        fs.Close();
+                    }
                 }
                 catch (System.Exception ex)
                 {
                     Debug.LogError("发生错误：" + ex.Message);
+                    TipsDialogManager.GetInstance().Show("Update failed", "Fail to save the resources, please check the storage and try again!", "Try again", () =>
+                    {
+                        TipsDialogManager.GetInstance().Hide();
+                        m_DownloadFiles.Insert(0, info);
+                        m_IsDownloading = false;
+                    });
+                    return;
                 }
 
 
@@ -647,6 +675,7 @@ public class UpgradeManager
                     ThreadPool.QueueUserWorkItem(
                         (o) =>
                         {
+                            bool unpacked = false;
                             try
                             {
 
@@ -661,6 +690,7 @@ public class UpgradeManager
                                 , out infoMsg))
                                 {
                                     Debug.Log("Unpack succ!!!");
+                                    unpacked = true;
                                 }
                                 else
                                 {
@@ -678,7 +708,17 @@ public class UpgradeManager
                                 File.Delete(infloFullPath);
                             }
                             
-                            m_DownloadRecord[info.URL] = true;
+                            if (unpacked)
+                            {
+                                lock (m_DownloadRecord)
+                                {
+                                    m_DownloadRecord[info.URL] = true;
+                                }
+                            }
+                            else
+                            {
+                                m_DownloadFiles.Insert(0, info);
+                            }
                             m_IsDownloading = false;
                             m_NeedCheckFinish = true;
 
