@@ -37,7 +37,10 @@ public class VipSliding : MonoBehaviour
             {
                 isRight = true;
             }
-            firstState = secondState;
+            if (isLeft || isRight)
+            {
+                firstState = secondState;
+            }
         }
         if (Event.current.type == EventType.MouseUp)
         {
