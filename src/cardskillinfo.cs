@@ -65,6 +65,7 @@ public class CardSkillInfo
         skillInfo.SkillIcon = SkillIcon;
         skillInfo.IsActive = IsActive;
         skillInfo.SkillMaxLevel = SkillMaxLevel;
+        skillInfo.SkillLevel = SkillLevel;
         skillInfo.SkillQuality = SkillQuality;
         skillInfo.SkillType = SkillType;
         skillInfo.SkillOwner = SkillOwner;
@@ -172,6 +173,10 @@ public class CardSkillInfo
                 swhichIndex = int.Parse(Senquece.Value.Substring(1, Senquece.Value.Length - 2)) - 1;
             }
             List<OperationDataConfigItem> RealHpitems = CommandLibrary.GetIntance().GetOperationDataById(tempThreeCMDid);
+            if (RealHpitems == null)
+            {
+                continue;
+            }
 
             List<OperationDataConfigItem> RealDealHps = new List<OperationDataConfigItem>();
             if (RealHpitems[0].ExcuteCMDId == 1048 && swhichIndex == 0)
