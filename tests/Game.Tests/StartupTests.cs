@@ -61,4 +61,46 @@ public class StartupTests
             TipsDialogManager.GetInstance().Hide();
         }
     }
+
+    [Fact]
+    public void AFirstResourceZipThatCannotBeUnpackedShowsTheUpdateFailedDialogInsteadOfFinishing()
+    {
+        // the first resource zip on the update server is not a zip; it lands in a folder of its own
+        Directory.CreateDirectory(Path.Combine(m_Game.UpdateFolder, "res1"));
+        File.WriteAllText(Path.Combine(m_Game.UpdateFolder, "res1", "firstZip1.zip"), "not a zip");
+        string resFolder = ResPathManager.ResDicCheckPath;
+        string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        ResPathManager.ResDicCheckPath = folder + "/";
+        // the upgrade tips of the start's first scene, which the first run writes its progress to
+        GameObject tipsObject = new GameObject("UpgradeTips");
+        UpgradeTips tips = tipsObject.AddComponent<UpgradeTips>();
+        tips.m_LoadingSpine = new GameObject("LoadingSpine");
+        tips.m_Text = new GameObject("Text").AddComponent<UILabel>();
+        tips.m_LoadingSpine.transform.parent = tipsObject.transform;
+        tips.m_Text.transform.parent = tipsObject.transform;
+        bool finished = false;
+        UpgradeManager upgrade = new UpgradeManager();
+        upgrade.onFinishFirstUpgrade = () => finished = true;
+        try
+        {
+            upgrade.QueryFirstUpgradeInfo();
+            Assert.True(m_Game.RunUntil(() => ScreenText.Describe().Contains("content: Update detected"), 10), ScreenText.Describe());
+            Assert.True(ScreenText.Touch("tips_dialog(Clone)"), ScreenText.Describe());
+            Assert.True(m_Game.RunUntil(() =>
+            {
+                upgrade.Update();
+                return finished || ScreenText.Describe().Contains("title: Update failed | content: Fail to decompress the resources");
+            }, 10), ScreenText.Describe());
+            Assert.False(finished);
+            Assert.False(File.Exists(Path.Combine(folder, "zip_config.txt")));
+        }
+        finally
+        {
+            ResPathManager.ResDicCheckPath = resFolder;
+            Object.Destroy(tipsObject);
+            File.Delete(Path.Combine(m_Game.UpdateFolder, "res1", "firstZip1.zip"));
+            TipsDialogManager.GetInstance().Hide();
+        }
+    }
 }
