@@ -73,6 +73,17 @@ public class DataTableTests
     }
 
     [Fact]
+    public void AHeroOutOnAMissionIsBusyForABagIdStringMadeElsewhere()
+    {
+        // mission 101 with hero slot "9" out on it; the role list asks with the card's bag id turned into a string
+        m_Game.Push("50 short:1 byte:2 byte:0 byte:3 int:101 byte:1 long:60000 int:80 string:9 string: int:0 byte:0 byte:0 byte:0");
+        RwMissionDataModel model = RwMissionDataModel.Instance;
+        Assert.True(m_Game.RunUntil(() => model.rwMissionBattledHeroList.Contains("9"), 10), "no missions");
+        Assert.True(model.isBattleInMission(9L.ToString()));
+        Assert.False(model.isBattleInMission(7L.ToString()));
+    }
+
+    [Fact]
     public void ACardOfQuality2GetsTheBonusOfEachQualityUpToIt()
     {
         // as the stage Lua places a card; hero 1001 is a fighter: quality 1 adds no attack, quality 2 adds 10

@@ -161,6 +161,27 @@ public class UIScreenTests
     }
 
     [Fact]
+    public void TheSignInScreenCountsAndMarksASignInOnTheFirstDayOfTheMonth()
+    {
+        // packet 105: the new-player and the daily sign-ins hold day 1 only (bit 0)
+        m_Game.Push("105 string:\"2026-12-01 08:00:00\" int:1 int:1 string:n2 string:d2");
+        SignInModel model = SignInModel.GetInstance();
+        Assert.True(m_Game.RunUntil(() => model.is_DaySignIn == "d2", 10));
+        BaseMediator signIn = UIManager.GetInstance().GetMediatorByModuleName("signIn");
+        UIManager.GetInstance().SendNotification("signIn", UIManager.SHOW_VIEW, null);
+        Assert.True(m_Game.RunUntil(() => signIn.ViewManager != null && signIn.ViewManager.IsShow, 10));
+
+        SignInManager view = Assert.IsType<SignInManager>(signIn.ViewManager);
+        Assert.Equal(1, view.count_day());
+        Assert.Equal(1, view.count_new());
+        Assert.True(view.LoadPicture(1, false));
+        Assert.True(view.LoadPicture(1, true));
+        Assert.False(view.LoadPicture(2, false));
+        UIManager.GetInstance().SendNotification("signIn", UIManager.CLOSE_VIEW, null);
+        Assert.True(m_Game.RunUntil(() => !Shown(ModulesLibs.ModuleToResourceDic["signIn"]), 10));
+    }
+
+    [Fact]
     public void CancelOnTheChestRewardAlertSendsItsCommandAndClosesTheAlert()
     {
         // packet 46, type 11: the chest reward alert with its cancel command (the server writes each 37 it gets)
