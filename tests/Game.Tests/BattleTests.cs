@@ -93,6 +93,41 @@ public class BattleTests
         }
     }
 
+    [Fact]
+    public void ABuffUpdateForAGoneUnitIsSkippedAndTheUpdatesAfterItApply()
+    {
+        Leader.Instance.CardList.Clear();
+        Leader.Instance.EnemyList.Clear();
+        LineUpModel.GetInstance().AddRoleCardInfo(1001, 2, 1, 1, 1, true, "");
+        LineUpModel.GetInstance().AddRoleCardInfo(2001, 8, 1, 1, 1, false, "");
+        BattleApp.BattleModel = BattleType.TEST;
+        NewMapStageModel.GetInstance().FightStageId = 0;
+        SceneManager.Instance.gotoScene(Scenes.BattleSceneName);
+        try
+        {
+            Assert.True(m_Game.RunUntil(() => BattleApp.Instance != null && UnitManager.GetInstance().GetUnitCount() == 2, 30), "no battle");
+            Unit unit = UnitManager.GetInstance().GetAllUnit()[0];
+            float before = unit.AttributeComp.Prop.GetRealProp(UnitPropType.ATK_PHY);
+
+            // the first update names a unit that is no longer in the battle
+            BattleBuffManager.GetInstance().GameUpdateRoleProperty(new List<BattleDataStructLib.PropertyUpdateInfo>
+            {
+                new BattleDataStructLib.PropertyUpdateInfo { PlayerId = 424242, TriggerId = unit.UID, PropertyType = UnitPropType.ATK_PHY, Value = 10 },
+                new BattleDataStructLib.PropertyUpdateInfo { PlayerId = unit.UID, TriggerId = unit.UID, PropertyType = UnitPropType.ATK_PHY, Value = 10 }
+            });
+            Assert.Equal(before + 10, unit.AttributeComp.Prop.GetRealProp(UnitPropType.ATK_PHY), 3);
+        }
+        finally
+        {
+            if (BattleApp.Instance != null)
+            {
+                BattleApp.Instance.Destroy((BattleApp.DestroyCallBack)GoToMain);
+            }
+            Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == SceneManager.Instance.MainSceneName
+                && ScreenText.Describe().Contains("[panel] zhujiemian_2016"), 30), "not back on the main screen");
+        }
+    }
+
     private static void GoToMain()
     {
         UIManager.GetInstance().AddTransferSceneInfoTwo(ModulesLibs.MAIN_VIEW, UIManager.SHOW_VIEW, null);
