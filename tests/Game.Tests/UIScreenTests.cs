@@ -203,6 +203,41 @@ public class UIScreenTests
         Assert.DoesNotContain("Exception", log.ToString());
     }
 
+    [Fact]
+    public void ASkyArenaFoeWithoutEquipmentIsReadWithoutAnError()
+    {
+        TextWriter stderr = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(TextWriter.Synchronized(log));
+        try
+        {
+            // packet 64, type 1: the foe "Foe" with one hero (card 1001) whose equipList is empty
+            m_Game.Push("64 byte:1 long:9 string:Foe int:3 int:0 int:1 long:5 int:1001 int:1 int:100 string:Lv=3#equipList=#property=1:12.5|");
+            Assert.True(m_Game.RunUntil(() => SkyArenaMenuModel.GetInstance().FighterName == "Foe", 10));
+        }
+        finally
+        {
+            Console.SetError(stderr);
+        }
+        Assert.DoesNotContain("Exception", log.ToString());
+    }
+
+    [Fact]
+    public void ClosingAFixedDepthAlertKeepsTheNextStackedAlertAboveTheOthers()
+    {
+        int depth = AlertView.CurAlertDepth;
+        m_Game.Push("46 byte:1 string:Title string:Body string:cancel:x string:ok:y byte:2");
+        Assert.True(m_Game.RunUntil(() => Shown("tips_erciqueren"), 10), ScreenText.Describe());
+        Assert.True(ScreenText.Touch("Button_Sure"));
+        Assert.True(m_Game.RunUntil(() => !Shown("tips_erciqueren"), 10), ScreenText.Describe());
+
+        m_Game.Push("46 byte:11 byte:1 string:Chest string:'Gold x100' string:chest:close");
+        Assert.True(m_Game.RunUntil(() => Shown("zhangjie_chakanbaoxiang"), 10), ScreenText.Describe());
+        Assert.Equal(depth + 1, GameObject.Find("UIRoot/zhangjie_chakanbaoxiang").GetComponent<UIPanel>().depth);
+        Assert.True(ScreenText.Touch("Button_Cancel"));
+        Assert.True(m_Game.RunUntil(() => !Shown("zhangjie_chakanbaoxiang"), 10), ScreenText.Describe());
+    }
+
     // The panel is open: a line of the screen text names it.
     private static bool Shown(string prefab)
     {
