@@ -95,6 +95,29 @@ public class DataTableTests
         Assert.Equal(10f, card.AttachPropertyDic[UnitPropType.ATK_PHY]);
     }
 
+    [Fact]
+    public void TheExplorationRecommendsOnlyHuntersOfTheDestinationsQuality()
+    {
+        // as the exploration Lua does: two owned hunters 1001 of quality 1 and 2, destination 2 asks for quality 2
+        RoleCardInfo low = Leader.Instance.GetCardById(1001, 1, 1, 1);
+        low.CardSignId = 9901;
+        RoleCardInfo high = Leader.Instance.GetCardById(1001, 1, 1, 2);
+        high.CardSignId = 9902;
+        Leader.Instance.AddRoleCard(low);
+        Leader.Instance.AddRoleCard(high);
+        try
+        {
+            HunterExploreDataModel.m_iDstId = 2;
+            HunterExploreDataModel.Instance.recommendBattle(2);
+            Assert.Single(HunterExploreDataModel.Instance.useHeroIdList);
+        }
+        finally
+        {
+            Leader.Instance.DeleteCardByCardSignId("9901");
+            Leader.Instance.DeleteCardByCardSignId("9902");
+        }
+    }
+
     // A bag slot of packet 32: slot id, item id, type, count 1, not new, not locked.
     private static string Slot(long bagId, int itemId, int type)
     {
