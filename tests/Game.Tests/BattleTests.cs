@@ -39,6 +39,19 @@ public class BattleTests
     }
 
     [Fact]
+    public void ACopiedCardKeepsTheLevelOfItsSkills()
+    {
+        // as packet 33 copies the table's hero 1001 (skills of level 1) for a changed card
+        RoleCardInfo copy = Leader.Instance.GetCardById(1001).Clone();
+        Assert.Equal(2, copy.CardSkillInfo.Count);
+        foreach (CardSkillInfo skill in copy.CardSkillInfo)
+        {
+            Assert.Equal(1, skill.SkillLevel);
+            Assert.All(skill.Commands, c => Assert.Equal(1, c.CommandLevel));
+        }
+    }
+
+    [Fact]
     public void TwoUnitsFromTheTablesFightWithTheirNormalAttacks()
     {
         Leader.Instance.CardList.Clear();
