@@ -55,7 +55,7 @@ public class AssistantGroupModel
 		AssistantGroupData info = new AssistantGroupData();
 		info.type = type;
 		if(type == 0){
-			int _size = (int)Data.readInt();
+			int _size = Data.readInt();
 			info.size = _size;
 			
 			// 先清空
@@ -68,8 +68,8 @@ public class AssistantGroupModel
 				
 				// Each entry is read as slot, then unlock flag, then card id as a string, and this
 				// order has to match the sender. Entries are keyed by their slot number.
-				_info.SlotNum = (int)Data.readInt();
-				_info.If_unlock = (int)Data.readInt();
+				_info.SlotNum = Data.readInt();
+				_info.If_unlock = Data.readInt();
 				_info.CardId = long.Parse(Data.readString());
 
 				Leader.Instance.mAssistantGroupDict[_info.SlotNum] = _info;
@@ -95,7 +95,7 @@ public class AssistantGroupModel
 		else if(type == 3){
 			openSlot o_s = new openSlot();
 			o_s.type = type;
-			o_s.slot_num = (int)Data.readInt();
+			o_s.slot_num = Data.readInt();
 			
 			UIManager.GetInstance().SendNotification ("83", o_s);
 		}
