@@ -97,13 +97,13 @@ public class CardList
     {
         // itemId is a position: in the whole list for TYPE_ALL, otherwise among cards of the
         // chosen profession only.
-        int num = 0;
+        int position = 0;
         if (type == TYPE_ALL)
         {
-            num = itemId;
+            position = itemId;
             // There is no bounds check on this path, so an itemId past the end throws instead of
             // returning null.
-            return this.cardList[num];
+            return this.cardList[position];
         }
         EnumLibrary.CardProfession career = EnumLibrary.CardProfession.CAREER_SUPPORTER;
         if (type == TYPE_FIGHTER)
@@ -122,11 +122,11 @@ public class CardList
             RoleCardInfo card = this.cardList[i];
             if (card.Profession == career)
             {
-                if (num == itemId)
+                if (position == itemId)
                 {
                     return card;
                 }
-                num++;
+                position++;
             }
         }
         return null;
@@ -187,9 +187,9 @@ public class CardList
     /// </summary>
     private int GetInsertIndexByLevel_Id(RoleCardInfo card)
     {
-        // flag marks that the scan has reached the run of cards at the new card's level;
+        // inLevelRun marks that the scan has reached the run of cards at the new card's level;
         // foundIndex is where that run starts and levelCnt is its length.
-        bool flag = false;
+        bool inLevelRun = false;
         int foundIndex = 0;
         int levelCnt = 0;
         int count = this.cardList.Count;
@@ -197,7 +197,7 @@ public class CardList
         {
             RoleCardInfo temp = this.cardList[i];
             
-            if (flag)
+            if (inLevelRun)
             {
                 if (temp.CurLevel == card.CurLevel)
                 {
@@ -214,7 +214,7 @@ public class CardList
             {
                 if (temp.CurLevel == card.CurLevel)
                 {
-                    flag = true;
+                    inLevelRun = true;
                     foundIndex = i;
                     levelCnt = 1;
                 }
@@ -226,15 +226,15 @@ public class CardList
                 }
             }
         }
-        if (flag)
+        if (inLevelRun)
         {
             // Within the run, the card goes before the first larger CardId. Example: level and id
             // pairs (10,5), (8,2), (8,7), (5,1) with a level 8, id 4 card give foundIndex 1 and
             // levelCnt 2, and the method returns 2.
             for (int j = foundIndex; j < foundIndex + levelCnt; j++)
             {
-                RoleCardInfo temp2 = this.cardList[j];
-                if (temp2.CardId > card.CardId)
+                RoleCardInfo runCard = this.cardList[j];
+                if (runCard.CardId > card.CardId)
                 {
                     return j;
                 }
