@@ -207,13 +207,13 @@ public class BattlePreLoadManager : PreLoadInterface
     private  List<string> GetSameModel(ArrayList list1, ArrayList list2)
     {
         List<string> names = new List<string>();
-        foreach (RoleCardInfo info1 in list2)
+        foreach (RoleCardInfo secondCard in list2)
         {
-            foreach (RoleCardInfo info2 in list1)
+            foreach (RoleCardInfo firstCard in list1)
             {
-                if (info1.ModelName == info2.ModelName && !names.Contains(info1.ModelName))
+                if (secondCard.ModelName == firstCard.ModelName && !names.Contains(secondCard.ModelName))
                 {
-                    names.Add(info1.ModelName);
+                    names.Add(secondCard.ModelName);
                 }
             }
         }
