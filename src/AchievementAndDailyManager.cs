@@ -32,16 +32,16 @@ public class AchievementAndDailyManager : BaseUIView
         Transform t = go.transform;
         for (int i = 0; i < t.childCount; i++)
         {
-            Transform t1 = t.GetChild(i);
-            if (t1 != null && t1.gameObject != null)
+            Transform child = t.GetChild(i);
+            if (child != null && child.gameObject != null)
             {
                 if (isBeGray)
                 {
-                    t1.GetComponent<UISprite>().color = GameTools.CreateColor(0.3f, 0.3f, 0.3f);
+                    child.GetComponent<UISprite>().color = GameTools.CreateColor(0.3f, 0.3f, 0.3f);
                 }
                 else
                 {
-                    t1.GetComponent<UISprite>().color = GameTools.CreateColor(1, 1, 1);
+                    child.GetComponent<UISprite>().color = GameTools.CreateColor(1, 1, 1);
                 }
 
             }
