@@ -239,11 +239,11 @@ public class CardAnimationComponent  : MonoBehaviour {
     public ModelEffect ShowEffect (EffectEditorConfigItem config) {
         Transform parent = GetAnchorByID (config.Part);
 
-        Transform obj = GameTools.LoadBattleEffect (config.EffectName).transform;
+        Transform effectTransform = GameTools.LoadBattleEffect (config.EffectName).transform;
 
-        obj.parent = parent;
-        obj.localPosition = new Vector3 (config.x, config.y, config.z);
-        obj.localRotation = Quaternion.Euler (new Vector3 (config.RotationX + 25, config.RotationY, config.RotationZ));
+        effectTransform.parent = parent;
+        effectTransform.localPosition = new Vector3 (config.x, config.y, config.z);
+        effectTransform.localRotation = Quaternion.Euler (new Vector3 (config.RotationX + 25, config.RotationY, config.RotationZ));
         // Area type 2 recomputes the world placement from the anchor. For example, an unrotated,
         // unscaled anchor at world (0,1,0) with offset (0,0.5,0) puts the effect at (0,1.5,0). The
         // rotation becomes the anchor's world angles plus the config angles, with 25 more on X.
@@ -268,15 +268,15 @@ public class CardAnimationComponent  : MonoBehaviour {
                 angles = AnchorTransform.rotation.eulerAngles;
                 break;
             }
-            obj.position = pos;
-            obj.rotation = Quaternion.Euler (new Vector3 (angles.x + config.RotationX + 25, angles.y + config.RotationY, angles.z + config.RotationZ));
+            effectTransform.position = pos;
+            effectTransform.rotation = Quaternion.Euler (new Vector3 (angles.x + config.RotationX + 25, angles.y + config.RotationY, angles.z + config.RotationZ));
         }
-        obj.localScale = new Vector3 (config.ScaleX, config.ScaleY, config.ScaleZ);
+        effectTransform.localScale = new Vector3 (config.ScaleX, config.ScaleY, config.ScaleZ);
         // AddMissingComponent reuses a ModelEffect that is already on the loaded object instead of
         // adding a second one.
-        ModelEffect TempEffect = NGUITools.AddMissingComponent<ModelEffect> (obj.gameObject);
-        TempEffect.Init (config, ParentPanel);
-        return TempEffect;
+        ModelEffect effect = NGUITools.AddMissingComponent<ModelEffect> (effectTransform.gameObject);
+        effect.Init (config, ParentPanel);
+        return effect;
     }
 
     /// <summary>
