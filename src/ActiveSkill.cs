@@ -86,7 +86,7 @@ public class ActiveSkill : BaseSkill
 
     private void ShowCommonEffect()
     {
-        EffectManager.GetInstance().ShowGeneralEffect(m_Owner, 20020, 0, null);
+        EffectManager.GetInstance().ShowGeneralEffect(m_Owner, EffectManager.EFFECT_SKILL_PROGRESS_COMPLETED, 0, null);
     }
 
     public override void UpdateX()

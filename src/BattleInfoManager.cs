@@ -33,7 +33,7 @@ public class BattleInfoManager : MonoBehaviour
                                 if (v.HurtExtraType == BaseCommand.HurtExtraType.HURT_CRIT)
                                 {
                                     BattleUIManager.Instance.ShowCrit(v.HurtValue, v.Target.GetPosition(), false, v.Attacker.InitSide);
-                                    EffectManager.GetInstance().ShowGeneralEffect(v.Target, 20008, 0, null);
+                                    EffectManager.GetInstance().ShowGeneralEffect(v.Target, EffectManager.EFFECT_CRIT, 0, null);
                                 }
 
                                 if ((v.ActionType == BaseCommand.HurtActionType.ACTION_FALL || v.ActionType == BaseCommand.HurtActionType.ACTION_FLY || v.ActionType == BaseCommand.HurtActionType.ACTION_REPEL)
@@ -49,7 +49,7 @@ public class BattleInfoManager : MonoBehaviour
 
                             if (v.Target.StateComp.CurState.State == UnitStateType.Block)
                             {
-                                EffectManager.GetInstance().ShowGeneralEffect(v.Target, 20001, 0, null);
+                                EffectManager.GetInstance().ShowGeneralEffect(v.Target, EffectManager.EFFECT_BLOCK, 0, null);
                             }
 
                             if (v.HurtBullet != null)
@@ -84,7 +84,7 @@ public class BattleInfoManager : MonoBehaviour
                                         BattleUIManager.Instance.ShowCrit(v.HurtValue, v.Target.GetPosition(), false, v.Attacker.InitSide);
                                     }
 
-                                    EffectManager.GetInstance().ShowGeneralEffect(v.Target, 20008, 0, null);
+                                    EffectManager.GetInstance().ShowGeneralEffect(v.Target, EffectManager.EFFECT_CRIT, 0, null);
                                 }
 
                                 if ((v.ActionType == BaseCommand.HurtActionType.ACTION_FALL || v.ActionType == BaseCommand.HurtActionType.ACTION_FLY || v.ActionType == BaseCommand.HurtActionType.ACTION_REPEL)
@@ -99,7 +99,7 @@ public class BattleInfoManager : MonoBehaviour
                             }
                             if (v.Target.StateComp.CurState.State == UnitStateType.Block)
                             {
-                                EffectManager.GetInstance().ShowGeneralEffect(v.Target, 20001, 0, null);
+                                EffectManager.GetInstance().ShowGeneralEffect(v.Target, EffectManager.EFFECT_BLOCK, 0, null);
                             }
 
                             if (v.HurtBullet != null)
@@ -117,7 +117,7 @@ public class BattleInfoManager : MonoBehaviour
                     case BaseCommand.HurtType.HURT_BOUNCE:
                         if (v.Target.StateComp.CurState.HarmfulSkillEnable && !v.Target.StateComp.NotBeTarget)
                         {
-                            EffectManager.GetInstance().ShowGeneralEffect(v.Target, 20024, 0, null);
+                            EffectManager.GetInstance().ShowGeneralEffect(v.Target, EffectManager.EFFECT_HURT_BOUNCE, 0, null);
                             v.Target.HealthComp.BeHurted(v.HurtValue, v.Attacker, v.HurtType, null);
                         }
                         break;
