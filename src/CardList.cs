@@ -38,9 +38,8 @@ public class CardList
         this.cardList.Clear();
         int lineUpCount = Leader.Instance.CardList.Count;   //出战角色数
         int ownCount = Leader.Instance.OwnCardList.Count;   //持有角色数
-        foreach (RoleCardInfo temp in Leader.Instance.OwnCardList.Values)
+        foreach (RoleCardInfo card in Leader.Instance.OwnCardList.Values)
         {
-            RoleCardInfo card = temp;
             // With no cards in the line-up, the first test alone admits every owned card.
             if (lineUpCount < 1 || !this.InRoleList(card.CardId))
             {
