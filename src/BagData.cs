@@ -983,8 +983,7 @@ public class BagData
         // objects are shared and edits to them reach the bag.
         BagData.BagItem[] tempArray = new BagData.BagItem[bagList.Count];
         bagList.Values.CopyTo(tempArray, 0);
-        List<BagData.BagItem> tempBagList = new List<BagData.BagItem>(tempArray);
-        return tempBagList;
+        return new List<BagData.BagItem>(tempArray);
     }
 
     //判断道具是否有可以召唤的道具
