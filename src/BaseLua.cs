@@ -488,14 +488,14 @@ public class BaseLua : MonoBehaviour
         CallMethod(new object[] {itemListener.getNorvaniaItem(), state ? 1 : 0}, prefix + "_OnNorvaniaItemPress");
     }
 
-    void OnNorvaniaItemDragDropStart(NorvaniaItemListener yil)
+    void OnNorvaniaItemDragDropStart(NorvaniaItemListener itemListener)
     {
-        CallMethod(new object[] {yil.getNorvaniaItem(), yil.getNorvaniaItemDragDrop()}, prefix + "_OnNorvaniaItemDragDropStart");
+        CallMethod(new object[] {itemListener.getNorvaniaItem(), itemListener.getNorvaniaItemDragDrop()}, prefix + "_OnNorvaniaItemDragDropStart");
     }
 
-    void OnNorvaniaItemDragDropRelease(NorvaniaItemListener yil)
+    void OnNorvaniaItemDragDropRelease(NorvaniaItemListener itemListener)
     {
-        CallMethod(new object[] {yil.getNorvaniaItem(), yil.getNorvaniaItemDragDrop()}, prefix + "_OnNorvaniaItemDragDropRelease");
+        CallMethod(new object[] {itemListener.getNorvaniaItem(), itemListener.getNorvaniaItemDragDrop()}, prefix + "_OnNorvaniaItemDragDropRelease");
     }
 
     void OnPopupCellAdded(GameObject goMenu, PopupCell cell)
