@@ -688,30 +688,30 @@ public class BagData
         else
         {
             //添加物品
-            foreach (BagItem ord in bagList.Values)
+            foreach (BagItem heldItem in bagList.Values)
             {
-                if (ord.itemId == itemid)
+                if (heldItem.itemId == itemid)
                 {
                     isnew = 0;
                     break;
                 }
             }
 
-            BagItem orditem = new BagItem();
-            orditem.bagId = bagid;
-            orditem.itemId = itemid;
-            orditem.itemType = itemtype;
-            orditem.itemCount = count;
-            orditem.other = other;
-            orditem.isNew = isnew;
-            if ((isnew == 1) && (orditem.itemType == BagData.ITEM_CONSUME))
+            BagItem newItem = new BagItem();
+            newItem.bagId = bagid;
+            newItem.itemId = itemid;
+            newItem.itemType = itemtype;
+            newItem.itemCount = count;
+            newItem.other = other;
+            newItem.isNew = isnew;
+            if ((isnew == 1) && (newItem.itemType == BagData.ITEM_CONSUME))
             {
                 m_isNew = true;
-                setItemNewNumber(orditem.itemType);
+                setItemNewNumber(newItem.itemType);
             }
             // New slot: it is added to bagList, then only its own type's list is rebuilt and
             // sorted.
-            bagList.Add(bagid, orditem);
+            bagList.Add(bagid, newItem);
             sortBagListByType(itemtype);
         }
         // Marks a pending UI refresh for BroadcastBagInfo.
