@@ -616,7 +616,7 @@ public class BagData
         }
 
         //运算得到数据排序
-        sortBagListByType(0);
+        sortBagListByType(ITEM_ALL);
     }
 
     /// <summary>
@@ -636,7 +636,7 @@ public class BagData
 
         // Equipment records in Leader are updated first, from the raw packet count, before the bag
         // itself changes.
-        if (itemtype == 2)
+        if (itemtype == ITEM_EQUIPMENT)
         {
             updataAllEquipData(bagid, itemid, count);
         }
