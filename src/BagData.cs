@@ -807,16 +807,16 @@ public class BagData
     {
         // The leading byte selects the reply kind, and each branch reads only its own fields, so
         // the branch has to match what the server wrote.
-        byte IsUnEquips = b2o.readByte();
+        byte replyKind = b2o.readByte();
 
-        if (IsUnEquips == 0)
+        if (replyKind == 0)
         {
             //卸载装备
             UpdateInfo m_UpdateInfo;
             m_UpdateInfo = new UpdateInfo();
             // Type 0 forwards card, slot, position and equipment id to the UI under the packet's
             // policyId.
-            m_UpdateInfo.Type = IsUnEquips;
+            m_UpdateInfo.Type = replyKind;
             m_UpdateInfo.CardId = b2o.readInt();
 
             m_UpdateInfo.BagId = b2o.readLong().ToString();
@@ -825,7 +825,7 @@ public class BagData
 
             UIManager.GetInstance().SendNotification(b2o.policyId.ToString(), m_UpdateInfo);
         }
-        else if(IsUnEquips == 3)
+        else if(replyKind == 3)
         {
             // Appends the records without clearing or merging the existing entries; consumUseCount
             // returns the first entry that matches an item id.
@@ -838,7 +838,7 @@ public class BagData
                 consumUseList.Add(m_ConsumUseInfo);
             }
         }
-        else if (IsUnEquips == 4)
+        else if (replyKind == 4)
         {
             // Sets every use count to zero and keeps the item entries.
             for (int i = 0; i < consumUseList.Count; i++)
@@ -846,7 +846,7 @@ public class BagData
                 consumUseList[i].useCount = 0;
             }
         }
-        else if (IsUnEquips == 5)
+        else if (replyKind == 5)
         {
             int count = b2o.readInt();
             List<string> nickList = new List<string>();
@@ -859,19 +859,19 @@ public class BagData
                 Leader.Instance.RewardMissionCardIdList.Add(heroTpId);
             }
         }
-        else if (IsUnEquips == 6)
+        else if (replyKind == 6)
         {
             int itemId = b2o.readInt();
             int count = b2o.readInt();
             // Adds to an item's use count, and creates the record if it is missing.
             updateConsumUseCount(itemId, count);
         }
-        else if (IsUnEquips == 7)
+        else if (replyKind == 7)
         {
             byte isAttack = b2o.readByte();
             UIManager.GetInstance().SendNotification("three_brushes", "THREE_BRUSH_BATTLE_RESPONSE", isAttack, 0);
         }
-        else if (IsUnEquips == 8)
+        else if (replyKind == 8)
         {
             string info = b2o.readString();
             // Renames every quoted count key in the JSON text to num before decoding, so
