@@ -263,12 +263,12 @@ public class BaseCommand : ICommand
     /// </summary>
     public virtual void ExcuteCMDByDelay(UnitPropData Trigger, List<Unit> Targets, float Delay, params object[] Params)
     {
-        NormlTimerEvent t_AddBuffTimerTask = new NormlTimerEvent();
-        t_AddBuffTimerTask.CallbackEvent = () =>
+        NormlTimerEvent t_DelayTimerTask = new NormlTimerEvent();
+        t_DelayTimerTask.CallbackEvent = () =>
         {
             ExcuteCMD(Trigger, Targets, Params);
         };
-        BattleApp.Instance.TimerMgr.AddTimer(Delay, t_AddBuffTimerTask,TimerType.Once);
+        BattleApp.Instance.TimerMgr.AddTimer(Delay, t_DelayTimerTask,TimerType.Once);
     }
 
     public virtual void ExcuteCMD(UnitPropData Trigger, ref int Object, params object[] Params)
