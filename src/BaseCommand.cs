@@ -214,9 +214,9 @@ public class BaseCommand : ICommand
             InitParameter2 = _OPerationData.Parameter2;
 
             List<int> t_OPIDList = SwitchUtil.Split2Int(OPerationData.TriggerList, '#');
-            foreach (int t_OfferID in t_OPIDList)
+            foreach (int t_OPID in t_OPIDList)
             {
-                List<BaseCommand> commands = CommandLibrary.GetIntance().GetCommand(t_OfferID);
+                List<BaseCommand> commands = CommandLibrary.GetIntance().GetCommand(t_OPID);
                 foreach (BaseCommand command in commands)
                 {
                     ChildCommands.Add(command);
