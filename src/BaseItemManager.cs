@@ -461,8 +461,7 @@ public class BaseItemManager : MonoBehaviour
     // 获取预制件的复制
     private GameObject getPrefabClone()
     {
-        GameObject goClone = GameTools.LoadUI(mPrefabName, false);
-        return goClone;
+        return GameTools.LoadUI(mPrefabName, false);
     }
 
     // 取中间也给item个数，目的是不要浪费资源
