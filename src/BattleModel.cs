@@ -9,9 +9,9 @@ public class BattleModel
     public const int PVE = BattleType.WORLD_BOSS;               // 2
     public const int CommonPK = BattleType.SKY_ARENA;           // 3
     public const int NoLifeBattle = BattleType.TOWER;           // 5
-    public const int Germany = BattleType.LABBER_ARENA;         // 6
-    public const int Hebrew = BattleType.FRIEND;                // 7
+    public const int LabberArena = BattleType.LABBER_ARENA;     // 6
+    public const int Friend = BattleType.FRIEND;                // 7
     public const int ThreeXianBattle = BattleType.TRIPLE;       // 8
     public const int RefreshMonster = BattleType.GUILD_STAGE;   // 9
-    public const int Poland = BattleType.MAZE_BATTLE;           // 10
+    public const int MazeBattle = BattleType.MAZE_BATTLE;       // 10
 }

@@ -83,7 +83,7 @@ public class BattlePreLoadManager : PreLoadInterface
             case BattleModel.NoLifeBattle:
                 BattleApp.BattleBackgroundTextureName = "battle_13";
                 break;
-            case BattleModel.Germany:
+            case BattleModel.LabberArena:
                 
                 int validRangeH = UnityEngine.Random.Range(2, 12);
                 
@@ -99,10 +99,10 @@ public class BattlePreLoadManager : PreLoadInterface
                 }
                 BattleApp.BattleBackgroundTextureName = validResNameH;
                 break;
-            case BattleModel.Poland:
+            case BattleModel.MazeBattle:
                 BattleApp.BattleBackgroundTextureName = "battle_13";
                 break;
-            case BattleModel.Hebrew:
+            case BattleModel.Friend:
                 int insideranger = UnityEngine.Random.Range(2, 12);
 
                 string insideResName = "battle_";
