@@ -85,37 +85,37 @@ public class BattlePreLoadManager : PreLoadInterface
                 break;
             case BattleModel.LabberArena:
                 
-                int validRangeH = UnityEngine.Random.Range(2, 12);
+                int labberBackgroundIndex = UnityEngine.Random.Range(2, 12);
                 
-                string validResNameH = "battle_";
+                string labberBackgroundName = "battle_";
                 
-                if (validRangeH < 10)
+                if (labberBackgroundIndex < 10)
                 {
-                    validResNameH = validResNameH + "0" + validRangeH.ToString();
+                    labberBackgroundName = labberBackgroundName + "0" + labberBackgroundIndex.ToString();
                 }
                 else
                 {
-                    validResNameH += validRangeH.ToString();
+                    labberBackgroundName += labberBackgroundIndex.ToString();
                 }
-                BattleApp.BattleBackgroundTextureName = validResNameH;
+                BattleApp.BattleBackgroundTextureName = labberBackgroundName;
                 break;
             case BattleModel.MazeBattle:
                 BattleApp.BattleBackgroundTextureName = "battle_13";
                 break;
             case BattleModel.Friend:
-                int insideranger = UnityEngine.Random.Range(2, 12);
+                int friendBackgroundIndex = UnityEngine.Random.Range(2, 12);
 
-                string insideResName = "battle_";
+                string friendBackgroundName = "battle_";
 
-                if (insideranger < 10)
+                if (friendBackgroundIndex < 10)
                 {
-                    insideResName = insideResName + "0" + insideranger.ToString();
+                    friendBackgroundName = friendBackgroundName + "0" + friendBackgroundIndex.ToString();
                 }
                 else
                 {
-                    insideResName += insideranger.ToString();
+                    friendBackgroundName += friendBackgroundIndex.ToString();
                 }
-                BattleApp.BattleBackgroundTextureName = insideResName;
+                BattleApp.BattleBackgroundTextureName = friendBackgroundName;
                 break;
         }
 
