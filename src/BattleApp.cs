@@ -257,14 +257,14 @@ public class BattleApp : MonoBehaviour
     {
         m_ourSideHpBarDisplayModel = HpBarDisplayModel.WhenHurt;
         m_enemyHpBarDisplayModel = HpBarDisplayModel.Resident;
-        if (BattleModel==2)
+        if (BattleModel==BattleType.WORLD_BOSS)
         {
            m_enemyHpBarDisplayModel=HpBarDisplayModel.Never; 
         }
     }
     void BattleModelSetting()
     {
-        if (BattleModel==1)//pve
+        if (BattleModel==BattleType.MAP_STAGE)//pve
         {
             StagePassCondition condition = NewMapStageModel.GetInstance().GetStagePassCondition();
             if (condition.cond!=1)
@@ -286,7 +286,7 @@ public class BattleApp : MonoBehaviour
         }
 
        
-        if (BattleModel==3)//pvp
+        if (BattleModel==BattleType.SKY_ARENA)//pvp
         {
             
             List<Unit> lis= UnitManager.GetInstance().GetInitRightMonsters();
@@ -301,7 +301,7 @@ public class BattleApp : MonoBehaviour
             }
 
         }
-        if (BattleModel==2)//worldboss
+        if (BattleModel==BattleType.WORLD_BOSS)//worldboss
         {
             CountdownManager.GetInstance().RegisterCallback(WorldBossPowerBarCallback);
         }
