@@ -95,7 +95,7 @@ public class CommandAttack : BaseCommand
             else if (target.AttributeComp.Prop.GetRealProp(UnitPropType.INGNORE_HURT_COUNT) > 0)
             {
                 var ingoreHurtType = (int)target.AttributeComp.Prop.GetRealProp(UnitPropType.INGNORE_HURT_TYPE);
-                if (ingoreHurtType == 0 || (ingoreHurtType == 1 && (!target.AttributeComp.Prop.Config.isRemote)) || (ingoreHurtType == 2 && target.AttributeComp.Prop.Config.isRemote))
+                if (ingoreHurtType == (int)PlayerIngnoreHurtType.INGNORE_ALL || (ingoreHurtType == (int)PlayerIngnoreHurtType.INGNORE_REMOTE && (!target.AttributeComp.Prop.Config.isRemote)) || (ingoreHurtType == (int)PlayerIngnoreHurtType.INGNORE_MELEE && target.AttributeComp.Prop.Config.isRemote))
                 {
                     hurtValue = 0;
                     target.AttributeComp.Prop.ChangePropertyValue(UnitPropType.INGNORE_HURT_COUNT, -1,0);
