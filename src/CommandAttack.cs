@@ -13,8 +13,8 @@ public class CommandAttack : BaseCommand
     protected override void OnExcuteCMD(UnitPropData Trigger, List<Unit> Targets, params object[] Params)
     {
 
-        int skill = (int)Params[0];
-        BulletEditorConfigItem bulletConfium = (BulletEditorConfigItem)Params[1];
+        int skillId = (int)Params[0];
+        BulletEditorConfigItem bulletConfig = (BulletEditorConfigItem)Params[1];
         bool ignoreBlock = (bool)Params[2];
         bool isEnd = (bool)Params[3];
         float percent = 1.0f;
@@ -43,7 +43,7 @@ public class CommandAttack : BaseCommand
             }
             var hurtType = HurtType.HURT_NORMAL;
             var hurtExtraType = HurtExtraType.HURT_NONE;
-            SkillConfig skillConfig = SkillConfig.dic[skill];
+            SkillConfig skillConfig = SkillConfig.dic[skillId];
             var hurtInfo = new HurtInfo
             {
                 Attacker = Trigger
@@ -53,7 +53,7 @@ public class CommandAttack : BaseCommand
 			};
 			if (skillConfig == null)
 			{
-				Debug.LogError ("SkillId不存在：" + skill);
+				Debug.LogError ("SkillId不存在：" + skillId);
 			}
 			hurtType = skillConfig.type == SkillType.SKILL_NORMAL_ATTACK ? HurtType.HURT_NORMAL : HurtType.HURT_SKILL;
 
@@ -143,7 +143,7 @@ public class CommandAttack : BaseCommand
             hurtInfo.HurtSkillId = skillConfig.id;
             hurtInfo.IsEnd = isEnd;
             hurtInfo.HurtType = hurtType;
-            hurtInfo.HurtBullet = bulletConfium;
+            hurtInfo.HurtBullet = bulletConfig;
             hurtInfo.HurtExtraType = hurtExtraType;
             hurtInfo.HurtValue = (int)hurtValue;
             hurtInfos.Add(hurtInfo);
@@ -203,7 +203,7 @@ public class CommandAttack : BaseCommand
         BroatcastHurtInfo(hurtInfos);
 
         //统计攻击后的回血
-        var rohp = Trigger.GetRealProp(UnitPropType.RECOVERY_HP_PERCENT_ON_HURT);
+        var recoverHpPercent = Trigger.GetRealProp(UnitPropType.RECOVERY_HP_PERCENT_ON_HURT);
         if (OPerationData.TriggerList != "0") {
             var monualTriggers = OPerationData.TriggerList.Split('#');
             foreach (var item in monualTriggers) {
@@ -212,14 +212,14 @@ public class CommandAttack : BaseCommand
                 foreach (var tec in triggerExcuteCMDs) {
                     if(tec.OPerationData.ExcuteCMDId == 1099)
                     {
-                        rohp += tec.OPerationData.Parameter2;
+                        recoverHpPercent += tec.OPerationData.Parameter2;
                     }
                 }
             }
         }
-        if (rohp > 0) {
-            var luv = Trigger.GetRealProp(UnitPropType.RECOVERY_HP_VALUE_ON_HURT);
-            var addHp = (int)(rohp * realHurtValue + luv);
+        if (recoverHpPercent > 0) {
+            var recoverHpValue = Trigger.GetRealProp(UnitPropType.RECOVERY_HP_VALUE_ON_HURT);
+            var addHp = (int)(recoverHpPercent * realHurtValue + recoverHpValue);
             if (addHp > 0) {
                 Trigger.Owner.HealthComp.BeCured(addHp, Trigger, false);
             }
