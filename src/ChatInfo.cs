@@ -33,7 +33,7 @@ public class ChatInfo
         IsMe = b2o.readByte();
         // Only type 0 chats carry a target uuid and an int avatar id. Other types skip those two
         // reads, set TargetUuid to "0" and leave AvatorId empty.
-        if (ChatTy == 0)
+        if (ChatTy == ChatMainModel.CHAT_TYPE_PERSON)
         {
             TargetUuid = b2o.readString();
             AvatorId = b2o.readInt().ToString();
