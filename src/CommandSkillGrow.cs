@@ -13,13 +13,13 @@ public class CommandSkillGrow : BaseCommand
     protected override void OnExcuteCMD(UnitPropData Trigger, List<Unit> Targets, params object[] Params)
     {
         base.OnExcuteCMD(Trigger, Targets, Params);
-        SkillConfig loginConfig = (SkillConfig)Params[0];
-        int skillLevel = loginConfig.SkillLevel;
+        SkillConfig skillConfig = (SkillConfig)Params[0];
+        int skillLevel = skillConfig.SkillLevel;
         float perValue = OPerationData.Parameter1;
         string[] relateSkill = OPerationData.RalateSkillList.Split('#');//关联技能
         if (OPerationData.RalateSkillList.Equals("0"))//ondefence内的命令,关联对象一般添加为0
         {
-            loginConfig.SetBaseProperty(SkillProp, perValue);
+            skillConfig.SetBaseProperty(SkillProp, perValue);
         }
         else
         {

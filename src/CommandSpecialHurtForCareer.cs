@@ -12,8 +12,8 @@ public class CommandSpecialHurtForCareer : BaseCommand
     protected override void OnExcuteCMD(UnitPropData Trigger, List<Unit> Targets, params object[] Params)
     {
         base.OnExcuteCMD(Trigger, Targets, Params);
-        SkillConfig loginConfig = (SkillConfig)Params[0];
-        int skillLevel = loginConfig.SkillLevel;
+        SkillConfig skillConfig = (SkillConfig)Params[0];
+        int skillLevel = skillConfig.SkillLevel;
         float value = OPerationData.Parameter1;
         float valuePercent = OPerationData.Parameter2;
         UnitPropType propType=UnitPropType.RESTRAIN_CAREER;
