@@ -26,7 +26,7 @@ public class CommandChangeAttackSpeed : BaseCommand
 	{
 		float value = 0;
 		Unit target = UnitManager.GetInstance ().GetUnitByUID(TargetId);
-		float a = (float)target.AttributeComp.Prop.GetBaseProp (UnitPropType.ATK_INTERVAL);
+		float a = target.AttributeComp.Prop.GetBaseProp (UnitPropType.ATK_INTERVAL);
 		value = a * OPerationData.Parameter2 + OPerationData.Parameter1;
 		return value;
 	}
