@@ -12,8 +12,8 @@ public class CommandChangeAttack : BaseCommand {
 	{
 		float value = 0;
 		Unit target = UnitManager.GetInstance ().GetUnitByUID(TargetId);
-		int a = (int)target.AttributeComp.Prop.GetBaseProp (UnitPropType.ATK_PHY);
-		value = a * OPerationData.Parameter2 + OPerationData.Parameter1;
+		int atk = (int)target.AttributeComp.Prop.GetBaseProp (UnitPropType.ATK_PHY);
+		value = atk * OPerationData.Parameter2 + OPerationData.Parameter1;
 
 		return value;
 	}

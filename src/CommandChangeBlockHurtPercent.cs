@@ -13,22 +13,22 @@ public class CommandChangeBlockHurtPercent : BaseCommand {
 	{
 		float value = 0;
 		Unit target = UnitManager.GetInstance ().GetUnitByUID(TargetId);
-		int a = (int)target.AttributeComp.Prop.GetBaseProp (UnitPropType.BLOCK_HURT_PERCENT);
-		value = a * OPerationData.Parameter2 + OPerationData.Parameter1;
+		int blockHurtPercent = (int)target.AttributeComp.Prop.GetBaseProp (UnitPropType.BLOCK_HURT_PERCENT);
+		value = blockHurtPercent * OPerationData.Parameter2 + OPerationData.Parameter1;
 		return value;
 	}
 	#endregion
 	protected override void OnExcuteCMD(UnitPropData Trigger, List<Unit> Targets, params object[] Params)
 	{
 		base.OnExcuteCMD(Trigger, Targets, Params);
-		float a = (int)Trigger.GetBaseProp (UnitPropType.BLOCK_HURT_PERCENT);
-		Trigger.ChangePropertyValue (UnitPropType.BLOCK_HURT_PERCENT, OPerationData.Parameter1 + OPerationData.Parameter2 * a,0);
+		float blockHurtPercent = (int)Trigger.GetBaseProp (UnitPropType.BLOCK_HURT_PERCENT);
+		Trigger.ChangePropertyValue (UnitPropType.BLOCK_HURT_PERCENT, OPerationData.Parameter1 + OPerationData.Parameter2 * blockHurtPercent,0);
     }
 
     public override void ClearState(Unit Target)
     {
         base.ClearState(Target);
-        var a = (int)Target.AttributeComp.Prop.GetBaseProp(UnitPropType.BLOCK_HURT_PERCENT);
-        Target.AttributeComp.Prop.ChangePropertyValue(UnitPropType.BLOCK_HURT_PERCENT, -(OPerationData.Parameter1 + OPerationData.Parameter2 * a),0);
+        var blockHurtPercent = (int)Target.AttributeComp.Prop.GetBaseProp(UnitPropType.BLOCK_HURT_PERCENT);
+        Target.AttributeComp.Prop.ChangePropertyValue(UnitPropType.BLOCK_HURT_PERCENT, -(OPerationData.Parameter1 + OPerationData.Parameter2 * blockHurtPercent),0);
     }
 }
