@@ -31,12 +31,12 @@ public class CommandCallOfUnitTriggerSkill : BaseCommand {
 			switch (stance) 
 			{
 			case 1:
-				var obj = Targets[0];
-				float distance = Vector3.Distance(obj.GetPosition(), Trigger.Owner.GetPosition());
-				Vector3 direction = obj.GetPosition() - Trigger.Owner.GetPosition();
+				var target = Targets[0];
+				float distance = Vector3.Distance(target.GetPosition(), Trigger.Owner.GetPosition());
+				Vector3 direction = target.GetPosition() - Trigger.Owner.GetPosition();
 				direction.Normalize();
-				ghost.SteeringComp.SetPosition(pos + (distance + obj.GetRadius() + ghost.GetRadius() + ghost.AttributeComp.Prop.GetRealProp(UnitPropType.ATK_DISTANCE)) * direction);
-				ghost.SteeringComp.FaceTo(obj);
+				ghost.SteeringComp.SetPosition(pos + (distance + target.GetRadius() + ghost.GetRadius() + ghost.AttributeComp.Prop.GetRealProp(UnitPropType.ATK_DISTANCE)) * direction);
+				ghost.SteeringComp.FaceTo(target);
 				break;
 			case 2:
 				ghost.SteeringComp.SetPosition(pos);
