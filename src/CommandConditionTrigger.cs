@@ -142,20 +142,20 @@ public class CommandConditionTrigger : BaseCommand {
         else
         {
             int ext = int.Parse(OPerationData.Ext);
-            UnitPropType target = (UnitPropType)ext;
+            UnitPropType propType = (UnitPropType)ext;
             
-            float temp = 0.0f;
+            float propValue = 0.0f;
             float paramVal = OPerationData.Parameter1;
 
             float hpPercent = OPerationData.Parameter2;
 
             foreach (Unit tar in Targets)
             {
-                temp = tar.AttributeComp.Prop.GetRealProp(target);
+                propValue = tar.AttributeComp.Prop.GetRealProp(propType);
                 
                 if (OPerationData.Parameter1 != 0)
                 {
-                    if ((paramVal >= 0 && temp >= paramVal) || (paramVal <= 0 && temp <= -paramVal))
+                    if ((paramVal >= 0 && propValue >= paramVal) || (paramVal <= 0 && propValue <= -paramVal))
                     {
                         foreach (BaseCommand command in l_commands)
                         {
@@ -171,7 +171,7 @@ public class CommandConditionTrigger : BaseCommand {
                     float curVal = 0;
                     float totalVal = 0;
                     float curPercent = 0;
-                    if (target == UnitPropType.CUR_HP)
+                    if (propType == UnitPropType.CUR_HP)
                     {
                         totalVal = tar.AttributeComp.Prop.GetRealProp(UnitPropType.HP_MAX);
                         curVal = tar.AttributeComp.Prop.GetRealProp(UnitPropType.CUR_HP);
