@@ -23,9 +23,9 @@ public class CEventCenter : MonoBehaviour
         {
             if (_instance == null)
             {
-                GameObject cee = new GameObject("_CEventCenter");
-                cee.hideFlags = HideFlags.NotEditable;
-                _instance = cee.AddComponent<CEventCenter>();
+                GameObject centerObject = new GameObject("_CEventCenter");
+                centerObject.hideFlags = HideFlags.NotEditable;
+                _instance = centerObject.AddComponent<CEventCenter>();
             }
             return _instance;
         }
@@ -42,14 +42,14 @@ public class CEventCenter : MonoBehaviour
         if (string.IsNullOrEmpty(_eventName) || _proc == null) return;
         if (eventList.ContainsKey(_eventName))
         {
-            var itertor = eventList[_eventName];
-            itertor.Add(_proc);
+            var handlers = eventList[_eventName];
+            handlers.Add(_proc);
         }
         else
         {
             eventList.Add(_eventName, new BetterList<ProcMethod>());
-            var itertor = eventList[_eventName];
-            itertor.Add(_proc);
+            var handlers = eventList[_eventName];
+            handlers.Add(_proc);
         }
     }
 
@@ -59,10 +59,10 @@ public class CEventCenter : MonoBehaviour
         if (string.IsNullOrEmpty(_eventName)) return;
         if (eventList.ContainsKey(_eventName))
         {
-            var itertor = eventList[_eventName];
-            for (int i = 0; i < itertor.size; ++i)
+            var handlers = eventList[_eventName];
+            for (int i = 0; i < handlers.size; ++i)
             {
-                var cb = itertor[i];
+                var cb = handlers[i];
                 cb(_eventName, _ipar0, _spar1, _opar2);
             }
         }
