@@ -562,10 +562,10 @@ public class ChapterUIManager : MonoBehaviour
 	/// moves to mapX - 2000 and clipOffset becomes (2000, 0), shifting the clip window by the same
 	/// amount the panel moved so the third page shows.
 	/// </summary>
-	public void GotoChapter(int chapterId)
+	public void GotoChapter(int chapterIndex)
     {
 
-		curChapterIndex = chapterId;
+		curChapterIndex = chapterIndex;
 
 		float posX = (curChapterIndex - FIRST_CHAPTER_INDEX) * mapWidth;
 
@@ -603,16 +603,16 @@ public class ChapterUIManager : MonoBehaviour
 	{
 		if (curChapterIndex < chapterCount)
 		{
-			int desChapterId = curChapterIndex + 1;
-			curChapterIndex = desChapterId;
+			int desChapterIndex = curChapterIndex + 1;
+			curChapterIndex = desChapterIndex;
 			if (moveTime < 0)
 			{
-				GotoChapter(desChapterId);
+				GotoChapter(desChapterIndex);
 
 			}
 			else
 			{
-				ShowChapter(desChapterId);
+				ShowChapter(desChapterIndex);
 				Move2Right(moveTime);
 			}
 		}
@@ -626,15 +626,15 @@ public class ChapterUIManager : MonoBehaviour
 	{
 		if( curChapterIndex > FIRST_CHAPTER_INDEX )
 		{
-			int desChapterId = curChapterIndex - 1;
-			curChapterIndex = desChapterId;
+			int desChapterIndex = curChapterIndex - 1;
+			curChapterIndex = desChapterIndex;
 			if (moveTime < 0)
 			{
-				GotoChapter(desChapterId);
+				GotoChapter(desChapterIndex);
 			}
 			else
 			{
-				ShowChapter(desChapterId);
+				ShowChapter(desChapterIndex);
 				Move2Left(moveTime);
 			}
 		}
