@@ -16,13 +16,13 @@ public class CommandAddPropertyValue : BaseCommand
 		UnitPropType proType = (UnitPropType)(int.Parse(OPerationData.Ext));
 		int skillID = (int)Params[0];
 		BaseSkill PlayerSkill = Trigger.Owner.SkillComp.GetSkillById(skillID);
-		List<PropertyUpdateInfo> tlist = new List<PropertyUpdateInfo>();
-        PropertyUpdateInfo temp = new PropertyUpdateInfo();
-		temp.PlayerId = Trigger.Uid;
-		temp.Value = PropertyCalculateUtils.GetSkillPropertyBySkillLevel(skillID, PlayerSkill.Config.SkillLevel, this, Trigger);
-		temp.PropertyType = proType;
-		tlist.Add(temp);
+		List<PropertyUpdateInfo> updateList = new List<PropertyUpdateInfo>();
+        PropertyUpdateInfo updateInfo = new PropertyUpdateInfo();
+		updateInfo.PlayerId = Trigger.Uid;
+		updateInfo.Value = PropertyCalculateUtils.GetSkillPropertyBySkillLevel(skillID, PlayerSkill.Config.SkillLevel, this, Trigger);
+		updateInfo.PropertyType = proType;
+		updateList.Add(updateInfo);
 
-		BattleBuffManager.GetInstance().GameUpdateRoleProperty(tlist);
+		BattleBuffManager.GetInstance().GameUpdateRoleProperty(updateList);
 	}
 }
