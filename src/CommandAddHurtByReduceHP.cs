@@ -16,7 +16,7 @@ public class CommandAddHurtByReduceHP : BaseCommand
 		List<HurtInfo> hurtInfos = new List<HurtInfo>();
 		List<HurtInfo> hurtInfosEx = new List<HurtInfo>();
 		bool isExist = false;
-		float count = 0;
+		float hurtTotal = 0;
 		HurtInfo info = null;
 		float hp = Trigger.Owner.AttributeComp.Prop.GetRealProp(UnitPropType.CUR_HP);
 		foreach (Unit Hurter in Targets)
@@ -69,7 +69,7 @@ public class CommandAddHurtByReduceHP : BaseCommand
             if (Hurter.BuffComp.IsHurtAvrage())
 			{
 				isExist = true;
-				count += info.HurtValue;
+				hurtTotal += info.HurtValue;
 				hurtInfosEx.Add(info);
 			}
 		}
@@ -77,7 +77,7 @@ public class CommandAddHurtByReduceHP : BaseCommand
 		{
 			List<Unit> listTemp = UnitManager.GetInstance().GetReverseUnitByBuffState(Trigger.InitSide, BuffStateType.STATE_HURT_AVRAGE);
 			int tempCount = listTemp.Count;
-			float hurtValueTemp = count / tempCount;
+			float hurtValueTemp = hurtTotal / tempCount;
 			foreach (HurtInfo temp in hurtInfosEx)
 			{
 				temp.HurtValue = (int)hurtValueTemp;
