@@ -432,52 +432,41 @@ public class ChapterUIManager : MonoBehaviour
         {
 			return null;
 		}
-		NorvaniaItem chapter = chapterDict[chapterId];
-		return chapter;
+		return chapterDict[chapterId];
 	}
 
 	public NorvaniaItem GetMainBossStage(int stageId)
     {
 
-		NorvaniaItem stage = this.mainBossStageDict[stageId];
-
-		return stage;
+		return this.mainBossStageDict[stageId];
 
 	}
 
 	public NorvaniaItem GetMainOneOffStage(int stageId)
     {
 
-		NorvaniaItem stage = this.mainOneOffStageDict[stageId];
-
-		return stage;
+		return this.mainOneOffStageDict[stageId];
 
 	}
 
 	public NorvaniaItem GetBranchBossStage(int stageId)
     {
 
-		NorvaniaItem stage = this.branchBossStageDict[stageId];
-
-		return stage;
+		return this.branchBossStageDict[stageId];
 
 	}
 
 	public NorvaniaItem GetBranchOneOffStage(int stageId)
     {
 
-		NorvaniaItem stage = this.branchOneOffStageDict[stageId];
-
-		return stage;
+		return this.branchOneOffStageDict[stageId];
 
 	}
 
 	public NorvaniaItem GetChestStage(int stageId)
     {
 
-		NorvaniaItem stage = this.chestStageDict[stageId];
-
-		return stage;
+		return this.chestStageDict[stageId];
 
 	}
 
