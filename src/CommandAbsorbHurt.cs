@@ -9,9 +9,9 @@ public class CommandAbsorbHurt : BaseCommand
 
 	public object Calculate(int TargetId, float HurtValue)
 	{
-		float temp = HurtValue;
-		temp = HurtValue - OPerationData.Parameter1 - OPerationData.Parameter2 * HurtValue;
-		return temp;
+		float remainingHurt = HurtValue;
+		remainingHurt = HurtValue - OPerationData.Parameter1 - OPerationData.Parameter2 * HurtValue;
+		return remainingHurt;
 	}
 
 	public override void ExcuteCMD(UnitPropData Trigger, ref int Object, params object[] Params)

@@ -14,7 +14,7 @@ public class CommandAttachAttackByCurHP : BaseCommand
 
 	public override object Calculate(int TargetId, params object[] Params)
 	{
-		float TempValue = 0;
+		float attackValue = 0;
 
 		Unit unit = UnitManager.GetInstance().GetUnitByUID(TargetId);
 		if (unit)
@@ -24,13 +24,13 @@ public class CommandAttachAttackByCurHP : BaseCommand
 			//如果是负数 则以增量的方式计算
 			if (OPerationData.Parameter2 < 0)
 			{
-				TempValue = (maxHp - curHp) * -OPerationData.Parameter2;
+				attackValue = (maxHp - curHp) * -OPerationData.Parameter2;
 			}
 			else
 			{
-				TempValue = curHp * OPerationData.Parameter2;
+				attackValue = curHp * OPerationData.Parameter2;
 			}
 		}
-		return TempValue;
+		return attackValue;
 	}
 }
