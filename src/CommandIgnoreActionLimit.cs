@@ -16,18 +16,18 @@ public class CommandIgnoreActionLimit : BaseCommand
         base.OnExcuteCMD(Trigger, Targets, Params);
         List<Buff> limitBuff = Trigger.Owner.BuffComp.Buffs;
         int count = limitBuff.Count;
-        Buff bu;
+        Buff buff;
         int buffId = 0;
         int i= count - 1;
         while(i>=0)
         {
-            bu = limitBuff[i];
-            if((bu.State.IsDizziness)||
-               (bu.State.CanNotMove)||
-               (bu.State.Undisplay)||
-                (bu.State.AttackFriend))
+            buff = limitBuff[i];
+            if((buff.State.IsDizziness)||
+               (buff.State.CanNotMove)||
+               (buff.State.Undisplay)||
+                (buff.State.AttackFriend))
             {
-                buffId = bu.Config.id;
+                buffId = buff.Config.id;
                 break;
             }
             i--;

@@ -19,11 +19,11 @@ public class CommandRemoveBuff : BaseCommand
         foreach (Unit target in Targets)
         {
             buffs = target.BuffComp.Buffs.GetRange(0, target.BuffComp.Buffs.Count);
-            foreach (Buff bu in buffs)
+            foreach (Buff buff in buffs)
             {
-                if(bu.Config.id== OPerationData.Parameter1)
+                if(buff.Config.id== OPerationData.Parameter1)
                 {
-                    target.BuffComp.Remove(bu);
+                    target.BuffComp.Remove(buff);
                 }
             }
 
