@@ -432,52 +432,41 @@ public class ChapterUIManager : MonoBehaviour
         {
 			return null;
 		}
-		NorvaniaItem chapter = chapterDict[chapterId];
-		return chapter;
+		return chapterDict[chapterId];
 	}
 
 	public NorvaniaItem GetMainBossStage(int stageId)
     {
 
-		NorvaniaItem stage = this.mainBossStageDict[stageId];
-
-		return stage;
+		return this.mainBossStageDict[stageId];
 
 	}
 
 	public NorvaniaItem GetMainOneOffStage(int stageId)
     {
 
-		NorvaniaItem stage = this.mainOneOffStageDict[stageId];
-
-		return stage;
+		return this.mainOneOffStageDict[stageId];
 
 	}
 
 	public NorvaniaItem GetBranchBossStage(int stageId)
     {
 
-		NorvaniaItem stage = this.branchBossStageDict[stageId];
-
-		return stage;
+		return this.branchBossStageDict[stageId];
 
 	}
 
 	public NorvaniaItem GetBranchOneOffStage(int stageId)
     {
 
-		NorvaniaItem stage = this.branchOneOffStageDict[stageId];
-
-		return stage;
+		return this.branchOneOffStageDict[stageId];
 
 	}
 
 	public NorvaniaItem GetChestStage(int stageId)
     {
 
-		NorvaniaItem stage = this.chestStageDict[stageId];
-
-		return stage;
+		return this.chestStageDict[stageId];
 
 	}
 
@@ -562,10 +551,10 @@ public class ChapterUIManager : MonoBehaviour
 	/// moves to mapX - 2000 and clipOffset becomes (2000, 0), shifting the clip window by the same
 	/// amount the panel moved so the third page shows.
 	/// </summary>
-	public void GotoChapter(int chapterId)
+	public void GotoChapter(int chapterIndex)
     {
 
-		curChapterIndex = chapterId;
+		curChapterIndex = chapterIndex;
 
 		float posX = (curChapterIndex - FIRST_CHAPTER_INDEX) * mapWidth;
 
@@ -603,16 +592,16 @@ public class ChapterUIManager : MonoBehaviour
 	{
 		if (curChapterIndex < chapterCount)
 		{
-			int desChapterId = curChapterIndex + 1;
-			curChapterIndex = desChapterId;
+			int desChapterIndex = curChapterIndex + 1;
+			curChapterIndex = desChapterIndex;
 			if (moveTime < 0)
 			{
-				GotoChapter(desChapterId);
+				GotoChapter(desChapterIndex);
 
 			}
 			else
 			{
-				ShowChapter(desChapterId);
+				ShowChapter(desChapterIndex);
 				Move2Right(moveTime);
 			}
 		}
@@ -626,15 +615,15 @@ public class ChapterUIManager : MonoBehaviour
 	{
 		if( curChapterIndex > FIRST_CHAPTER_INDEX )
 		{
-			int desChapterId = curChapterIndex - 1;
-			curChapterIndex = desChapterId;
+			int desChapterIndex = curChapterIndex - 1;
+			curChapterIndex = desChapterIndex;
 			if (moveTime < 0)
 			{
-				GotoChapter(desChapterId);
+				GotoChapter(desChapterIndex);
 			}
 			else
 			{
-				ShowChapter(desChapterId);
+				ShowChapter(desChapterIndex);
 				Move2Left(moveTime);
 			}
 		}
