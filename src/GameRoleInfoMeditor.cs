@@ -427,8 +427,8 @@ public class GameRoleInfoMeditor : BaseMediator
                 {
                     lContent.SetValue(Info.readByte(), i);
                 }
-                byte[] b1 = PacketDataUtils.UnZIPCompress(lContent);
-                content = System.Text.Encoding.UTF8.GetString(b1);
+                byte[] unzipped = PacketDataUtils.UnZIPCompress(lContent);
+                content = System.Text.Encoding.UTF8.GetString(unzipped);
                 Content = JsonSupport.jsonDecode(content);
                 Debuger.Log("Content:" + content);
             }
@@ -444,10 +444,10 @@ public class GameRoleInfoMeditor : BaseMediator
                 content = System.Text.Encoding.UTF8.GetString(lContent);
                 Debuger.Log("Content:" + content);
             }
-            int qFlag = Info.readByte();
+            int dataZipFlag = Info.readByte();
 
-            Debuger.Log("业务是否压缩：" + qFlag);
-            if (qFlag == 1)
+            Debuger.Log("业务是否压缩：" + dataZipFlag);
+            if (dataZipFlag == 1)
             {
                 int BeforeUnZipLen = Info.readShort();
                 int AfterUnZipLen = Info.readShort();
@@ -459,8 +459,8 @@ public class GameRoleInfoMeditor : BaseMediator
                 {
                     lContent.SetValue(Info.readByte(), i);
                 }
-                byte[] b = PacketDataUtils.UnZIPCompress(lContent);
-                content = System.Text.Encoding.UTF8.GetString(b);
+                byte[] unzipped = PacketDataUtils.UnZIPCompress(lContent);
+                content = System.Text.Encoding.UTF8.GetString(unzipped);
                 content = content.Replace("\"count\"", "\"num\"");
                 Content = JsonSupport.jsonDecode(content);
                 Debuger.Log("Content:" + content);
@@ -750,9 +750,9 @@ public class GameRoleInfoMeditor : BaseMediator
         }
         else if (infoType == 21)
         {
-            string s = Info.readString();
-			Debug.Log("StateList:"+s);
-            ArrayList states = new ArrayList(s.Split(new char[] { ',' }));
+            string stateText = Info.readString();
+			Debug.Log("StateList:"+stateText);
+            ArrayList states = new ArrayList(stateText.Split(new char[] { ',' }));
 			UIManager.GetInstance().SendNotification("roleInfo", "YUYING_STATE", states, 0);
         }
     }
