@@ -340,8 +340,7 @@ public class GameApp : MonoBehaviour
     /// </summary>
     private void OnApplicationQuit()
     {
-        string temp = "guide:ExitGame:" + Leader.Instance.PlayerName;
-        UIManager.GetInstance().SendNewHandOperationData(temp);
+        UIManager.GetInstance().SendNewHandOperationData("guide:ExitGame:" + Leader.Instance.PlayerName);
         //关闭
         LNetManager.GetInstance().Close();
     }
