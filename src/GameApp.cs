@@ -425,17 +425,17 @@ public class GameApp : MonoBehaviour
         // 异步操作，实例化物体
         GameObject instanceObj = Instantiate(obj) as GameObject;
         GameObject ActiveParent = GameObject.Find("UIRoot");
-        CPanel p = CPanel.createPanel(instanceObj, ActiveParent,(int)LAYER_TYPE.NONE);
-        if (p != null)
+        CPanel panel = CPanel.createPanel(instanceObj, ActiveParent,(int)LAYER_TYPE.NONE);
+        if (panel != null)
         {
-            p.name = obj.name;
-            CPanelManager.Instance.AddPanel(p);
+            panel.name = obj.name;
+            CPanelManager.Instance.AddPanel(panel);
             // 添加到UI管理器中
             if (ModelName != null)
             {
-                p.mBaseLua.fileName = ModelName;
+                panel.mBaseLua.fileName = ModelName;
             }
-            p.Init();
+            panel.Init();
 
             //回调函数
             if (ModelName != null && InfoName != null)
