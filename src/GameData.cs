@@ -276,8 +276,8 @@ public class GameData
     private static byte[] JavaByteToCByte(byte[] Bytes)
     {
         // Builds a new array of the same length, so the input array is never modified.
-        byte[] ints = new byte[Bytes.Length];
-        int num = 0;
+        byte[] cBytes = new byte[Bytes.Length];
+        int index = 0;
         foreach (byte tmpByte in Bytes)
         {
             // The cast to sbyte and back to byte keeps the same eight bits. For example, 200
@@ -285,30 +285,30 @@ public class GameData
             // input byte.
             int tmpInt = (sbyte)tmpByte;
             byte tmpByte2 = (byte)tmpInt;
-            ints[num] = tmpByte2;
-            num++;
+            cBytes[index] = tmpByte2;
+            index++;
         }
-        return ints;
+        return cBytes;
     }
 
     /// <summary>
-    /// Reads the string two characters at a time, one byte per pair. For "0aFF", num is 2: i = 0
+    /// Reads the string two characters at a time, one byte per pair. For "0aFF", byteCount is 2: i = 0
     /// parses "0a" to 10 and i = 1 parses "FF" to 255, giving {0x0A, 0xFF}. An odd length drops the
     /// last character because of the integer division, an empty string returns an empty array, and
     /// a null string throws on value.Length.
     /// </summary>
     public static byte[] ConvertHexToBytes(string value)
     {
-        int num = value.Length / 2;
-        byte[] arr = new byte[num];
-        for (int i = 0; i < num; ++i)
+        int byteCount = value.Length / 2;
+        byte[] bytes = new byte[byteCount];
+        for (int i = 0; i < byteCount; ++i)
         {
             // Convert.ToInt32 with base 16 accepts both upper and lower case digits and throws
             // FormatException on any other character. Two hex digits never exceed 255, so the byte
             // cast loses nothing.
-            arr[i] = (byte)System.Convert.ToInt32(value.Substring(i * 2, 2), 16);
+            bytes[i] = (byte)System.Convert.ToInt32(value.Substring(i * 2, 2), 16);
         }
-        return arr;
+        return bytes;
     }
 
     /// <summary>
