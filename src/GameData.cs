@@ -284,8 +284,7 @@ public class GameData
             // becomes sbyte -56, then int -56, then byte 200 again, so each output byte equals its
             // input byte.
             int tmpInt = (sbyte)tmpByte;
-            byte tmpByte2 = (byte)tmpInt;
-            cBytes[index] = tmpByte2;
+            cBytes[index] = (byte)tmpInt;
             index++;
         }
         return cBytes;
@@ -355,7 +354,6 @@ public class GameData
         // Throws NullReferenceException if GameAudio has not been assigned. AssetBundle.Load
         // returns null when the bundle has no asset of that name, and the `as AudioClip` cast also
         // gives null when the asset is of another type, so callers must handle a null clip.
-        AudioClip obj = GameAudio.Load(AudioName) as AudioClip;
-        return obj;
+        return GameAudio.Load(AudioName) as AudioClip;
     }
 }
