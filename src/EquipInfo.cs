@@ -124,9 +124,9 @@ public class EquipInfo
 				getAttribute ();
 				getSuitItem();
 				if (heroTpId > -1) {
-						RoleCardInfo imod = Leader.Instance.GetCardFromOwnListById (heroTpId.ToString ());
-						if (imod != null && imod.CheckEquipByEquipId (EquipId.ToString ())) {
-								imod.RefreshPropertyValue ();
+						RoleCardInfo card = Leader.Instance.GetCardFromOwnListById (heroTpId.ToString ());
+						if (card != null && card.CheckEquipByEquipId (EquipId.ToString ())) {
+								card.RefreshPropertyValue ();
 						}
 				}
 		}
@@ -149,13 +149,13 @@ public class EquipInfo
 		public EquipInfo SettingheroTpId (long id)
 		{
 				if (heroTpId > 0) {
-						RoleCardInfo imodold = Leader.Instance.GetCardFromOwnListById (heroTpId.ToString ());
-						imodold.RemoveEquip(this,true);					
+						RoleCardInfo oldCard = Leader.Instance.GetCardFromOwnListById (heroTpId.ToString ());
+						oldCard.RemoveEquip(this,true);					
 				}
 			
 				if (id !=-1) {
-						RoleCardInfo imod = Leader.Instance.GetCardFromOwnListById (id.ToString ());
-						imod.AddEquip(this,true);
+						RoleCardInfo card = Leader.Instance.GetCardFromOwnListById (id.ToString ());
+						card.AddEquip(this,true);
 				}			
 			
 				heroTpId = id;  
