@@ -31,62 +31,62 @@ public class EquipInfo
 		public Dictionary<UnitPropType,float> Suit6AttributeData;
 		public List<UnitPropType> Suit6DictionaryKey;
 		public static Dictionary<string ,UnitPropType> EquipPropertyDic;
-		private string MD5EquipStarLv = string.Empty;
+		private string EncodedEquipStarLv = string.Empty;
 					
 		public int EquipStarLv
 		{
 			get {return _EquipStarLv;}
 			set {
 				_EquipStarLv = value;
-				MD5EquipStarLv = GameTools.Des3EncodeCBC(_EquipStarLv.ToString(),StateKey);
+				EncodedEquipStarLv = GameTools.Des3EncodeCBC(_EquipStarLv.ToString(),StateKey);
 			}
 		}
 		public int RealEquipStarLv
 		{
 			get {
 				
-				if (MD5EquipStarLv != string.Empty)
-				return int.Parse(GameTools.Des3DecodeCBC(MD5EquipStarLv,StateKey));
+				if (EncodedEquipStarLv != string.Empty)
+				return int.Parse(GameTools.Des3DecodeCBC(EncodedEquipStarLv,StateKey));
 				else
 				return _EquipStarLv;
 				
 			}
 		}
 		
-		private string MD5EquipLv = string.Empty;
+		private string EncodedEquipLv = string.Empty;
 		public int EquipLv
 		{
 			get {return _EquipLv;}
 			set {
 				_EquipLv = value;
-				MD5EquipLv = GameTools.Des3EncodeCBC(_EquipLv.ToString(),StateKey);
+				EncodedEquipLv = GameTools.Des3EncodeCBC(_EquipLv.ToString(),StateKey);
 			}
 		}
 		public int RealEquipLv
 		{
 			get {
-				if (MD5EquipLv != string.Empty)
-					return int.Parse(GameTools.Des3DecodeCBC(MD5EquipLv,StateKey));
+				if (EncodedEquipLv != string.Empty)
+					return int.Parse(GameTools.Des3DecodeCBC(EncodedEquipLv,StateKey));
 				else
 					return _EquipLv;
 			}
 		}
 		
-		private string MD5EquipWashCount = string.Empty;
+		private string EncodedEquipWashCount = string.Empty;
 		public int EquipWashCount
 		{
 			get {return _EquipWashCount;}
 			set {
 				_EquipWashCount = value;
-				MD5EquipWashCount = GameTools.Des3EncodeCBC(_EquipWashCount.ToString(),StateKey);
+				EncodedEquipWashCount = GameTools.Des3EncodeCBC(_EquipWashCount.ToString(),StateKey);
 			}
 		}
 		public int RealEquipWashCount
 		{
 			get {
 				
-				if (MD5EquipWashCount != string.Empty)
-					return int.Parse(GameTools.Des3DecodeCBC(MD5EquipWashCount,StateKey));
+				if (EncodedEquipWashCount != string.Empty)
+					return int.Parse(GameTools.Des3DecodeCBC(EncodedEquipWashCount,StateKey));
 				else
 					return _EquipWashCount;
 				
