@@ -419,9 +419,7 @@ public class EquipInfo
 
 		public int getUpgradeMoney ()
 		{
-				int getUpgradeMoney = 0;
-				getUpgradeMoney = Convert.ToInt32 (150 * Math.Pow (1.035, (EquipLv - 1)));
-				return getUpgradeMoney;
+				return Convert.ToInt32 (150 * Math.Pow (1.035, (EquipLv - 1)));
 		}
 
 		public int getEquipStar ()
@@ -433,10 +431,8 @@ public class EquipInfo
 		
 		public int getWashMoney ()
 		{
-				int getWashMoney = 0;
 				int star = getEquipStar ();			
-				getWashMoney = Convert.ToInt32 (400 * Math.Pow (Convert.ToDouble (4), (star - 3)) * Math.Pow (Convert.ToDouble (1.18f), EquipWashCount));
-				return getWashMoney;
+				return Convert.ToInt32 (400 * Math.Pow (Convert.ToDouble (4), (star - 3)) * Math.Pow (Convert.ToDouble (1.18f), EquipWashCount));
 		}
 
 		public int GetEquipPartType ()
@@ -481,8 +477,7 @@ public class EquipInfo
 	  public double getMindValue ()
 	  {
 		
-		  Dictionary<UnitPropType,float> tempData = GetAttributeOwnValue ();
-		  return getAllMindValue (tempData);
+		  return getAllMindValue (GetAttributeOwnValue ());
 	  }
 
 	  public double getAllMindValue(Dictionary<UnitPropType,float> AttributeValue)
