@@ -373,8 +373,8 @@ public class EffectManager
         foreach (Component component in components)
         {
             LightningEffect m_LightningEffect = component as LightningEffect;
-            m_LightningEffect.StartObject = TriggerUnit.GetAnchorByID(3).gameObject;
-            m_LightningEffect.EndObject = (TargetUnit).GetAnchorByID(3).gameObject;
+            m_LightningEffect.StartObject = TriggerUnit.GetAnchorByID((int)ModelAnchorID.BODY_CENTER).gameObject;
+            m_LightningEffect.EndObject = (TargetUnit).GetAnchorByID((int)ModelAnchorID.BODY_CENTER).gameObject;
         }
     }
 
