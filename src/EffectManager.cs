@@ -353,13 +353,13 @@ public class EffectManager
     /// <summary>
     /// 设置闪电的起止物体
     /// </summary>
-    public void CheckLineEffect(int TriggerId, int TargetId, Transform m_Transform)
+    public void CheckLineEffect(int TriggerId, int TargetId, Transform effectTransform)
     {
         if (TriggerId == 0 || TargetId == 0)
         {
             return;
         }
-        Component[] components = m_Transform.GetComponentsInChildren(typeof(LightningEffect));
+        Component[] components = effectTransform.GetComponentsInChildren(typeof(LightningEffect));
         if (components.Length <= 0)
         {
             return;
@@ -372,9 +372,9 @@ public class EffectManager
         }
         foreach (Component component in components)
         {
-            LightningEffect m_LightningEffect = component as LightningEffect;
-            m_LightningEffect.StartObject = TriggerUnit.GetAnchorByID((int)ModelAnchorID.BODY_CENTER).gameObject;
-            m_LightningEffect.EndObject = (TargetUnit).GetAnchorByID((int)ModelAnchorID.BODY_CENTER).gameObject;
+            LightningEffect lightningEffect = component as LightningEffect;
+            lightningEffect.StartObject = TriggerUnit.GetAnchorByID((int)ModelAnchorID.BODY_CENTER).gameObject;
+            lightningEffect.EndObject = (TargetUnit).GetAnchorByID((int)ModelAnchorID.BODY_CENTER).gameObject;
         }
     }
 
@@ -500,33 +500,33 @@ public class EffectManager
     public GameObject PlayUIEffect(GameObject EffectParent, string EffectName, float LastTime, bool IsLoop, float x, float y, float z, bool IsFront = true, object CallBack = null,
                                                             float _ClockedTime = 0, object _TimeCallBack = null, bool StayAtLastFrame = false, bool IsUseDepth = true)
     {
-        GameObject _Effect = GameTools.LoadUIEffect(EffectName);
-        if (_Effect == null)
+        GameObject effectObject = GameTools.LoadUIEffect(EffectName);
+        if (effectObject == null)
         {
             Debug.LogError("找不到特效：" + EffectName);
             return null;
         }
-        UIEffect m_UIEffect = _Effect.GetComponent<UIEffect>();
+        UIEffect uiEffect = effectObject.GetComponent<UIEffect>();
         Vector3 EffectPos = new Vector3(x, y, z);
 
         if (EffectParent != null)
         {
-            _Effect.transform.parent = EffectParent.transform;
-            _Effect.transform.localScale = new Vector3(1, 1, 1);
+            effectObject.transform.parent = EffectParent.transform;
+            effectObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else
         {
             GameObject UIRoot = GameObject.Find("UIRoot");
             if (UIRoot != null)
             {
-                _Effect.transform.parent = UIRoot.transform;
+                effectObject.transform.parent = UIRoot.transform;
             }
 
-            _Effect.transform.localScale = new Vector3(1, 1, 1);
+            effectObject.transform.localScale = new Vector3(1, 1, 1);
         }
 
-        m_UIEffect.Init(EffectParent, EffectPos, LastTime, IsLoop, IsFront, CallBack, _ClockedTime, _TimeCallBack, StayAtLastFrame, IsUseDepth);
-        return _Effect;
+        uiEffect.Init(EffectParent, EffectPos, LastTime, IsLoop, IsFront, CallBack, _ClockedTime, _TimeCallBack, StayAtLastFrame, IsUseDepth);
+        return effectObject;
     }
     #endregion
 }
