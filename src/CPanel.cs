@@ -61,7 +61,7 @@ public class CPanel
 	#endregion
 	
 	#region function
-    public static CPanel createPanel(GameObject go, GameObject mParent, int group = 0)
+    public static CPanel createPanel(GameObject go, GameObject parent, int group = 0)
     {
         if (go == null)
         {
@@ -77,11 +77,11 @@ public class CPanel
         Result.mPanel = panel;
         Result.mBaseLua = _lua;
 
-        if (mParent == null)
+        if (parent == null)
         {
-            mParent = CPanelManager.Instance.UIRoot;
+            parent = CPanelManager.Instance.UIRoot;
         }
-        SnapTo(go, mParent);
+        SnapTo(go, parent);
 
         return Result;
     }
@@ -347,13 +347,13 @@ public class CPanel
     /// <summary>
     /// 按深度从高到低排序
     /// </summary>
-    private int SortByPriority(UIPanel Params1, UIPanel Params2)
+    private int SortByPriority(UIPanel first, UIPanel second)
     {
-        if (Params1.depth > Params2.depth)
+        if (first.depth > second.depth)
         {
             return -1;
         }
-        else if (Params1.depth < Params2.depth)
+        else if (first.depth < second.depth)
         {
             return 1;
         }
