@@ -39,10 +39,7 @@ public class CPanelManager
         if (string.IsNullOrEmpty(_name))
             return null;
 
-        CPanel _panel;
-        _panel = find(_name);
-
-        return _panel;
+        return find(_name);
     }
 
     public void ShowPanel(string _name, string ModelName = null, string InfoName = null, object Data = null)
