@@ -17,7 +17,7 @@ public class CommandTargetBlink : BaseCommand
         {
             Unit target = Targets[0];
 
-            EffectManager.GetInstance().ShowGeneralEffect(20029, target.GetPosition(), Vector3.zero);
+            EffectManager.GetInstance().ShowGeneralEffect(EffectManager.EFFECT_BLINK, target.GetPosition(), Vector3.zero);
 
             Vector3 dir = target.GetPosition() - Trigger.Owner.GetPosition();
             dir.Normalize();
