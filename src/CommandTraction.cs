@@ -15,24 +15,24 @@ public class CommandTraction : BaseCommand
     {
         if (Trigger.Owner != null && Targets != null &&Targets.Count>0)
         {
-            Vector3 owerPos = Trigger.Owner.GetPosition();
+            Vector3 ownerPos = Trigger.Owner.GetPosition();
             Vector3 targetPos;
 
             int len = Targets.Count;
             Unit target;
-            float tempX = 0;
-            float tempZ = 0;
+            float offsetX = 0;
+            float offsetZ = 0;
             for (int i = 0; i < len;++i )
             {
                 target = Targets[i];
                 if (target != null)
                 {
                     target.StateComp.ChangeState(UnitStateType.YingZhi);
-                    tempX = UnityEngine.Random.Range(OPerationData.Parameter1, OPerationData.Parameter2);
-                    tempX = UnityEngine.Random.Range(-1.0f, 1.0f) > 0 ? tempX : -tempX;
-                    tempZ = UnityEngine.Random.Range(OPerationData.Parameter1, OPerationData.Parameter2);
-                    tempZ = UnityEngine.Random.Range(-1.0f, 1.0f) > 0 ? tempZ : -tempZ;
-                    targetPos = new Vector3(owerPos.x + tempX, 0, owerPos.z + tempZ);
+                    offsetX = UnityEngine.Random.Range(OPerationData.Parameter1, OPerationData.Parameter2);
+                    offsetX = UnityEngine.Random.Range(-1.0f, 1.0f) > 0 ? offsetX : -offsetX;
+                    offsetZ = UnityEngine.Random.Range(OPerationData.Parameter1, OPerationData.Parameter2);
+                    offsetZ = UnityEngine.Random.Range(-1.0f, 1.0f) > 0 ? offsetZ : -offsetZ;
+                    targetPos = new Vector3(ownerPos.x + offsetX, 0, ownerPos.z + offsetZ);
                     target.SteeringComp.SetPosition(targetPos);
                 }
             }
