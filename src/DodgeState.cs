@@ -39,11 +39,11 @@ public class DodgeState : UnitState
         m_Owner.AnimationComp.Play(m_AnimationDatas);
 
         //闪避音效
-        UnitPropData value = UnitManager.GetInstance().GetData(m_Owner.m_Uid);
+        UnitPropData ownerData = UnitManager.GetInstance().GetData(m_Owner.m_Uid);
 
-        if (GameData.Instance.CardSoundDictionary.ContainsKey(value.Config.id))
+        if (GameData.Instance.CardSoundDictionary.ContainsKey(ownerData.Config.id))
         {
-            CardSoundItem soundItem = GameData.Instance.CardSoundDictionary[value.Config.id] as CardSoundItem;
+            CardSoundItem soundItem = GameData.Instance.CardSoundDictionary[ownerData.Config.id] as CardSoundItem;
 
             if (soundItem != null)
             {
