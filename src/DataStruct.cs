@@ -50,8 +50,8 @@ public class StepGroupConfig{
 	public static void Load(){
 		dic.Clear ();
 		
-		LuaDictionary dic2 = GameData.Instance.StepGroupDictionary;
-		foreach (StepGroupInfoItem item in dic2.Values) {
+		LuaDictionary groupDictionary = GameData.Instance.StepGroupDictionary;
+		foreach (StepGroupInfoItem item in groupDictionary.Values) {
 			StepGroupConfig config = new StepGroupConfig();
 			config.id = item.Id;
 			config.steps = SwitchUtil.Split2Int(item.Steps,'#');
