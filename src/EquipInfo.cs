@@ -419,7 +419,7 @@ public class EquipInfo
 
 		public int getUpgradeMoney ()
 		{
-				return Convert.ToInt32 (150 * Math.Pow (1.035, (EquipLv - 1)));
+				return Convert.ToInt32 (EquipGrowData.MONEY_BASE * Math.Pow (EquipGrowData.MONEY_POWER, (EquipLv - 1)));
 		}
 
 		public int getEquipStar ()
@@ -432,7 +432,7 @@ public class EquipInfo
 		public int getWashMoney ()
 		{
 				int star = getEquipStar ();			
-				return Convert.ToInt32 (400 * Math.Pow (Convert.ToDouble (4), (star - 3)) * Math.Pow (Convert.ToDouble (1.18f), EquipWashCount));
+				return Convert.ToInt32 (EquipGrowData.WASH_BASE_MONEY * Math.Pow (Convert.ToDouble (EquipGrowData.WASH_MONEY_BASE_POWER), (star - EquipGrowData.WASH_MONEY_MINUSE)) * Math.Pow (Convert.ToDouble (EquipGrowData.WASH_MONEY_COEFFICIENT), EquipWashCount));
 		}
 
 		public int GetEquipPartType ()
@@ -455,7 +455,7 @@ public class EquipInfo
 				
 				foreach (UnitPropType key in EquipAttributeData.Keys) {
 				
-						float propertyValue = EquipAttributeData [key] * (1 + (changeEquipLv - 1) * 0.05f + changeEquipCount *  1.4f);
+						float propertyValue = EquipAttributeData [key] * (1 + (changeEquipLv - 1) * EquipGrowData.UPGRADE_COEFFICIENT + changeEquipCount *  EquipGrowData.CLASS_COEFFICIENT);
 						EquipAttributeUpgradeData.Add (key, propertyValue);
 				}
 				return EquipAttributeUpgradeData;
@@ -468,7 +468,7 @@ public class EquipInfo
 				int realWashCount = RealEquipWashCount;
 				int realEquipLv = RealEquipLv;
 				foreach (UnitPropType key in EquipAttributeData.Keys) {								
-						float propertyValue = EquipAttributeData [key] * (1 + (realEquipLv - 1) * 0.05f +  realWashCount * 1.4f);
+						float propertyValue = EquipAttributeData [key] * (1 + (realEquipLv - 1) * EquipGrowData.UPGRADE_COEFFICIENT +  realWashCount * EquipGrowData.CLASS_COEFFICIENT);
 						EquipAttributeOwnData.Add (key, propertyValue);
 				}
 				return EquipAttributeOwnData;
