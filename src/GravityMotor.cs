@@ -21,9 +21,9 @@ public class GravityMotor : BulletMotor
     {
         base.Init(beginPos, speed, pas);
         m_Target = (Transform)pas[0];
-        float d = Vector3.Distance(m_Target.position, m_Transfom.position);
-        m_SpeedY = d * 0.8f;
-        m_SpeedX = d * 0.8f;
+        float distance = Vector3.Distance(m_Target.position, m_Transfom.position);
+        m_SpeedY = distance * 0.8f;
+        m_SpeedX = distance * 0.8f;
         m_Dir = m_Target.position - m_Transfom.position;
         m_Dir.Normalize();
         m_GravityModel = true;
