@@ -24,8 +24,7 @@ public class GuildMonsterItem: BaseProtocol
     
     public string[,] GetOrder ()
     {
-        string[,] Order = new string[5, 2] { { "BossId", "int" }, { "MonsterId", "int" }, { "MonsterType", "byte" }, { "SelfTakeBuffId", "int" }, { "FightValue", "int" } };             
-        return Order;
+        return new string[5, 2] { { "BossId", "int" }, { "MonsterId", "int" }, { "MonsterType", "byte" }, { "SelfTakeBuffId", "int" }, { "FightValue", "int" } };
     }
     
     #endregion
