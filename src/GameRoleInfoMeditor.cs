@@ -256,9 +256,9 @@ public class GameRoleInfoMeditor : BaseMediator
                 else
                 {
 
-                    long mChanelId = (int)SDKManager.GetInstance().ChannelId;//渠道ID
-                    UnityEngine.Debug.LogWarning("SubmitGameInfo:" + "m_ChanelId=" + mChanelId);
-                    if (mChanelId == 91029)
+                    long channelId = (int)SDKManager.GetInstance().ChannelId;//渠道ID
+                    UnityEngine.Debug.LogWarning("SubmitGameInfo:" + "m_ChanelId=" + channelId);
+                    if (channelId == 91029)
                     {
                         long roleId = Leader.Instance.PlayerId;//角色唯一ID
                         int level = Leader.Instance.Level;//角色等级
@@ -269,11 +269,11 @@ public class GameRoleInfoMeditor : BaseMediator
                         string msg = roleId + split_str + level + split_str + ServerId + split_str + player_name + split_str + server_name;
                         AndroidBridge.Call("SubmitGameInfo", msg, split_str);
                     }
-                    else if (mChanelId == 91067)
+                    else if (channelId == 91067)
                     {
                         SDKManager.GetInstance().SubmitGameInfo();
                     }
-                    else if (mChanelId == 91135)
+                    else if (channelId == 91135)
                     {
                         SDKManager.GetInstance().LevelUp();
                     }
