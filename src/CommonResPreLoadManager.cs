@@ -44,18 +44,15 @@ public class CommonResPreLoadManager
 
         m_LoadFiles.Add(new LoadItem("uiTex", ResType.UITexPackage, (LoadItem.CallBack)delegate(object go)
         {
-            AssetBundle ab = (AssetBundle)go;
-            ResManager.GetInstance().RegisterUITexAB(ab);
+            ResManager.GetInstance().RegisterUITexAB((AssetBundle)go);
         }));
         m_LoadFiles.Add(new LoadItem("battleTex", ResType.ModelTexPackage, (LoadItem.CallBack)delegate(object go)
         {
-            AssetBundle ab = (AssetBundle)go;
-            ResManager.GetInstance().RegisterBattleTexAB(ab);
+            ResManager.GetInstance().RegisterBattleTexAB((AssetBundle)go);
         }));
         m_LoadFiles.Add(new LoadItem("audio", ResType.AudioPackage, (LoadItem.CallBack)delegate(object go)
         {
-            AssetBundle ab = (AssetBundle)go;
-            ResManager.GetInstance().RegisterAudioAB(ab);
+            ResManager.GetInstance().RegisterAudioAB((AssetBundle)go);
         }));
         m_TotalCount = m_LoadFiles.Count;
         this.Next();
