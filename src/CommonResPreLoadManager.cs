@@ -42,17 +42,17 @@ public class CommonResPreLoadManager
 
         m_LoadFiles.Add(new LoadItem("uiPrefab", ResType.UIPackage, null));
 
-        m_LoadFiles.Add(new LoadItem("uiTex", ResType.UITexPackage, (LoadItem.CallBack)delegate(object go)
+        m_LoadFiles.Add(new LoadItem("uiTex", ResType.UITexPackage, (LoadItem.CallBack)delegate(object bundle)
         {
-            ResManager.GetInstance().RegisterUITexAB((AssetBundle)go);
+            ResManager.GetInstance().RegisterUITexAB((AssetBundle)bundle);
         }));
-        m_LoadFiles.Add(new LoadItem("battleTex", ResType.ModelTexPackage, (LoadItem.CallBack)delegate(object go)
+        m_LoadFiles.Add(new LoadItem("battleTex", ResType.ModelTexPackage, (LoadItem.CallBack)delegate(object bundle)
         {
-            ResManager.GetInstance().RegisterBattleTexAB((AssetBundle)go);
+            ResManager.GetInstance().RegisterBattleTexAB((AssetBundle)bundle);
         }));
-        m_LoadFiles.Add(new LoadItem("audio", ResType.AudioPackage, (LoadItem.CallBack)delegate(object go)
+        m_LoadFiles.Add(new LoadItem("audio", ResType.AudioPackage, (LoadItem.CallBack)delegate(object bundle)
         {
-            ResManager.GetInstance().RegisterAudioAB((AssetBundle)go);
+            ResManager.GetInstance().RegisterAudioAB((AssetBundle)bundle);
         }));
         m_TotalCount = m_LoadFiles.Count;
         this.Next();
