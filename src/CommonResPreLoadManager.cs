@@ -42,20 +42,17 @@ public class CommonResPreLoadManager
 
         m_LoadFiles.Add(new LoadItem("uiPrefab", ResType.UIPackage, null));
 
-        m_LoadFiles.Add(new LoadItem("uiTex", ResType.UITexPackage, (LoadItem.CallBack)delegate(object go)
+        m_LoadFiles.Add(new LoadItem("uiTex", ResType.UITexPackage, (LoadItem.CallBack)delegate(object bundle)
         {
-            AssetBundle ab = (AssetBundle)go;
-            ResManager.GetInstance().RegisterUITexAB(ab);
+            ResManager.GetInstance().RegisterUITexAB((AssetBundle)bundle);
         }));
-        m_LoadFiles.Add(new LoadItem("battleTex", ResType.ModelTexPackage, (LoadItem.CallBack)delegate(object go)
+        m_LoadFiles.Add(new LoadItem("battleTex", ResType.ModelTexPackage, (LoadItem.CallBack)delegate(object bundle)
         {
-            AssetBundle ab = (AssetBundle)go;
-            ResManager.GetInstance().RegisterBattleTexAB(ab);
+            ResManager.GetInstance().RegisterBattleTexAB((AssetBundle)bundle);
         }));
-        m_LoadFiles.Add(new LoadItem("audio", ResType.AudioPackage, (LoadItem.CallBack)delegate(object go)
+        m_LoadFiles.Add(new LoadItem("audio", ResType.AudioPackage, (LoadItem.CallBack)delegate(object bundle)
         {
-            AssetBundle ab = (AssetBundle)go;
-            ResManager.GetInstance().RegisterAudioAB(ab);
+            ResManager.GetInstance().RegisterAudioAB((AssetBundle)bundle);
         }));
         m_TotalCount = m_LoadFiles.Count;
         this.Next();

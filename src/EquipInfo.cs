@@ -31,62 +31,62 @@ public class EquipInfo
 		public Dictionary<UnitPropType,float> Suit6AttributeData;
 		public List<UnitPropType> Suit6DictionaryKey;
 		public static Dictionary<string ,UnitPropType> EquipPropertyDic;
-		private string MD5EquipStarLv = string.Empty;
+		private string EncodedEquipStarLv = string.Empty;
 					
 		public int EquipStarLv
 		{
 			get {return _EquipStarLv;}
 			set {
 				_EquipStarLv = value;
-				MD5EquipStarLv = GameTools.Des3EncodeCBC(_EquipStarLv.ToString(),StateKey);
+				EncodedEquipStarLv = GameTools.Des3EncodeCBC(_EquipStarLv.ToString(),StateKey);
 			}
 		}
 		public int RealEquipStarLv
 		{
 			get {
 				
-				if (MD5EquipStarLv != string.Empty)
-				return int.Parse(GameTools.Des3DecodeCBC(MD5EquipStarLv,StateKey));
+				if (EncodedEquipStarLv != string.Empty)
+				return int.Parse(GameTools.Des3DecodeCBC(EncodedEquipStarLv,StateKey));
 				else
 				return _EquipStarLv;
 				
 			}
 		}
 		
-		private string MD5EquipLv = string.Empty;
+		private string EncodedEquipLv = string.Empty;
 		public int EquipLv
 		{
 			get {return _EquipLv;}
 			set {
 				_EquipLv = value;
-				MD5EquipLv = GameTools.Des3EncodeCBC(_EquipLv.ToString(),StateKey);
+				EncodedEquipLv = GameTools.Des3EncodeCBC(_EquipLv.ToString(),StateKey);
 			}
 		}
 		public int RealEquipLv
 		{
 			get {
-				if (MD5EquipLv != string.Empty)
-					return int.Parse(GameTools.Des3DecodeCBC(MD5EquipLv,StateKey));
+				if (EncodedEquipLv != string.Empty)
+					return int.Parse(GameTools.Des3DecodeCBC(EncodedEquipLv,StateKey));
 				else
 					return _EquipLv;
 			}
 		}
 		
-		private string MD5EquipWashCount = string.Empty;
+		private string EncodedEquipWashCount = string.Empty;
 		public int EquipWashCount
 		{
 			get {return _EquipWashCount;}
 			set {
 				_EquipWashCount = value;
-				MD5EquipWashCount = GameTools.Des3EncodeCBC(_EquipWashCount.ToString(),StateKey);
+				EncodedEquipWashCount = GameTools.Des3EncodeCBC(_EquipWashCount.ToString(),StateKey);
 			}
 		}
 		public int RealEquipWashCount
 		{
 			get {
 				
-				if (MD5EquipWashCount != string.Empty)
-					return int.Parse(GameTools.Des3DecodeCBC(MD5EquipWashCount,StateKey));
+				if (EncodedEquipWashCount != string.Empty)
+					return int.Parse(GameTools.Des3DecodeCBC(EncodedEquipWashCount,StateKey));
 				else
 					return _EquipWashCount;
 				
@@ -124,9 +124,9 @@ public class EquipInfo
 				getAttribute ();
 				getSuitItem();
 				if (heroTpId > -1) {
-						RoleCardInfo imod = Leader.Instance.GetCardFromOwnListById (heroTpId.ToString ());
-						if (imod != null && imod.CheckEquipByEquipId (EquipId.ToString ())) {
-								imod.RefreshPropertyValue ();
+						RoleCardInfo card = Leader.Instance.GetCardFromOwnListById (heroTpId.ToString ());
+						if (card != null && card.CheckEquipByEquipId (EquipId.ToString ())) {
+								card.RefreshPropertyValue ();
 						}
 				}
 		}
@@ -149,13 +149,13 @@ public class EquipInfo
 		public EquipInfo SettingheroTpId (long id)
 		{
 				if (heroTpId > 0) {
-						RoleCardInfo imodold = Leader.Instance.GetCardFromOwnListById (heroTpId.ToString ());
-						imodold.RemoveEquip(this,true);					
+						RoleCardInfo oldCard = Leader.Instance.GetCardFromOwnListById (heroTpId.ToString ());
+						oldCard.RemoveEquip(this,true);					
 				}
 			
 				if (id !=-1) {
-						RoleCardInfo imod = Leader.Instance.GetCardFromOwnListById (id.ToString ());
-						imod.AddEquip(this,true);
+						RoleCardInfo card = Leader.Instance.GetCardFromOwnListById (id.ToString ());
+						card.AddEquip(this,true);
 				}			
 			
 				heroTpId = id;  
@@ -419,9 +419,7 @@ public class EquipInfo
 
 		public int getUpgradeMoney ()
 		{
-				int getUpgradeMoney = 0;
-				getUpgradeMoney = Convert.ToInt32 (150 * Math.Pow (1.035, (EquipLv - 1)));
-				return getUpgradeMoney;
+				return Convert.ToInt32 (EquipGrowData.MONEY_BASE * Math.Pow (EquipGrowData.MONEY_POWER, (EquipLv - 1)));
 		}
 
 		public int getEquipStar ()
@@ -433,10 +431,8 @@ public class EquipInfo
 		
 		public int getWashMoney ()
 		{
-				int getWashMoney = 0;
 				int star = getEquipStar ();			
-				getWashMoney = Convert.ToInt32 (400 * Math.Pow (Convert.ToDouble (4), (star - 3)) * Math.Pow (Convert.ToDouble (1.18f), EquipWashCount));
-				return getWashMoney;
+				return Convert.ToInt32 (EquipGrowData.WASH_BASE_MONEY * Math.Pow (Convert.ToDouble (EquipGrowData.WASH_MONEY_BASE_POWER), (star - EquipGrowData.WASH_MONEY_MINUSE)) * Math.Pow (Convert.ToDouble (EquipGrowData.WASH_MONEY_COEFFICIENT), EquipWashCount));
 		}
 
 		public int GetEquipPartType ()
@@ -459,7 +455,7 @@ public class EquipInfo
 				
 				foreach (UnitPropType key in EquipAttributeData.Keys) {
 				
-						float propertyValue = EquipAttributeData [key] * (1 + (changeEquipLv - 1) * 0.05f + changeEquipCount *  1.4f);
+						float propertyValue = EquipAttributeData [key] * (1 + (changeEquipLv - 1) * EquipGrowData.UPGRADE_COEFFICIENT + changeEquipCount *  EquipGrowData.CLASS_COEFFICIENT);
 						EquipAttributeUpgradeData.Add (key, propertyValue);
 				}
 				return EquipAttributeUpgradeData;
@@ -472,7 +468,7 @@ public class EquipInfo
 				int realWashCount = RealEquipWashCount;
 				int realEquipLv = RealEquipLv;
 				foreach (UnitPropType key in EquipAttributeData.Keys) {								
-						float propertyValue = EquipAttributeData [key] * (1 + (realEquipLv - 1) * 0.05f +  realWashCount * 1.4f);
+						float propertyValue = EquipAttributeData [key] * (1 + (realEquipLv - 1) * EquipGrowData.UPGRADE_COEFFICIENT +  realWashCount * EquipGrowData.CLASS_COEFFICIENT);
 						EquipAttributeOwnData.Add (key, propertyValue);
 				}
 				return EquipAttributeOwnData;
@@ -481,8 +477,7 @@ public class EquipInfo
 	  public double getMindValue ()
 	  {
 		
-		  Dictionary<UnitPropType,float> tempData = GetAttributeOwnValue ();
-		  return getAllMindValue (tempData);
+		  return getAllMindValue (GetAttributeOwnValue ());
 	  }
 
 	  public double getAllMindValue(Dictionary<UnitPropType,float> AttributeValue)

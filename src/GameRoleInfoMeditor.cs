@@ -256,9 +256,9 @@ public class GameRoleInfoMeditor : BaseMediator
                 else
                 {
 
-                    long mChanelId = (int)SDKManager.GetInstance().ChannelId;//渠道ID
-                    UnityEngine.Debug.LogWarning("SubmitGameInfo:" + "m_ChanelId=" + mChanelId);
-                    if (mChanelId == 91029)
+                    long channelId = (int)SDKManager.GetInstance().ChannelId;//渠道ID
+                    UnityEngine.Debug.LogWarning("SubmitGameInfo:" + "m_ChanelId=" + channelId);
+                    if (channelId == 91029)
                     {
                         long roleId = Leader.Instance.PlayerId;//角色唯一ID
                         int level = Leader.Instance.Level;//角色等级
@@ -269,11 +269,11 @@ public class GameRoleInfoMeditor : BaseMediator
                         string msg = roleId + split_str + level + split_str + ServerId + split_str + player_name + split_str + server_name;
                         AndroidBridge.Call("SubmitGameInfo", msg, split_str);
                     }
-                    else if (mChanelId == 91067)
+                    else if (channelId == 91067)
                     {
                         SDKManager.GetInstance().SubmitGameInfo();
                     }
-                    else if (mChanelId == 91135)
+                    else if (channelId == 91135)
                     {
                         SDKManager.GetInstance().LevelUp();
                     }
@@ -427,8 +427,8 @@ public class GameRoleInfoMeditor : BaseMediator
                 {
                     lContent.SetValue(Info.readByte(), i);
                 }
-                byte[] b1 = PacketDataUtils.UnZIPCompress(lContent);
-                content = System.Text.Encoding.UTF8.GetString(b1);
+                byte[] unzipped = PacketDataUtils.UnZIPCompress(lContent);
+                content = System.Text.Encoding.UTF8.GetString(unzipped);
                 Content = JsonSupport.jsonDecode(content);
                 Debuger.Log("Content:" + content);
             }
@@ -444,10 +444,10 @@ public class GameRoleInfoMeditor : BaseMediator
                 content = System.Text.Encoding.UTF8.GetString(lContent);
                 Debuger.Log("Content:" + content);
             }
-            int qFlag = Info.readByte();
+            int dataZipFlag = Info.readByte();
 
-            Debuger.Log("业务是否压缩：" + qFlag);
-            if (qFlag == 1)
+            Debuger.Log("业务是否压缩：" + dataZipFlag);
+            if (dataZipFlag == 1)
             {
                 int BeforeUnZipLen = Info.readShort();
                 int AfterUnZipLen = Info.readShort();
@@ -459,8 +459,8 @@ public class GameRoleInfoMeditor : BaseMediator
                 {
                     lContent.SetValue(Info.readByte(), i);
                 }
-                byte[] b = PacketDataUtils.UnZIPCompress(lContent);
-                content = System.Text.Encoding.UTF8.GetString(b);
+                byte[] unzipped = PacketDataUtils.UnZIPCompress(lContent);
+                content = System.Text.Encoding.UTF8.GetString(unzipped);
                 content = content.Replace("\"count\"", "\"num\"");
                 Content = JsonSupport.jsonDecode(content);
                 Debuger.Log("Content:" + content);
@@ -750,9 +750,9 @@ public class GameRoleInfoMeditor : BaseMediator
         }
         else if (infoType == 21)
         {
-            string s = Info.readString();
-			Debug.Log("StateList:"+s);
-            ArrayList states = new ArrayList(s.Split(new char[] { ',' }));
+            string stateText = Info.readString();
+			Debug.Log("StateList:"+stateText);
+            ArrayList states = new ArrayList(stateText.Split(new char[] { ',' }));
 			UIManager.GetInstance().SendNotification("roleInfo", "YUYING_STATE", states, 0);
         }
     }
