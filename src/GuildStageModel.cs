@@ -201,11 +201,11 @@ public class GuildStageModel{
                                 index++;
                                 continue;
                             }
-                            info = Leader.Instance.GetCardById((int)cardBornItem.CardId, cardBornItem.Level, cardBornItem.StarLevel, cardBornItem.Quality, string.Empty);
+                            info = Leader.Instance.GetCardById(cardBornItem.CardId, cardBornItem.Level, cardBornItem.StarLevel, cardBornItem.Quality, string.Empty);
                             info.Position = byte.Parse(monsterPosition[index]);
                             // CardSignId keeps the guild monster id. HandleBossBuff compares it
                             // with BossId to find the boss unit.
-                            info.CardSignId = (int)id1;
+                            info.CardSignId = id1;
                             info._FightValue = bossItem.FightValue;
                             // Keyed by guild monster id, which is the same id the server's "hps"
                             // entries use in UpdateBossState.
