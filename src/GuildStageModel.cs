@@ -331,7 +331,7 @@ public class GuildStageModel{
 		LuaDictionary buffData = currentBossData.BuffData;
         // Buff ids are gathered first and removed after the loop, so the dictionary is never
         // changed while its Values are being enumerated.
-        List<int> removebuffDataIndex = new List<int>();
+        List<int> removedBuffIds = new List<int>();
 		//初始化buff列表，移除区域的，和区域对应的上下区域为死亡，同时该区域是死亡状态的
 		foreach(BuffData bufData in buffData.Values)
 		{
@@ -345,7 +345,7 @@ public class GuildStageModel{
 					GuildBossData buffFloor = GetGuildBossDataByFloorID(StageId,tempFloorId);
 					if(buffFloor.State == 2)
 					{
-                        removebuffDataIndex.Add(bufData.BuffId);
+                        removedBuffIds.Add(bufData.BuffId);
                         break;
 					}
 				}
@@ -355,14 +355,14 @@ public class GuildStageModel{
                 GuildBossData buffFloor = GetGuildBossDataByFloorID(StageId, bufData.FloorIdList[0]);
 				if(buffFloor.State == 2)
 				{
-                    removebuffDataIndex.Add(bufData.BuffId);
+                    removedBuffIds.Add(bufData.BuffId);
 				}
 			}
 		}
 
-        foreach (int index in removebuffDataIndex)
+        foreach (int buffId in removedBuffIds)
         {
-            buffData.Remove(index);
+            buffData.Remove(buffId);
         }
 
 		
