@@ -343,7 +343,7 @@ public class GuildStageModel{
                 foreach(int tempFloorId in bufData.FloorIdList)
 				{
 					GuildBossData buffFloor = GetGuildBossDataByFloorID(StageId,tempFloorId);
-					if(buffFloor.State == 2)
+					if(buffFloor.State == STATE_DIE)
 					{
                         removedBuffIds.Add(bufData.BuffId);
                         break;
@@ -353,7 +353,7 @@ public class GuildStageModel{
 			else
 			{
                 GuildBossData buffFloor = GetGuildBossDataByFloorID(StageId, bufData.FloorIdList[0]);
-				if(buffFloor.State == 2)
+				if(buffFloor.State == STATE_DIE)
 				{
                     removedBuffIds.Add(bufData.BuffId);
 				}
@@ -413,9 +413,9 @@ public class GuildStageModel{
 		{
 			// This step only marks floors dead and never brings one back. Revival comes from
 			// UpdateBossState.
-			if(bossData.State != 2 && DeadFloors.Contains (bossData.FloorId))
+			if(bossData.State != STATE_DIE && DeadFloors.Contains (bossData.FloorId))
 			{
-				bossData.State = 2;
+				bossData.State = STATE_DIE;
 			}
 		}
 		//处理BUFF
@@ -572,7 +572,7 @@ public class GuildStageModel{
         public bool IsLast;
 
         /// <summary>
-        /// Takes STATE_FREE, STATE_FIGHTING or STATE_DIE. The buff code tests for the literal 2.
+        /// Takes STATE_FREE, STATE_FIGHTING or STATE_DIE.
         /// </summary>
         public int State;
         /// <summary>
