@@ -44,7 +44,7 @@ public class LBitConverter
             for (int i = buffer.Length - 1; i >= 0; i--)
             {
                 buffer[i] = (byte)(s & 0x000000ff);
-                s = (Int32)(s >> 8);
+                s = s >> 8;
             }
         }
         else
@@ -52,7 +52,7 @@ public class LBitConverter
             for (int i = 0; i < buffer.Length; i++)
             {
                 buffer[i] = (byte)(s & 0x000000ff);
-                s = (Int32)(s >> 8);
+                s = s >> 8;
             }
         }
 
@@ -67,7 +67,7 @@ public class LBitConverter
             for (int i = buffer.Length - 1; i >= 0; i--)
             {
                 buffer[i] = (byte)(s & 0x00000000000000ff);
-                s = (Int64)(s >> 8);
+                s = s >> 8;
             }
         }
         else
@@ -75,7 +75,7 @@ public class LBitConverter
             for (int i = 0; i < buffer.Length; i++)
             {
                 buffer[i] = (byte)(s & 0x00000000000000ff);
-                s = (Int64)(s >> 8);
+                s = s >> 8;
             }
         }
 
@@ -146,7 +146,7 @@ public class LBitConverter
             for (int i = startIndex + 4 - 1; i >= startIndex; i--)
             {
                 result = result << 8;
-                result = (int)(result | (buffer[i] & 0x000000ff));
+                result = result | (buffer[i] & 0x000000ff);
             }
         }
         else
@@ -154,7 +154,7 @@ public class LBitConverter
             for (int i = startIndex; i < startIndex + 4; i++)
             {
                 result = result << 8;
-                result = (int)(result | (buffer[i] & 0x000000ff));
+                result = result | (buffer[i] & 0x000000ff);
             }
         }
 
@@ -178,7 +178,7 @@ public class LBitConverter
             for (int i = startIndex + 8 - 1; i >= startIndex; i--)
             {
                 result = result << 8;
-                result = (Int64)(result | (buffer[i] & 0x00000000000000ff));
+                result = result | (buffer[i] & 0x00000000000000ff);
             }
         }
         else
@@ -186,7 +186,7 @@ public class LBitConverter
             for (int i = startIndex; i < startIndex + 8; i++)
             {
                 result = result << 8;
-                result = (Int64)(result | (buffer[i] & 0x00000000000000ff));
+                result = result | (buffer[i] & 0x00000000000000ff);
             }
         }
 
