@@ -128,14 +128,14 @@ public class LineUpModel
         List<RoleCardInfo> usedSlotRoleList = leftSide.GetUsedSlotRoleList ();
         for(int i = 0;i < usedSlotRoleList.Count;++i)
         {
-            RoleCardInfo role = (RoleCardInfo)usedSlotRoleList[i];
+            RoleCardInfo role = usedSlotRoleList[i];
             ownList.Add(role);
         }
 
         usedSlotRoleList = rightSide.GetUsedSlotRoleList ();
         for (int i = 0; i < usedSlotRoleList.Count; ++i)
         {
-            RoleCardInfo role = (RoleCardInfo)usedSlotRoleList[i];
+            RoleCardInfo role = usedSlotRoleList[i];
             enemylist.Add(role);
         }
     }
