@@ -197,13 +197,13 @@ public class LineUpModel
                 // 这里type是服务器和客户端统一的量，故可以这样子写了
                 switch(gridType)
                 {
-                    case 1:
+                    case CardList.TYPE_FIGHTER:
                         roleLineup.FighterPosIdList.Add (posID);
                         break;
-                    case 2:
+                    case CardList.TYPE_ASSASSIN:
                         roleLineup.AssassinPosIdList.Add (posID);
                         break;
-                    case 3:
+                    case CardList.TYPE_SUPPORTER:
                         roleLineup.SupporterPosIdList.Add (posID);
                         break;
                 }
