@@ -1602,10 +1602,10 @@ public class Leader
 	public List<EquipInfo> GetEquipInfoByCompositionEquip()
 	{
 		// Includes attached pieces as well as free ones.
-		EquipInfo[] Roles = new EquipInfo[AllEquipData.Count];
-		AllEquipData.Values.CopyTo(Roles, 0);
+		EquipInfo[] equips = new EquipInfo[AllEquipData.Count];
+		AllEquipData.Values.CopyTo(equips, 0);
 		
-		List<EquipInfo> returnValue = new List<EquipInfo>(Roles);
+		List<EquipInfo> returnValue = new List<EquipInfo>(equips);
 		returnValue.Sort(new System.Comparison<EquipInfo>(SortEquipInfoByCompositionEquip));
 		return returnValue;
 	}
@@ -1651,10 +1651,10 @@ public class Leader
 	//! 获得可以自动添加的装备信息
 	public List<EquipInfo> GetEquipInfoByCompositAutoAddEquip()
 	{
-		EquipInfo[] Roles = new EquipInfo[AllEquipData.Count];
-		AllEquipData.Values.CopyTo(Roles, 0);
+		EquipInfo[] equips = new EquipInfo[AllEquipData.Count];
+		AllEquipData.Values.CopyTo(equips, 0);
 		
-		List<EquipInfo> returnValue = new List<EquipInfo>(Roles);
+		List<EquipInfo> returnValue = new List<EquipInfo>(equips);
 		//! 星级低的作为主材，星级高的作为副材
 		returnValue.Sort(new System.Comparison<EquipInfo>(SortEquipInfoByCompositAutoAddEquip));
 		return returnValue;
