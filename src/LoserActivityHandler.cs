@@ -132,28 +132,28 @@ public class LoserActivityHandler : MonoBehaviour {
     /// call after it throw.
     /// </summary>
     private void init(){
-		Transform t1 = zhandou_tiaozhanshibai.Find("Panel_tiaozhanshibai");
-		Transform t2 = t1.Find ("widget_jinengshengji");
-		UILabel uiSN = t2.Find ("widget_left/label_yingjichangkong").GetComponent<UILabel> ();
-		UISprite uiImg = t2.Find ("widget_left/image").GetComponent<UISprite> ();
-		UILabel uiLevel = t2.Find ("widget_left/label_LV1").GetComponent<UILabel> ();
-		UILabel uiMoney = t2.Find ("widget_left/label_100").GetComponent<UILabel> ();
-		UILabel uiTips = t2.Find ("widget_right/label_shuoming").GetComponent<UILabel> ();
-		mSkillList.Add (new SkillTip (uiSN, uiImg, uiLevel, uiMoney, uiTips, t2));
+		Transform panel = zhandou_tiaozhanshibai.Find("Panel_tiaozhanshibai");
+		Transform skillTipRoot = panel.Find ("widget_jinengshengji");
+		UILabel uiSN = skillTipRoot.Find ("widget_left/label_yingjichangkong").GetComponent<UILabel> ();
+		UISprite uiImg = skillTipRoot.Find ("widget_left/image").GetComponent<UISprite> ();
+		UILabel uiLevel = skillTipRoot.Find ("widget_left/label_LV1").GetComponent<UILabel> ();
+		UILabel uiMoney = skillTipRoot.Find ("widget_left/label_100").GetComponent<UILabel> ();
+		UILabel uiTips = skillTipRoot.Find ("widget_right/label_shuoming").GetComponent<UILabel> ();
+		mSkillList.Add (new SkillTip (uiSN, uiImg, uiLevel, uiMoney, uiTips, skillTipRoot));
 
-		Transform t3 = t1.Find ("widget_tishengyingxiongdengji");
-		uiSN = t3.Find ("widget_left/Label_kapiaming").GetComponent<UILabel> ();
-		uiImg = t3.Find ("widget_left/widget_Avatar/image_avatar").GetComponent<UISprite> ();
-		UISprite uiAt = t3.Find ("widget_left/icon_zhiye_jinzhan").GetComponent<UISprite> ();
-		uiLevel = t3.Find ("widget_left/widget_Avatar/skin_dengjikuang/Label_dengji").GetComponent<UILabel> ();
+		Transform heroTipRoot = panel.Find ("widget_tishengyingxiongdengji");
+		uiSN = heroTipRoot.Find ("widget_left/Label_kapiaming").GetComponent<UILabel> ();
+		uiImg = heroTipRoot.Find ("widget_left/widget_Avatar/image_avatar").GetComponent<UISprite> ();
+		UISprite uiAt = heroTipRoot.Find ("widget_left/icon_zhiye_jinzhan").GetComponent<UISprite> ();
+		uiLevel = heroTipRoot.Find ("widget_left/widget_Avatar/skin_dengjikuang/Label_dengji").GetComponent<UILabel> ();
 		UISprite[] stars = new UISprite[5];
 		// The star nodes are found by the path prefix plus 0 to 4, so index 0 in setStars is the
 		// node whose name ends in 0.
 		for(int i = 0; i < 5; ++i){
-			stars [i] = t3.Find("widget_left/widget_Avatar/image_xingji" + i).GetComponent<UISprite>();
+			stars [i] = heroTipRoot.Find("widget_left/widget_Avatar/image_xingji" + i).GetComponent<UISprite>();
 		}
-		UIScrollBar curExp = t3.Find ("widget_left/skin_jingyancao").GetComponent<UIScrollBar> ();
-		UILabel uiExpTips = t3.Find ("widget_right/label_shuoming").GetComponent<UILabel> ();
-		mHeroList.Add (new HeroTip (uiSN, uiImg, uiAt, uiLevel, stars, curExp, uiExpTips, t3));
+		UIScrollBar curExp = heroTipRoot.Find ("widget_left/skin_jingyancao").GetComponent<UIScrollBar> ();
+		UILabel uiExpTips = heroTipRoot.Find ("widget_right/label_shuoming").GetComponent<UILabel> ();
+		mHeroList.Add (new HeroTip (uiSN, uiImg, uiAt, uiLevel, stars, curExp, uiExpTips, heroTipRoot));
     }
 }
