@@ -157,38 +157,38 @@ public class MainActivityHandler : MonoBehaviour {
 
 	private void bindController(){
 		///组队
-		Transform t1 = zhujiemian.Find ("widget_AVATAR");
-		Transform t2 = zhujiemian.Find ("widget_Coin");
-		Transform t3 = zhujiemian.Find ("widget_RMB");
-		Transform t4 = zhujiemian.Find ("widget_Strength");
-		Transform t5 = zhujiemian.Find ("widget_VIP");
+		Transform avatarRoot = zhujiemian.Find ("widget_AVATAR");
+		Transform coinRoot = zhujiemian.Find ("widget_Coin");
+		Transform rmbRoot = zhujiemian.Find ("widget_RMB");
+		Transform strengthRoot = zhujiemian.Find ("widget_Strength");
+		Transform vipRoot = zhujiemian.Find ("widget_VIP");
 
-		UISprite uiImg = t1.Find ("skin_avatar").GetComponent<UISprite> ();
-		UILabel uiName = t1.Find ("skin_name/Label_name").GetComponent<UILabel> ();
-		UILabel uiLevel = t1.Find ("skin_lv/Label_lv").GetComponent<UILabel> ();
+		UISprite uiImg = avatarRoot.Find ("skin_avatar").GetComponent<UISprite> ();
+		UILabel uiName = avatarRoot.Find ("skin_name/Label_name").GetComponent<UILabel> ();
+		UILabel uiLevel = avatarRoot.Find ("skin_lv/Label_lv").GetComponent<UILabel> ();
 
 		// The slider is added at runtime to the experience frame, with the fill sprite as
 		// foreground and the frame itself as background.
-		UISlider uiBar = t1.Find ("skin_jingyantiaokuang").gameObject.AddComponent<UISlider>();
-		uiBar.foregroundWidget = t1.Find ("skin_jingyantiaokuang/skin_jingyantianchong").GetComponent<UIWidget>();
-		uiBar.backgroundWidget = t1.Find ("skin_jingyantiaokuang").GetComponent<UIWidget>();
-		UILabel uiExp = t1.Find ("skin_jingyantiaokuang/Label_jingyan").GetComponent<UILabel> ();
-		m_party = new Party (uiImg, uiName, uiLevel, uiBar, uiExp, t1);
+		UISlider uiBar = avatarRoot.Find ("skin_jingyantiaokuang").gameObject.AddComponent<UISlider>();
+		uiBar.foregroundWidget = avatarRoot.Find ("skin_jingyantiaokuang/skin_jingyantianchong").GetComponent<UIWidget>();
+		uiBar.backgroundWidget = avatarRoot.Find ("skin_jingyantiaokuang").GetComponent<UIWidget>();
+		UILabel uiExp = avatarRoot.Find ("skin_jingyantiaokuang/Label_jingyan").GetComponent<UILabel> ();
+		m_party = new Party (uiImg, uiName, uiLevel, uiBar, uiExp, avatarRoot);
 
 		///钱
-		m_coin = t2.Find ("Label_youxibi").GetComponent<UILabel> ();
-		m_money = t3.Find ("Label_daibi").GetComponent<UILabel> ();
+		m_coin = coinRoot.Find ("Label_youxibi").GetComponent<UILabel> ();
+		m_money = rmbRoot.Find ("Label_daibi").GetComponent<UILabel> ();
 
 		///体力
-		UILabel uiTipStrength = t4.Find ("Label_tili").GetComponent<UILabel> ();
-		m_power = new Power (uiTipStrength, t4);
+		UILabel uiTipStrength = strengthRoot.Find ("Label_tili").GetComponent<UILabel> ();
+		m_power = new Power (uiTipStrength, strengthRoot);
 
 		///VIP
 		UISprite[] vip = new UISprite[2];
 		// Index 0 is the right-hand digit sprite and index 1 the left-hand one, in the order
 		// UINumbers receives them.
-		vip[0] = t5.Find ("image_lv_right").GetComponent<UISprite> ();
-		vip[1] = t5.Find ("image_lv_left").GetComponent<UISprite> ();
+		vip[0] = vipRoot.Find ("image_lv_right").GetComponent<UISprite> ();
+		vip[1] = vipRoot.Find ("image_lv_left").GetComponent<UISprite> ();
 		m_vipLevel = new UINumbers (vip);
 	}
 
