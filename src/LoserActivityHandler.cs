@@ -117,12 +117,12 @@ public class LoserActivityHandler : MonoBehaviour {
 			tip.uiAttr.spriteName = "1037";
 		tip.uiLevel.text = _level.ToString ();
 		tip.setStars (_stars);
-		float f1 = (float)_curExp;
-		float f2 = (float)_nextLevelReqExp;
+		float curExp = (float)_curExp;
+		float nextLevelReqExp = (float)_nextLevelReqExp;
 		// Fraction of the next level reached: show passes 15 and 250, giving 0.06. The float casts
 		// stop integer division from truncating this to 0, and a zero requirement gives infinity
 		// or NaN, not an exception.
-		tip.uiCurExp.barSize = f1 / f2;
+		tip.uiCurExp.barSize = curExp / nextLevelReqExp;
 
 		tip.uiTips.text = tips;
 	}

@@ -46,9 +46,9 @@ public class MainActivityHandler : MonoBehaviour {
 			uiName.text = _name;
 			uiLevel.text = _level.ToString ();
 			uiExpValue.text = _curExp.ToString () + "/" + _nextLevelReqExp.ToString ();
-			float f1 = (float)_curExp;
-			float f2 = (float)_nextLevelReqExp;
-			uiExpBar.value = f1 / f2;
+			float curExp = (float)_curExp;
+			float nextLevelReqExp = (float)_nextLevelReqExp;
+			uiExpBar.value = curExp / nextLevelReqExp;
 		}
 	}
 
