@@ -88,9 +88,7 @@ public class MainMenuManager : BaseUIView
 
     public string[] timeString(string timeName, char sign)
     {
-        string[] tempTime;
-        tempTime = timeName.Split(sign);
-        return tempTime;
+        return timeName.Split(sign);
     }
 
     public bool IsOpen(int index)
@@ -131,14 +129,12 @@ public class MainMenuManager : BaseUIView
 
             if (index + length < name.Length)
             {
-                string tmp = name.Substring(index, length);
-                sentence.Add(tmp);
+                sentence.Add(name.Substring(index, length));
                 index += length;
             }
             else
             {
-                string tmp = name.Substring(index, name.Length - index);
-                sentence.Add(tmp);
+                sentence.Add(name.Substring(index, name.Length - index));
                 index = name.Length;
             }
 

@@ -93,9 +93,7 @@ public class MainMenuNewManager : BaseUIView
 
     public string[] timeString(string timeName, char sign)
     {
-        string[] tempTime;
-        tempTime = timeName.Split(sign);
-        return tempTime;
+        return timeName.Split(sign);
     }
 
     public bool IsOpen(int index)
@@ -136,14 +134,12 @@ public class MainMenuNewManager : BaseUIView
 
             if (index + length < name.Length)
             {
-                string tmp = name.Substring(index, length);
-                sentence.Add(tmp);
+                sentence.Add(name.Substring(index, length));
                 index += length;
             }
             else
             {
-                string tmp = name.Substring(index, name.Length - index);
-                sentence.Add(tmp);
+                sentence.Add(name.Substring(index, name.Length - index));
                 index = name.Length;
             }
 
