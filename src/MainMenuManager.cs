@@ -67,16 +67,16 @@ public class MainMenuManager : BaseUIView
     public string countdown(int index) {
         MainMenuAdventureTime data = MainMenuModel.GetInstance().MainMenuAdventureTimeDictionary[index] as MainMenuAdventureTime;
         int grade = data.grade;
-        string data1 = data.data;
-        string time1 = data.timeBegin;
+        string dateText = data.data;
+        string timeText = data.timeBegin;
 
         if (Leader.Instance.Level >= grade ) {
 
             
-            string[] strTime = this.timeString(data1, '-');
-            string[] strTime1 = this.timeString(time1, ':');
+            string[] dateParts = this.timeString(dateText, '-');
+            string[] timeParts = this.timeString(timeText, ':');
            
-            System.DateTime dateTest = new System.DateTime(int.Parse(strTime[0]), int.Parse(strTime[1]), int.Parse(strTime[2]), int.Parse(strTime1[0]), int.Parse(strTime1[1]), int.Parse(strTime1[2]));
+            System.DateTime dateTest = new System.DateTime(int.Parse(dateParts[0]), int.Parse(dateParts[1]), int.Parse(dateParts[2]), int.Parse(timeParts[0]), int.Parse(timeParts[1]), int.Parse(timeParts[2]));
             System.DateTime dateCurrent = System.DateTime.Now;
             if (dateTest.Date == dateCurrent.Date && dateTest.TimeOfDay <= dateCurrent.TimeOfDay)
             {
@@ -95,17 +95,17 @@ public class MainMenuManager : BaseUIView
     {
         MainMenuAdventureTime data = MainMenuModel.GetInstance().MainMenuAdventureTimeDictionary[index] as MainMenuAdventureTime;
         int grade = data.grade;
-        string data1 = data.data;
-        string time1 = data.timeEnd;
+        string dateText = data.data;
+        string timeText = data.timeEnd;
 
         if (Leader.Instance.Level >= grade)
         {
 
 
-            string[] strTime = this.timeString(data1, '-');
-            string[] strTime1 = this.timeString(time1, ':');
+            string[] dateParts = this.timeString(dateText, '-');
+            string[] timeParts = this.timeString(timeText, ':');
 
-            System.DateTime dateTest = new System.DateTime(int.Parse(strTime[0]), int.Parse(strTime[1]), int.Parse(strTime[2]), int.Parse(strTime1[0]), int.Parse(strTime1[1]), int.Parse(strTime1[2]));
+            System.DateTime dateTest = new System.DateTime(int.Parse(dateParts[0]), int.Parse(dateParts[1]), int.Parse(dateParts[2]), int.Parse(timeParts[0]), int.Parse(timeParts[1]), int.Parse(timeParts[2]));
             System.DateTime dateCurrent = System.DateTime.Now;
             if (dateTest.Date <= dateCurrent.Date)
             {
