@@ -42,13 +42,13 @@ public class MazeMediator : BaseMediator
         if (info == null)
         { return; }
         // Sub-type byte; any value other than 0, 1, 2, 4 or 5 is read and then ignored.
-        int t = info.readByte();
-        switch (t)
+        int subType = info.readByte();
+        switch (subType)
         {
             case (byte)0:// 刷新道具
                 {
-                    string lll = info.readString();
-                    object data = JsonSupport.jsonDecode(lll);
+                    string buffJson = info.readString();
+                    object data = JsonSupport.jsonDecode(buffJson);
 
                     // The payload must decode to a JSON object. A missing buffList key leaves the
                     // model untouched.
@@ -98,13 +98,13 @@ public class MazeMediator : BaseMediator
                     // Forwarded as [sub-type, one byte as int, decoded JSON].
                     object[] dataList = new object[3];
 
-                    dataList[0] = t;
+                    dataList[0] = subType;
 
                     dataList[1] = (int)info.readByte();
 
-                    string st = info.readString();
+                    string eventJson = info.readString();
 
-                    dataList[2] = JsonSupport.jsonDecode(st);
+                    dataList[2] = JsonSupport.jsonDecode(eventJson);
 
 
                     Debuger.LogError("探索返回:" + dataList[0] + " data:" + dataList[1]);
@@ -122,7 +122,7 @@ public class MazeMediator : BaseMediator
                     object[] dataList = new object[4];
 
 
-                    dataList[0] = t;
+                    dataList[0] = subType;
 
                     dataList[1] = (int)info.readByte();
 
@@ -156,7 +156,7 @@ public class MazeMediator : BaseMediator
 
                     object[] dataList = new object[4];
 
-                    dataList[0] = t;
+                    dataList[0] = subType;
 
                     dataList[1] = (int)info.readByte();
 
@@ -199,15 +199,15 @@ public class MazeMediator : BaseMediator
                     MazeEventItem tip = MazeModel.getInstance().GetMazeEventItem(eventId);
                     if (tip == null)
                     { return; }
-                    string st = tip.Content;
+                    string content = tip.Content;
                     if (Data != null)
                     {
                         // Data fills only the {0} placeholder, since it is passed as a single
                         // object: content "Recover {0}" with Data 20 becomes "Recover 20".
-                        st = string.Format(st, Data);
+                        content = string.Format(content, Data);
                     }
                     AlertInfo alert = new AlertInfo();
-                    alert.Content = st;
+                    alert.Content = content;
                     // Rest and transfer prompts use CLOSE_TIME, while the case 101 prompt uses
                     // CLOSE_CLICK_BUTTON.
                     AlertView.GetInstance().Alert("huodong_migong_recover", alert, "CLOSE_TIME", CancelCallBack, ConfirmCallBack, CloseCallBack,false);
