@@ -45,7 +45,7 @@ public class MazeMediator : BaseMediator
         int subType = info.readByte();
         switch (subType)
         {
-            case (byte)0:// 刷新道具
+            case 0:// 刷新道具
                 {
                     string buffJson = info.readString();
                     object data = JsonSupport.jsonDecode(buffJson);
@@ -90,7 +90,7 @@ public class MazeMediator : BaseMediator
 
                     break;
                 }
-            case (byte)1://下发事件弹泡
+            case 1://下发事件弹泡
                 {
 
                     Debuger.LogError("探索返回......................");
@@ -113,7 +113,7 @@ public class MazeMediator : BaseMediator
 
                     break;
                 }
-            case (byte)2://下发位置
+            case 2://下发位置
                 {
 
 
@@ -138,20 +138,20 @@ public class MazeMediator : BaseMediator
 
                     break;
                 }
-            case (byte)4://体力下发
+            case 4://体力下发
                 {
                     // Current and max AP are read as single bytes and the score as an int. No
                     // notification is sent, so the UI sees the new values only when it next reads
                     // the model.
-                    MazeModel.getInstance().CurrentAp = (int)info.readByte();
+                    MazeModel.getInstance().CurrentAp = info.readByte();
 
-                    MazeModel.getInstance().MaxAp = (int)info.readByte();
+                    MazeModel.getInstance().MaxAp = info.readByte();
 
                     MazeModel.getInstance().CurrentScore = info.readInt();
 
                     break;
                 }
-            case (byte)5://位置移动下发
+            case 5://位置移动下发
                 {
 
                     object[] dataList = new object[4];
