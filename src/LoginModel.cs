@@ -7,23 +7,23 @@ public class LoginModel
     private const string KEY_MANUAL_PSD = "password";
     private const string KEY_AUTO_NAME = "aName";
     private const string KEY_AUTO_PASSWORD = "aPassword";
-    private string mName; // manual
-    private string mPassword;// manual
-    private string aName;// auto
-    private string aPassword;
+    private string manualName; // manual
+    private string manualPassword;// manual
+    private string autoName;// auto
+    private string autoPassword;
 
     private bool isFirst;
     private bool isGuest;
 
     private LoginModel()
     {
-        mName = PlayerPrefs.GetString(KEY_MANUAL_NAME, string.Empty);
-        mPassword = PlayerPrefs.GetString(KEY_MANUAL_PSD);
-        aName = PlayerPrefs.GetString(KEY_AUTO_NAME, string.Empty);
-        aPassword = PlayerPrefs.GetString(KEY_AUTO_PASSWORD);
+        manualName = PlayerPrefs.GetString(KEY_MANUAL_NAME, string.Empty);
+        manualPassword = PlayerPrefs.GetString(KEY_MANUAL_PSD);
+        autoName = PlayerPrefs.GetString(KEY_AUTO_NAME, string.Empty);
+        autoPassword = PlayerPrefs.GetString(KEY_AUTO_PASSWORD);
 
-        isFirst = mName == string.Empty && aName == string.Empty;
-        isGuest = mName == string.Empty ? true : false;
+        isFirst = manualName == string.Empty && autoName == string.Empty;
+        isGuest = manualName == string.Empty ? true : false;
     }
 
     private static LoginModel mInstance = null;
@@ -45,8 +45,8 @@ public class LoginModel
     {
         PlayerPrefs.SetString(KEY_MANUAL_NAME, name);
         PlayerPrefs.SetString(KEY_MANUAL_PSD, password);
-        mName = name;
-        mPassword = password;
+        manualName = name;
+        manualPassword = password;
         isFirst = false;
         isGuest = false;
     }
@@ -55,8 +55,8 @@ public class LoginModel
     {
         PlayerPrefs.SetString(KEY_AUTO_NAME, name);
         PlayerPrefs.SetString(KEY_AUTO_PASSWORD, password);
-        aName = name;
-        aPassword = password;
+        autoName = name;
+        autoPassword = password;
         isFirst = false;
         isGuest = true;
     }
@@ -73,22 +73,22 @@ public class LoginModel
 
     public string GetName()
     {
-        return mName;
+        return manualName;
     }
 
     public string GetPassword()
     {
-        return mPassword;
+        return manualPassword;
     }
 
     public string GetGuestName()
     {
-        return aName;
+        return autoName;
     }
 
     public string GetGuestPassword()
     {
-        return aPassword;
+        return autoPassword;
     }
 
     public string GetUA()
