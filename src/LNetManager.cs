@@ -289,9 +289,9 @@ public class LNetManager
                     Thread.Sleep(50);//进程主动放弃当前时间片。
                 }
             }
-            catch (Exception e1)
+            catch (Exception e)
             {
-                Debug.LogError(e1);
+                Debug.LogError(e);
             }
 
         }
