@@ -105,10 +105,10 @@ public class HunterMapModel
         // by id.
         foreach (HunterMapItem item in GameData.Instance.HunterMapItemDictionary.Values)
         {
-            HunterMapData temp = new HunterMapData();
-            temp.initHunterMapData(item);
-            HunterMapIdList.Add(temp.hunterMapId);
-            HunterMapDataDictionary.Add(temp.hunterMapId, temp);
+            HunterMapData mapData = new HunterMapData();
+            mapData.initHunterMapData(item);
+            HunterMapIdList.Add(mapData.hunterMapId);
+            HunterMapDataDictionary.Add(mapData.hunterMapId, mapData);
         }
     }
     /// <summary>
@@ -119,11 +119,11 @@ public class HunterMapModel
         // Counts from scratch each time, so hunters no longer owned drop out. Example: cards with
         // hunterMapID "1#2" and "2" give map 1 a count of 1 and map 2 a count of 2.
         MapOfHunterCount.Clear();
-        foreach (int cardtempId in HaveHunterList)
+        foreach (int cardId in HaveHunterList)
         {
             // Each owned id must exist in CardInfoDictionary as a CardPropertyItem; otherwise the
             // cast gives null and this line throws.
-            string mapstr = (GameData.Instance.CardInfoDictionary[cardtempId] as CardPropertyItem).hunterMapID;
+            string mapstr = (GameData.Instance.CardInfoDictionary[cardId] as CardPropertyItem).hunterMapID;
             List<int> maplist = SwitchUtil.Split2Int(mapstr, '#');
             foreach (int id in maplist)
             {
