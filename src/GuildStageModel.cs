@@ -188,9 +188,9 @@ public class GuildStageModel{
 
                         List<string> monsterPosition = SwitchUtil.Split2String(bossStageItem.Positions, ',');
                         int index = 0;
-                        foreach (int id1 in bossData.MonsterIdList)
+                        foreach (int monsterId in bossData.MonsterIdList)
                         {
-                            bossItem = GameData.Instance.GuildMonsterDictionary[id1] as GuildMonsterItem;
+                            bossItem = GameData.Instance.GuildMonsterDictionary[monsterId] as GuildMonsterItem;
 
                             cardBornItem = GameData.Instance.CardBornDictionary[bossItem.MonsterId] as CardBornItem;
                             // A minion with no card born record is logged and left out, so
@@ -201,15 +201,15 @@ public class GuildStageModel{
                                 index++;
                                 continue;
                             }
-                            info = Leader.Instance.GetCardById((int)cardBornItem.CardId, cardBornItem.Level, cardBornItem.StarLevel, cardBornItem.Quality, string.Empty);
+                            info = Leader.Instance.GetCardById(cardBornItem.CardId, cardBornItem.Level, cardBornItem.StarLevel, cardBornItem.Quality, string.Empty);
                             info.Position = byte.Parse(monsterPosition[index]);
                             // CardSignId keeps the guild monster id. HandleBossBuff compares it
                             // with BossId to find the boss unit.
-                            info.CardSignId = (int)id1;
+                            info.CardSignId = monsterId;
                             info._FightValue = bossItem.FightValue;
                             // Keyed by guild monster id, which is the same id the server's "hps"
                             // entries use in UpdateBossState.
-                            bossData.MonsterHpDic[id1] = info;
+                            bossData.MonsterHpDic[monsterId] = info;
                             index++;
                         }
                         stageData.BossStageList.Add(bossData);
@@ -331,7 +331,7 @@ public class GuildStageModel{
 		LuaDictionary buffData = currentBossData.BuffData;
         // Buff ids are gathered first and removed after the loop, so the dictionary is never
         // changed while its Values are being enumerated.
-        List<int> removebuffDataIndex = new List<int>();
+        List<int> removedBuffIds = new List<int>();
 		//初始化buff列表，移除区域的，和区域对应的上下区域为死亡，同时该区域是死亡状态的
 		foreach(BuffData bufData in buffData.Values)
 		{
@@ -343,9 +343,9 @@ public class GuildStageModel{
                 foreach(int tempFloorId in bufData.FloorIdList)
 				{
 					GuildBossData buffFloor = GetGuildBossDataByFloorID(StageId,tempFloorId);
-					if(buffFloor.State == 2)
+					if(buffFloor.State == STATE_DIE)
 					{
-                        removebuffDataIndex.Add(bufData.BuffId);
+                        removedBuffIds.Add(bufData.BuffId);
                         break;
 					}
 				}
@@ -353,16 +353,16 @@ public class GuildStageModel{
 			else
 			{
                 GuildBossData buffFloor = GetGuildBossDataByFloorID(StageId, bufData.FloorIdList[0]);
-				if(buffFloor.State == 2)
+				if(buffFloor.State == STATE_DIE)
 				{
-                    removebuffDataIndex.Add(bufData.BuffId);
+                    removedBuffIds.Add(bufData.BuffId);
 				}
 			}
 		}
 
-        foreach (int index in removebuffDataIndex)
+        foreach (int buffId in removedBuffIds)
         {
-            buffData.Remove(index);
+            buffData.Remove(buffId);
         }
 
 		
@@ -413,9 +413,9 @@ public class GuildStageModel{
 		{
 			// This step only marks floors dead and never brings one back. Revival comes from
 			// UpdateBossState.
-			if(bossData.State != 2 && DeadFloors.Contains (bossData.FloorId))
+			if(bossData.State != STATE_DIE && DeadFloors.Contains (bossData.FloorId))
 			{
-				bossData.State = 2;
+				bossData.State = STATE_DIE;
 			}
 		}
 		//处理BUFF
@@ -572,7 +572,7 @@ public class GuildStageModel{
         public bool IsLast;
 
         /// <summary>
-        /// Takes STATE_FREE, STATE_FIGHTING or STATE_DIE. The buff code tests for the literal 2.
+        /// Takes STATE_FREE, STATE_FIGHTING or STATE_DIE.
         /// </summary>
         public int State;
         /// <summary>

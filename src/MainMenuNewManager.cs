@@ -71,17 +71,17 @@ public class MainMenuNewManager : BaseUIView
     {
         MainMenuAdventureTime data = MainMenuNewModel.GetInstance().MainMenuAdventureTimeDictionary[index] as MainMenuAdventureTime;
         int grade = data.grade;
-        string data1 = data.data;
-        string time1 = data.timeBegin;
+        string dateText = data.data;
+        string timeText = data.timeBegin;
 
         if (Leader.Instance.Level >= grade)
         {
 
 
-            string[] strTime = this.timeString(data1, '-');
-            string[] strTime1 = this.timeString(time1, ':');
+            string[] dateParts = this.timeString(dateText, '-');
+            string[] timeParts = this.timeString(timeText, ':');
 
-            System.DateTime dateTest = new System.DateTime(int.Parse(strTime[0]), int.Parse(strTime[1]), int.Parse(strTime[2]), int.Parse(strTime1[0]), int.Parse(strTime1[1]), int.Parse(strTime1[2]));
+            System.DateTime dateTest = new System.DateTime(int.Parse(dateParts[0]), int.Parse(dateParts[1]), int.Parse(dateParts[2]), int.Parse(timeParts[0]), int.Parse(timeParts[1]), int.Parse(timeParts[2]));
             System.DateTime dateCurrent = System.DateTime.Now;
             if (dateTest.Date == dateCurrent.Date && dateTest.TimeOfDay <= dateCurrent.TimeOfDay)
             {
@@ -93,26 +93,24 @@ public class MainMenuNewManager : BaseUIView
 
     public string[] timeString(string timeName, char sign)
     {
-        string[] tempTime;
-        tempTime = timeName.Split(sign);
-        return tempTime;
+        return timeName.Split(sign);
     }
 
     public bool IsOpen(int index)
     {
         MainMenuAdventureTime data = MainMenuNewModel.GetInstance().MainMenuAdventureTimeDictionary[index] as MainMenuAdventureTime;
         int grade = data.grade;
-        string data1 = data.data;
-        string time1 = data.timeEnd;
+        string dateText = data.data;
+        string timeText = data.timeEnd;
 
         if (Leader.Instance.Level >= grade)
         {
 
 
-            string[] strTime = this.timeString(data1, '-');
-            string[] strTime1 = this.timeString(time1, ':');
+            string[] dateParts = this.timeString(dateText, '-');
+            string[] timeParts = this.timeString(timeText, ':');
 
-            System.DateTime dateTest = new System.DateTime(int.Parse(strTime[0]), int.Parse(strTime[1]), int.Parse(strTime[2]), int.Parse(strTime1[0]), int.Parse(strTime1[1]), int.Parse(strTime1[2]));
+            System.DateTime dateTest = new System.DateTime(int.Parse(dateParts[0]), int.Parse(dateParts[1]), int.Parse(dateParts[2]), int.Parse(timeParts[0]), int.Parse(timeParts[1]), int.Parse(timeParts[2]));
             System.DateTime dateCurrent = System.DateTime.Now;
             if (dateTest.Date <= dateCurrent.Date)
             {
@@ -136,14 +134,12 @@ public class MainMenuNewManager : BaseUIView
 
             if (index + length < name.Length)
             {
-                string tmp = name.Substring(index, length);
-                sentence.Add(tmp);
+                sentence.Add(name.Substring(index, length));
                 index += length;
             }
             else
             {
-                string tmp = name.Substring(index, name.Length - index);
-                sentence.Add(tmp);
+                sentence.Add(name.Substring(index, name.Length - index));
                 index = name.Length;
             }
 
