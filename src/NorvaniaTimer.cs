@@ -183,11 +183,11 @@ public class NorvaniaTimer : MonoBehaviour
         task.startTime = Time.time;
         if (_task is LuaInterface.LuaFunction)
         {
-            task.toDo = (_Lount, _LrunTime, _LcurTime) =>
+            task.toDo = (_Lcount, _LrunTime, _LcurTime) =>
             {
                 if (_task != null)
                 {
-                    (_task as LuaInterface.LuaFunction).Call(_Lount, _LrunTime, _LcurTime);
+                    (_task as LuaInterface.LuaFunction).Call(_Lcount, _LrunTime, _LcurTime);
                 }
                 else
                 {
