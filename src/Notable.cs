@@ -46,20 +46,20 @@ public class Notable : MonoBehaviour {
 
     public string WordMove()
     {
-        string a = null;
+        string shownText = null;
         if (MoreThanLength())
         {
             if (notice.Length >= length)
             {
-                a = notice.Substring(0, length);
+                shownText = notice.Substring(0, length);
                 notice = notice.Substring(1,notice.Length-1);
             }
             else {
-                a = notice.Substring(0, notice.Length);
+                shownText = notice.Substring(0, notice.Length);
             }
         }
 
-        return a;
+        return shownText;
     }
 
 	// Use this for initialization
