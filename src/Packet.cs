@@ -273,9 +273,9 @@ public class Packet
 		{
 			return;
 		}
-		int n2 =  (increament - (bufferLen - pos))/InitSize;
-		n2++;
-		byte[] newBuffer = new byte[bufferLen + InitSize * n2];
+		int growSteps =  (increament - (bufferLen - pos))/InitSize;
+		growSteps++;
+		byte[] newBuffer = new byte[bufferLen + InitSize * growSteps];
 		Array.Copy(buffer, 0, newBuffer, 0, bufferLen);
 		buffer = newBuffer;
 
