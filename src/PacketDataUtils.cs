@@ -130,10 +130,10 @@ public class PacketDataUtils
                             // assembly or mscorlib; other types need an assembly-qualified name in
                             // the field table, and a null result makes MakeGenericType throw.
                             Type Elementtype = Type.GetType(VariableType.Substring(StartIndex + 1, LastIndex - StartIndex - 1));
-                            Type type2 = typeof(List<>);
+                            Type listType = typeof(List<>);
 
                             Type[] TrueGenericParam = new Type[] { Elementtype };
-                            Type generic = type2.MakeGenericType(TrueGenericParam);
+                            Type generic = listType.MakeGenericType(TrueGenericParam);
                             object GenericeObject = Activator.CreateInstance(generic);
                             for (int j = 0; j < ListCount; j++)
                             {
@@ -170,10 +170,10 @@ public class PacketDataUtils
         var InitOrder = DataObject.GetOrder();
         int Count = InitOrder.Length / 2;
        
-        Type type2 = typeof(List<>);
+        Type recordListType = typeof(List<>);
       
         Type[] TrueGenericParam = new Type[] { ProtocolDictionary.GetClassType(DataName) };
-        Type generic = type2.MakeGenericType(TrueGenericParam);
+        Type generic = recordListType.MakeGenericType(TrueGenericParam);
         object GenericeObject = Activator.CreateInstance(generic);
         for (int ConfigData = 0; ConfigData < DataCount; ConfigData++)
         {
@@ -290,10 +290,10 @@ public class PacketDataUtils
                             int StartIndex = VariableType.IndexOf("<");
                             int LastIndex = VariableType.IndexOf(">");
                             Type Elementtype = Type.GetType(VariableType.Substring(StartIndex + 1, LastIndex - StartIndex - 1));
-                            Type type1 = typeof(List<>);
+                            Type listType = typeof(List<>);
                         
                             Type[] ListGenericParam = new Type[] { Elementtype };
-                            Type List_Generic = type1.MakeGenericType(ListGenericParam);
+                            Type List_Generic = listType.MakeGenericType(ListGenericParam);
                             object ListGenericeObject = Activator.CreateInstance(List_Generic);
                             for (int j = 0; j < ListCount; j++)
                             {
@@ -332,7 +332,7 @@ public class PacketDataUtils
 		var InitOrder = DataObject.GetOrder();
 
 		int Count = InitOrder.Length/2;
-		Type type2 = OutPut.GetType ();
+		Type outputType = OutPut.GetType ();
         object GenericeObject = OutPut;
         int keyID = 0;
 		
@@ -415,10 +415,10 @@ public class PacketDataUtils
 							int StartIndex = VariableType.IndexOf ("<");
 							int LastIndex = VariableType.IndexOf (">");
 							Type Elementtype = Type.GetType (VariableType.Substring (StartIndex + 1, LastIndex - StartIndex - 1));
-							Type type1 = typeof(List<>);
+							Type listType = typeof(List<>);
 
 							Type[] ListGenericParam = new Type[]{Elementtype};
-							Type List_Generic = type1.MakeGenericType (ListGenericParam);
+							Type List_Generic = listType.MakeGenericType (ListGenericParam);
 							object ListGenericeObject = Activator.CreateInstance (List_Generic);
 							for (int j = 0; j < ListCount; j++) {
 								BaseProtocol TrueProtocol = (BaseProtocol)Activator.CreateInstance (Elementtype);
@@ -437,11 +437,11 @@ public class PacketDataUtils
             // wins: rows with ids 7, 7 and 0 store only the first 7.
             if (keyID > 0)
             {
-                bool bb = (bool)type2.InvokeMember("ContainsKey", BindingFlags.InvokeMethod, null, OutPut, new object[] { keyID });
+                bool hasKey = (bool)outputType.InvokeMember("ContainsKey", BindingFlags.InvokeMethod, null, OutPut, new object[] { keyID });
 
-                if (!bb)
+                if (!hasKey)
                 {
-                    type2.InvokeMember("Add", BindingFlags.InvokeMethod, null, GenericeObject, new object[] { keyID, DataObject });
+                    outputType.InvokeMember("Add", BindingFlags.InvokeMethod, null, GenericeObject, new object[] { keyID, DataObject });
                 }
             }
 		}
