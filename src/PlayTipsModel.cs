@@ -90,8 +90,7 @@ public class PlayTipsModel
             List<int> DamageNumber = new List<int>();
             do
             {
-                int temp = (int)(damage % 10);
-                DamageNumber.Add(temp);
+                DamageNumber.Add((int)(damage % 10));
                 damage /= 10;
             } while (damage != 0);
             DamageNumber.Reverse();
