@@ -53,17 +53,17 @@ public class PropertyCalculateUtils
             case UnitPropType.HP_MAX:  // 血量(生命总量)
                 TempValue = PropertyInfo.HP + PropertyInfo.LevelHP * (HeroLevel);   // 血量 = 基础血量 + 基础血量 * 1/2星加成(20%/40%) + 等级成长
                 // 品阶加成
-                string[] tempAttack1 = PropertyInfo.HPAttach.Split('#');
+                string[] tempHp = PropertyInfo.HPAttach.Split('#');
 
-                string[] tempqualityAttack1 = PropertyInfo.QualityHPAttach.Split('#');
+                string[] tempqualityHp = PropertyInfo.QualityHPAttach.Split('#');
                 if (!PropertyInfo.QualityHPAttach.Equals("0") && HeroQualityLevel >= 0)
                 {
-                    TempValue += float.Parse(tempqualityAttack1[HeroQualityLevel]);
+                    TempValue += float.Parse(tempqualityHp[HeroQualityLevel]);
                 }
 
                 if (!PropertyInfo.HPAttach.Equals("0") && HeroStarLevel >= 0)
                 {
-                    TempValue += float.Parse(tempAttack1[HeroStarLevel]) * TempValue * 0.01f;
+                    TempValue += float.Parse(tempHp[HeroStarLevel]) * TempValue * 0.01f;
                 }
                 TempValue = Mathf.Round(TempValue);
                 break;
@@ -80,17 +80,17 @@ public class PropertyCalculateUtils
                 TempValue = PropertyInfo.MaxBlockDamage + PropertyInfo.LevelMaxBlockDamageAttach * (HeroLevel);
 
                 // 品阶加成                                                                                          
-                string[] tempAttack3 = PropertyInfo.MaxBlockDamageAttach.Split('#');
+                string[] tempMaxBlockDamage = PropertyInfo.MaxBlockDamageAttach.Split('#');
 
-                string[] tempqualityAttack3 = PropertyInfo.QualityMaxBlockDamageAttach.Split('#');
+                string[] tempqualityMaxBlockDamage = PropertyInfo.QualityMaxBlockDamageAttach.Split('#');
                 if (!PropertyInfo.QualityMaxBlockDamageAttach.Equals("0") && HeroQualityLevel >= 0)
                 {
-                    TempValue += float.Parse(tempqualityAttack3[HeroQualityLevel]);
+                    TempValue += float.Parse(tempqualityMaxBlockDamage[HeroQualityLevel]);
                 }                                                      
 
                 if (!PropertyInfo.MaxBlockDamageAttach.Equals("0") && HeroStarLevel >= 0)
                 {
-                    TempValue += float.Parse(tempAttack3[HeroStarLevel]) * TempValue * 0.01f;
+                    TempValue += float.Parse(tempMaxBlockDamage[HeroStarLevel]) * TempValue * 0.01f;
                 }
                 TempValue = Mathf.Round(TempValue);
                 break;
@@ -99,15 +99,15 @@ public class PropertyCalculateUtils
                 break;
             case UnitPropType.CRI_RATE_PHY:     // 物理暴击
                 TempValue = PropertyInfo.CritRate * 0.0001f + PropertyInfo.LevelCritRate * (HeroLevel) * 0.0001f;
-                string[] tempAttack2 = PropertyInfo.CritRateAttach.Split('#');
-                string[] tempqualityAttack22 = PropertyInfo.QualityCritRateAttach.Split('#');
+                string[] tempCritRate = PropertyInfo.CritRateAttach.Split('#');
+                string[] tempqualityCritRate = PropertyInfo.QualityCritRateAttach.Split('#');
                 if (!PropertyInfo.QualityCritRateAttach.Equals("0") && HeroQualityLevel >= 0)
                 {
-                    TempValue += float.Parse(tempqualityAttack22[HeroQualityLevel]) * 0.0001f;
+                    TempValue += float.Parse(tempqualityCritRate[HeroQualityLevel]) * 0.0001f;
                 }
                 if (!PropertyInfo.CritRateAttach.Equals("0") && HeroStarLevel >= 0)
                 {
-                    TempValue += float.Parse(tempAttack2[HeroStarLevel]) * TempValue * 0.01f;
+                    TempValue += float.Parse(tempCritRate[HeroStarLevel]) * TempValue * 0.01f;
                 }
                 break;
             case UnitPropType.CRI_FACTOR_PHY:    // 物理暴击伤害
@@ -192,17 +192,17 @@ public class PropertyCalculateUtils
             case UnitPropType.HP_MAX:  // 血量(生命总量)
                 TempValue = PropertyInfo.HP + PropertyInfo.LevelHP * (HeroLevel);   // 血量 = 基础血量 + 基础血量 * 1/2星加成(20%/40%) + 等级成长
                 // 品阶加成
-                string[] tempAttack1 = PropertyInfo.HPAttach.Split('#');
+                string[] tempHp = PropertyInfo.HPAttach.Split('#');
 
-                string[] tempqualityAttack1 = PropertyInfo.QualityHPAttach.Split('#');
+                string[] tempqualityHp = PropertyInfo.QualityHPAttach.Split('#');
                 if (!PropertyInfo.QualityHPAttach.Equals("0") && HeroQualityLevel >= 0)
                 {
-                    TempValue += float.Parse(tempqualityAttack1[HeroQualityLevel]);
+                    TempValue += float.Parse(tempqualityHp[HeroQualityLevel]);
                 }
 
                 if (!PropertyInfo.HPAttach.Equals("0") && HeroStarLevel >= 0)
                 {
-                    TempValue += float.Parse(tempAttack1[HeroStarLevel]) * TempValue * 0.01f;
+                    TempValue += float.Parse(tempHp[HeroStarLevel]) * TempValue * 0.01f;
                 }
 
                 // 转生等级
@@ -231,17 +231,17 @@ public class PropertyCalculateUtils
                 TempValue = PropertyInfo.MaxBlockDamage + PropertyInfo.LevelMaxBlockDamageAttach * (HeroLevel);
 
                 // 品阶加成                                                                                          
-                string[] tempAttack3 = PropertyInfo.MaxBlockDamageAttach.Split('#');
+                string[] tempMaxBlockDamage = PropertyInfo.MaxBlockDamageAttach.Split('#');
 
-                string[] tempqualityAttack3 = PropertyInfo.QualityMaxBlockDamageAttach.Split('#');
+                string[] tempqualityMaxBlockDamage = PropertyInfo.QualityMaxBlockDamageAttach.Split('#');
                 if (!PropertyInfo.QualityMaxBlockDamageAttach.Equals("0") && HeroQualityLevel >= 0)
                 {
-                    TempValue += float.Parse(tempqualityAttack3[HeroQualityLevel]);
+                    TempValue += float.Parse(tempqualityMaxBlockDamage[HeroQualityLevel]);
                 }
 
                 if (!PropertyInfo.MaxBlockDamageAttach.Equals("0") && HeroStarLevel >= 0)
                 {
-                    TempValue += float.Parse(tempAttack3[HeroStarLevel]) * TempValue * 0.01f;
+                    TempValue += float.Parse(tempMaxBlockDamage[HeroStarLevel]) * TempValue * 0.01f;
                 }
                 TempValue = Mathf.Round(TempValue);
                 break;
@@ -250,15 +250,15 @@ public class PropertyCalculateUtils
                 break;
             case UnitPropType.CRI_RATE_PHY:     // 物理暴击
                 TempValue = PropertyInfo.CritRate * 0.0001f + PropertyInfo.LevelCritRate * (HeroLevel) * 0.0001f;
-                string[] tempAttack2 = PropertyInfo.CritRateAttach.Split('#');
-                string[] tempqualityAttack22 = PropertyInfo.QualityCritRateAttach.Split('#');
+                string[] tempCritRate = PropertyInfo.CritRateAttach.Split('#');
+                string[] tempqualityCritRate = PropertyInfo.QualityCritRateAttach.Split('#');
                 if (!PropertyInfo.QualityCritRateAttach.Equals("0") && HeroQualityLevel >= 0)
                 {
-                    TempValue += float.Parse(tempqualityAttack22[HeroQualityLevel]) * 0.0001f;
+                    TempValue += float.Parse(tempqualityCritRate[HeroQualityLevel]) * 0.0001f;
                 }
                 if (!PropertyInfo.CritRateAttach.Equals("0") && HeroStarLevel >= 0)
                 {
-                    TempValue += float.Parse(tempAttack2[HeroStarLevel]) * TempValue * 0.01f;
+                    TempValue += float.Parse(tempCritRate[HeroStarLevel]) * TempValue * 0.01f;
                 }
                 break;
             case UnitPropType.CRI_FACTOR_PHY:    // 物理暴击伤害
