@@ -333,9 +333,9 @@ public class PropertyCalculateUtils
     {
         float PropertyCurrentValue = 0;
         Unit player = UnitManager.GetInstance().GetUnitByUID(PlayerId);
-        foreach (Buff buff1 in player.BuffComp.Buffs)
+        foreach (Buff buff in player.BuffComp.Buffs)
         {
-            List<BaseCommand> _commands = CommandLibrary.GetIntance().GetCommand(buff1.Config.OPId);
+            List<BaseCommand> _commands = CommandLibrary.GetIntance().GetCommand(buff.Config.OPId);
             if (_commands != null)
             {
                 foreach (BaseCommand command in _commands)
