@@ -135,8 +135,7 @@ public class PropertyCalculateUtils
                 TempValue = CareerRestainHurtPercent;
                 break;
         }
-        float temp = Mathf.Round(TempValue * 100);
-        TempValue = temp / 100;
+        TempValue = Mathf.Round(TempValue * 100) / 100;
 
         return TempValue;
     }
@@ -286,8 +285,7 @@ public class PropertyCalculateUtils
                 TempValue = CareerRestainHurtPercent;
                 break;
         }
-        float temp = Mathf.Round(TempValue * 100);
-        TempValue = temp / 100;
+        TempValue = Mathf.Round(TempValue * 100) / 100;
 
         return TempValue;
     }
