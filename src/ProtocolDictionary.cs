@@ -134,12 +134,10 @@ public class ProtocolDictionary
     /// <param name="DataName">Data name.</param>
     static public BaseProtocol GetInstance(string DataName)
     {
-        BaseProtocol info;
         try
         {
             Type type = ProtocolToDecodeType[DataName];
-            info = (BaseProtocol)Activator.CreateInstance(type);
-            return info;
+            return (BaseProtocol)Activator.CreateInstance(type);
         }
         catch
         {
