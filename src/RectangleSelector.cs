@@ -24,8 +24,8 @@ public class RectangleSelector : TargetSelector {
         var rightRect = right + rotation*Vector3.forward*config.maxDistance;
 
         foreach (var target in targets) {
-            var index = target.GetPosition();
-            if (isINRect(index, leftRect, rightRect, right, left)) {
+            var position = target.GetPosition();
+            if (isINRect(position, leftRect, rightRect, right, left)) {
                 selection.Add(target);
                 if (config.AOEMaxCount != 0 && selection.Count >= config.AOEMaxCount) {
                     break;
