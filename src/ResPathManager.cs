@@ -69,21 +69,21 @@ public class ResPathManager
 
     private static void InitPersistentFolder()
     {
-        string info = Application.persistentDataPath + "/res/";
-        FileTool.CreateDirectory(info);
-        FileTool.CreateDirectory(info + AudioPath);
-        FileTool.CreateDirectory(info + BattleEffectPath);
-        FileTool.CreateDirectory(info + ConfigPath);
-        FileTool.CreateDirectory(info + ModelPath);
-        FileTool.CreateDirectory(info + ShaderPath);
-        FileTool.CreateDirectory(info + SpinePath);
-        FileTool.CreateDirectory(info + TextPath);
-        FileTool.CreateDirectory(info + UiEffectPath);
-        FileTool.CreateDirectory(info + UiPath);
-        FileTool.CreateDirectory(info + UiResPath);
-        FileTool.CreateDirectory(info + UiAtlasPath);
-        FileTool.CreateDirectory(info + UiTexturePath);
-        FileTool.CreateDirectory(info + BattleTexturePath);
+        string resRoot = Application.persistentDataPath + "/res/";
+        FileTool.CreateDirectory(resRoot);
+        FileTool.CreateDirectory(resRoot + AudioPath);
+        FileTool.CreateDirectory(resRoot + BattleEffectPath);
+        FileTool.CreateDirectory(resRoot + ConfigPath);
+        FileTool.CreateDirectory(resRoot + ModelPath);
+        FileTool.CreateDirectory(resRoot + ShaderPath);
+        FileTool.CreateDirectory(resRoot + SpinePath);
+        FileTool.CreateDirectory(resRoot + TextPath);
+        FileTool.CreateDirectory(resRoot + UiEffectPath);
+        FileTool.CreateDirectory(resRoot + UiPath);
+        FileTool.CreateDirectory(resRoot + UiResPath);
+        FileTool.CreateDirectory(resRoot + UiAtlasPath);
+        FileTool.CreateDirectory(resRoot + UiTexturePath);
+        FileTool.CreateDirectory(resRoot + BattleTexturePath);
     }
 
     public static void Init()
