@@ -677,9 +677,9 @@ public class RoleCardInfo
             {
                 RebirthItem data = GameData.Instance.RebirthDictionary[RebirthLv] as RebirthItem;
 								
-                for(int a = 1; a <= RebirthLv; a++)
+                for(int rebirthLevel = 1; rebirthLevel <= RebirthLv; rebirthLevel++)
                 {
-                    RebirthItem subData = GameData.Instance.RebirthDictionary[a] as RebirthItem;
+                    RebirthItem subData = GameData.Instance.RebirthDictionary[rebirthLevel] as RebirthItem;
                     if (!PropertyDic.ContainsKey(UnitPropType.ATK_PHY))
                     {
                         PropertyDic[UnitPropType.ATK_PHY] = 0;
@@ -944,9 +944,9 @@ public class RoleCardInfo
                 if (RebirthLv > 0)
                 {
                     RebirthItem data = GameData.Instance.RebirthDictionary [RebirthLv] as RebirthItem;
-                    for (int a = 1; a <= RebirthLv; a++)
+                    for (int rebirthLevel = 1; rebirthLevel <= RebirthLv; rebirthLevel++)
                     {
-                        RebirthItem subData = GameData.Instance.RebirthDictionary [a] as RebirthItem;
+                        RebirthItem subData = GameData.Instance.RebirthDictionary [rebirthLevel] as RebirthItem;
                         if (!PropertyDic.ContainsKey (UnitPropType.ATK_PHY))
                         {
                             PropertyDic [UnitPropType.ATK_PHY] = 0;
