@@ -29,8 +29,7 @@ public class RoleSlotInfo
             CardId = long.Parse(_cardId);
             roleCardInfo.Position = _pos;
 
-            bool flag = Leader.Instance.CardList.Contains(roleCardInfo);
-            if (!flag)
+            if (!Leader.Instance.CardList.Contains(roleCardInfo))
             {
                 Leader.Instance.CardList.Add(roleCardInfo);
             }
@@ -137,8 +136,7 @@ public class RoleSlotInfo
         {
             CardId = long.Parse(_cardId);
 
-            bool flag = Leader.Instance.CardList.Contains(cardInfo);
-            if (!flag)
+            if (!Leader.Instance.CardList.Contains(cardInfo))
             {
                 Leader.Instance.CardList.Add(cardInfo);
             }
