@@ -131,8 +131,7 @@ public class ServerListModel
 
     private int GetLastServerId()
     {
-        int lastServerId = PlayerPrefs.GetInt(KEY_LAST_SERVER_ID, INVALID_ID);
-        return lastServerId;
+        return PlayerPrefs.GetInt(KEY_LAST_SERVER_ID, INVALID_ID);
     }
 
 }
