@@ -10,15 +10,15 @@ public class ShowCureValue : BattleUIEffect
     private float lifeTime;
     private TweenPosition m_TwnPos;
     private int numSize;
-    private float w0;
-    private float W;
+    private float numWidth;
+    private float totalWidth;
 
     public void initShowCureValue(int _value, int _baseZeroId, float _lifeTime, float toDeltaX, float toDeltaY, float toDeltaZ)
     {
         lifeTime = _lifeTime;
         m_digitalValue.InitArtDigital(_baseZeroId);
         numSize = m_digitalValue.SetValue(_value, MAX_SIZE);
-        m_digitalRoot.localPosition = new Vector3((numSize - 1) * 0.5f * w0 - W, 0);
+        m_digitalRoot.localPosition = new Vector3((numSize - 1) * 0.5f * numWidth - totalWidth, 0);
 
         Vector3 basePos = transform.localPosition;
         m_TwnPos.from = basePos;
@@ -36,8 +36,8 @@ public class ShowCureValue : BattleUIEffect
 
         EventDelegate.Add(m_TwnPos.onFinished, PrefabDisappear);
 
-        w0 = m_digitalRoot.GetChild(0).GetComponent<UISprite>().width;
-        W = w0 * (MAX_SIZE - 1);
+        numWidth = m_digitalRoot.GetChild(0).GetComponent<UISprite>().width;
+        totalWidth = numWidth * (MAX_SIZE - 1);
     }
 
     // Update is called once per frame

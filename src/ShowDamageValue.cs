@@ -10,14 +10,14 @@ public class ShowDamageValue : BattleUIEffect
     private float lifeTime;
     private TweenPosition twPosition;
     int numSize;
-    float w0;
+    float numWidth;
 
     public void initShowDamageValue(int _value, int _baseZeroId, float _lifeTime, float toDeltaX, float toDeltaY, float toDeltaZ)
     {
         lifeTime = _lifeTime;
         m_digitalValue.InitArtDigital(_baseZeroId);
         numSize = m_digitalValue.SetValue(_value, MAX_SIZE);
-        m_digitalRoot.localPosition = new Vector3(-(w0 * 0.5f + (numSize * 0.5f - 1)), 0, 0);
+        m_digitalRoot.localPosition = new Vector3(-(numWidth * 0.5f + (numSize * 0.5f - 1)), 0, 0);
 
         twPosition.duration = lifeTime;
         Vector3 basePos = transform.localPosition;
@@ -32,7 +32,7 @@ public class ShowDamageValue : BattleUIEffect
         m_digitalRoot = transform.FindChild("Container");
         m_digitalValue = m_digitalRoot.GetComponent<ArtDigital>();
 
-        w0 = m_digitalRoot.GetChild(0).GetComponent<UISprite>().width;
+        numWidth = m_digitalRoot.GetChild(0).GetComponent<UISprite>().width;
 
 
         twPosition = transform.GetComponent<TweenPosition>();
