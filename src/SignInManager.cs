@@ -25,18 +25,18 @@ public class SignInManager : BaseUIView
     #region 判断是否是当天领取
     public bool LoadPicture(int ID,bool isNewPlayer)
     {
-        int y   =1<<ID-1;
+        int dayBit   =1<<ID-1;
 
         if (isNewPlayer) //判断新手签到
         {
-            if ((y &  SignInModel.GetInstance().signInCount_new) == 0)//判断是否当天签到
+            if ((dayBit &  SignInModel.GetInstance().signInCount_new) == 0)//判断是否当天签到
                 return false;
             else
                 return true;
         }
         else
         {
-            if ((y & SignInModel.GetInstance().signInCount_Day) == 0)//判断是否当天签到
+            if ((dayBit & SignInModel.GetInstance().signInCount_Day) == 0)//判断是否当天签到
                 return false;
             else
                 return true;
@@ -47,16 +47,16 @@ public class SignInManager : BaseUIView
     public int saveSignIn(int id)//ID为1是日签到 ID为0是新手签到
     {
         DateTime date = SignInModel.GetInstance().getDate();
-        int y =1 << date.Day-1;
+        int dayBit =1 << date.Day-1;
 
         if (id == 0)
         {
-            SignInModel.GetInstance().signInCount_new += y;   
+            SignInModel.GetInstance().signInCount_new += dayBit;   
             return SignInModel.GetInstance().signInCount_new; 
         }
         else if (id == 1)
         {
-            SignInModel.GetInstance().signInCount_Day += y;
+            SignInModel.GetInstance().signInCount_Day += dayBit;
             return SignInModel.GetInstance().signInCount_Day;
         }
         else
