@@ -129,9 +129,9 @@ public class SignInManager : BaseUIView
         for (int i = 0; i < 5; i++)
         {
             GameObject signIn = GameObject.Find("signIn");//查找签到界面
-            GameObject bu = signIn.transform.Find("Panel_Window/" + SignInModel.GetInstance().button[i]).gameObject;//依次查找页签
+            GameObject tab = signIn.transform.Find("Panel_Window/" + SignInModel.GetInstance().button[i]).gameObject;//依次查找页签
              
-            SignInModel.GetInstance().position[i] = bu.GetComponent<TweenPosition>().from;//获取页签初始位置
+            SignInModel.GetInstance().position[i] = tab.GetComponent<TweenPosition>().from;//获取页签初始位置
             
         }
         return SignInModel.GetInstance().position;
@@ -139,7 +139,7 @@ public class SignInManager : BaseUIView
     public int setTween()//初始化TweenPosition位置
     {
         setposition();
-        Vector3[] array1 = new Vector3[] { SignInModel.GetInstance().position[0], 
+        Vector3[] positions = new Vector3[] { SignInModel.GetInstance().position[0], 
                                            SignInModel.GetInstance().position[1],
                                            SignInModel.GetInstance().position[2], 
                                            SignInModel.GetInstance().position[3],
@@ -147,14 +147,14 @@ public class SignInManager : BaseUIView
 
         for (int i = 0; i < 5; i++)
         {
-            GameObject obj1 = GameObject.Find(SignInModel.GetInstance().button[i]);
-            obj1.GetComponent<TweenPosition>().from = obj1.GetComponent<TweenPosition>().to = array1[i];//设置当前TweenPosition
+            GameObject tab = GameObject.Find(SignInModel.GetInstance().button[i]);
+            tab.GetComponent<TweenPosition>().from = tab.GetComponent<TweenPosition>().to = positions[i];//设置当前TweenPosition
         }
         return 0;
     }
     public int setTween1()//当left点击完成后重置TweenPosition位置
     {
-        Vector3[] array1 = new Vector3[] {SignInModel.GetInstance().position[1], 
+        Vector3[] positions = new Vector3[] {SignInModel.GetInstance().position[1], 
                                            SignInModel.GetInstance().position[2],
                                            SignInModel.GetInstance().position[3], 
                                            SignInModel.GetInstance().position[4],
@@ -162,21 +162,21 @@ public class SignInManager : BaseUIView
 
         for (int i = 0; i < 5; i++)
         {
-            GameObject obj1 = GameObject.Find(SignInModel.GetInstance().button[i]);            
-            obj1.GetComponent<TweenPosition>().from = obj1.GetComponent<TweenPosition>().to = array1[i];//设置当前TweenPosition
+            GameObject tab = GameObject.Find(SignInModel.GetInstance().button[i]);            
+            tab.GetComponent<TweenPosition>().from = tab.GetComponent<TweenPosition>().to = positions[i];//设置当前TweenPosition
 
         }
         return 0;
     }
     public int setTween2()//当left和right点击完成后重置TweenPosition位置
     {
-        Vector3[] array1 = new Vector3[] {   SignInModel.GetInstance().position[1], 
+        Vector3[] fromPositions = new Vector3[] {   SignInModel.GetInstance().position[1], 
                                              SignInModel.GetInstance().position[2],
                                              SignInModel.GetInstance().position[3],
                                              SignInModel.GetInstance().position[4], 
                                              SignInModel.GetInstance().position[0] };
 
-        Vector3[] array2 = new Vector3[] {   SignInModel.GetInstance().position[0], 
+        Vector3[] toPositions = new Vector3[] {   SignInModel.GetInstance().position[0], 
                                              SignInModel.GetInstance().position[1],
                                              SignInModel.GetInstance().position[2],
                                              SignInModel.GetInstance().position[3],
@@ -184,9 +184,9 @@ public class SignInManager : BaseUIView
 
         for (int i = 0; i < 5; i++)
         {
-            GameObject obj1 = GameObject.Find(SignInModel.GetInstance().button[i]);            
-            obj1.GetComponent<TweenPosition>().from = array1[i];//设置当前TweenPosition
-            obj1.GetComponent<TweenPosition>().to = array2[i];//设置当前TweenPosition
+            GameObject tab = GameObject.Find(SignInModel.GetInstance().button[i]);            
+            tab.GetComponent<TweenPosition>().from = fromPositions[i];//设置当前TweenPosition
+            tab.GetComponent<TweenPosition>().to = toPositions[i];//设置当前TweenPosition
         }
         return 0;
     }            
