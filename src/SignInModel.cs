@@ -45,8 +45,7 @@ public class SignInModel
         lPacket.BeginPacket(int.Parse("100"));
         
         DateTime date = newplayerDate;
-        String aa = string.Format("{0}-{1}-{2} {3}:{4}:{5}", date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second);
-        lPacket.writeString(aa);   
+        lPacket.writeString(string.Format("{0}-{1}-{2} {3}:{4}:{5}", date.Year, date.Month, date.Day, date.Hour, date.Minute, date.Second));   
         lPacket.writeInt(signInCount_new);
         lPacket.writeInt(signInCount_Day);
         lPacket.writeString(is_newSignIn);
