@@ -26,9 +26,7 @@ public class SignInMediator : BaseMediator
     #region join recieve data 
     private void signInRecData(Packet b2o)//接收数据函数
     {
-        string initTime1 = b2o.readString();
-
-        SignInModel.GetInstance().newplayerDate = System.DateTime.Parse(initTime1);
+        SignInModel.GetInstance().newplayerDate = System.DateTime.Parse(b2o.readString());
         SignInModel.GetInstance().signInCount_new = b2o.readInt();
         SignInModel.GetInstance().signInCount_Day = b2o.readInt();
         SignInModel.GetInstance().is_newSignIn = b2o.readString();
