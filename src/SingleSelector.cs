@@ -21,9 +21,9 @@ public class SingleSelector : TargetSelector {
         Unit target = null;
         if (ownerData.Owner != null && ownerData.Owner.AiComp.m_ActionModelType == EnumLibrary.ActionModel.BE_SNEER_MODEL)
         {
-            var m_ActionModelData = (ownerData.Owner.AiComp.ActionModel as BeSneerModel);
-            if (targets.Contains(m_ActionModelData.Target))
-                target = m_ActionModelData.Target;
+            var sneerModel = (ownerData.Owner.AiComp.ActionModel as BeSneerModel);
+            if (targets.Contains(sneerModel.Target))
+                target = sneerModel.Target;
         }
         else
         {
