@@ -64,8 +64,8 @@ public class SkyArenaMenuMediator : BaseMediator
 
 
 
-                RoleCardInfo c= Leader.Instance.GetCardById(Id_data, 1, 1,1, string.Empty);
-                c.Position = (byte)pos;
+                RoleCardInfo card= Leader.Instance.GetCardById(Id_data, 1, 1,1, string.Empty);
+                card.Position = (byte)pos;
 
                 string[] node_p = datas.Split('#');
 
@@ -73,13 +73,13 @@ public class SkyArenaMenuMediator : BaseMediator
                 {
                     string[] node_l = node_p[j].Split('=');
                     if (node_l[0] == "Lv")
-                        c.CurLevel = int.Parse(node_l[1]);
+                        card.CurLevel = int.Parse(node_l[1]);
                     else if (node_l[0] == "star")
-                        c.StarLevel = int.Parse(node_l[1]);
+                        card.StarLevel = int.Parse(node_l[1]);
                     else if (node_l[0] == "quality")
-                        c.QualityLevel = int.Parse(node_l[1]);
+                        card.QualityLevel = int.Parse(node_l[1]);
                     else if (node_l[0] == "position")
-                        c.Position = byte.Parse(node_l[1]);
+                        card.Position = byte.Parse(node_l[1]);
                     else if (node_l[0] == "skillList")
                     {
                         string[] skillnode = node_l[1].Split('@');
@@ -92,7 +92,7 @@ public class SkyArenaMenuMediator : BaseMediator
                                     continue;
                                 }
                                 string[] skillLevel = skill_id.Split('|');
-                                foreach (CardSkillInfo model in c.CardSkillInfo)
+                                foreach (CardSkillInfo model in card.CardSkillInfo)
                                 {
                                     if (model.SkillId == int.Parse(skillLevel[0]))
                                     {
@@ -114,9 +114,9 @@ public class SkyArenaMenuMediator : BaseMediator
                             {
                                 continue;
                             }
-                            int id1 = int.Parse(id);
-                            EquipInfo equip = c.CreateEquipInfoById(id1, id1);
-                            c.EquipList.Add(equip);
+                            int equipId = int.Parse(id);
+                            EquipInfo equip = card.CreateEquipInfoById(equipId, equipId);
+                            card.EquipList.Add(equip);
                         }
                     }
                     else if (node_l[0] == "property") {
@@ -127,13 +127,13 @@ public class SkyArenaMenuMediator : BaseMediator
                             string[] property=node_p1.Split(':');
                             int id=int.Parse(property[0]);
                             float value=float.Parse(property[1], CultureInfo.InvariantCulture);
-                            c.BasePropertyDic[(UnitPropType)id]=value;
+                            card.BasePropertyDic[(UnitPropType)id]=value;
                             }
                         }
                     }
                 }
-                c.UnLockSkill(null);
-                info.foe_herolist.Add(c);
+                card.UnLockSkill(null);
+                info.foe_herolist.Add(card);
             }
 
             UIManager.GetInstance().SendNotification("64", info);
@@ -163,10 +163,10 @@ public class SkyArenaMenuMediator : BaseMediator
             menu_skyarena_section_jiesuan.reward_num = Data.readByte();
             menu_skyarena_section_jiesuan.reward_list = new List<reward_info>();
             for (int i = 0; i < menu_skyarena_section_jiesuan.reward_num; i++) {
-                reward_info reward1 = new reward_info();
-                reward1.type = Data.readByte();
-                reward1.value = Data.readInt();
-                menu_skyarena_section_jiesuan.reward_list.Add(reward1);
+                reward_info reward = new reward_info();
+                reward.type = Data.readByte();
+                reward.value = Data.readInt();
+                menu_skyarena_section_jiesuan.reward_list.Add(reward);
             
             }
 
@@ -183,10 +183,10 @@ public class SkyArenaMenuMediator : BaseMediator
             menu_skyarena_saiji_jiesuan.reward_list = new List<reward_info>();
             for (int i = 0; i < menu_skyarena_saiji_jiesuan.reward_num; i++)
             {
-                reward_info reward1 = new reward_info();
-                reward1.type = Data.readByte();
-                reward1.value = Data.readInt();
-                menu_skyarena_saiji_jiesuan.reward_list.Add(reward1);
+                reward_info reward = new reward_info();
+                reward.type = Data.readByte();
+                reward.value = Data.readInt();
+                menu_skyarena_saiji_jiesuan.reward_list.Add(reward);
 
             }
 
