@@ -102,25 +102,25 @@ public class PrefabNodeCache
 
     public void BindOnClick(GameObject gameobject, object click)
     {
-        DelegateClick d = null;
+        DelegateClick handler = null;
         if (click is LuaFunction)
         {
             // A Lua function is wrapped so it receives the same three arguments as a C#
             // DelegateClick; any other object leaves the handler null, and MyClick skips it.
-            d = (string _prefabName, int _id, GameObject _go) =>
+            handler = (string _prefabName, int _id, GameObject _go) =>
             {
                 (click as LuaFunction).Call(_prefabName, _id, _go);
             };
         }
         else
         {
-            d = click as DelegateClick;
+            handler = click as DelegateClick;
         }
 
         // Assigning onClick replaces any listener already on the object, and the dictionary Add
         // throws if the same object is bound twice.
         UIEventListener.Get(gameobject).onClick = MyClick;
-        this.clickDict.Add(gameobject, d);
+        this.clickDict.Add(gameobject, handler);
     }
 
     private void MyClick(GameObject go)
@@ -130,10 +130,10 @@ public class PrefabNodeCache
         {
             return;
         }
-        DelegateClick d = this.clickDict[go];
-        if (d != null)
+        DelegateClick handler = this.clickDict[go];
+        if (handler != null)
         {
-            d(this.prefabName, this.id, go);
+            handler(this.prefabName, this.id, go);
         }
     }
 }
