@@ -29,28 +29,28 @@ public class RoleMaker
 
     public static RoleDragDrop LoadPrefab(RoleCardInfo role, Transform root, Vector3 position, int slotId, bool touch)
     {
-        GameObject obj = null;
+        GameObject roleObject = null;
         int count = cacheRoleDragList.Count;
         if (count > 0)
         {
-            obj = cacheRoleDragList[count - 1].gameObject;
-            obj.SetActive(true);
+            roleObject = cacheRoleDragList[count - 1].gameObject;
+            roleObject.SetActive(true);
             cacheRoleDragList.RemoveAt(count - 1);
         }
         else
         {
-            obj = GameTools.LoadUI(prefabName, false);
+            roleObject = GameTools.LoadUI(prefabName, false);
         }
 
-        obj.GetComponent<BoxCollider>().enabled = touch;
+        roleObject.GetComponent<BoxCollider>().enabled = touch;
 
-        Transform objTransform = obj.transform;
+        Transform roleTransform = roleObject.transform;
 
-        objTransform.parent = root;
-        objTransform.localPosition = position;
-        objTransform.localScale = new Vector3(1f, 1f, 1f);
+        roleTransform.parent = root;
+        roleTransform.localPosition = position;
+        roleTransform.localScale = new Vector3(1f, 1f, 1f);
 
-        RoleDragDrop drag = obj.GetComponent<RoleDragDrop>();
+        RoleDragDrop drag = roleObject.GetComponent<RoleDragDrop>();
         if (setter != null)
         {
             setter(slotId, role, drag);
