@@ -197,7 +197,7 @@ public class RoleCardInfo
         CreateInfo.SkillLevel = Level;
         CreateInfo.SkillMaxLevel = Leader.Instance.Level;
         CreateInfo.SkillName = TemplateInfo.SkillName;
-        CreateInfo.SkillQuality = (ItemQuality)ItemQuality.LEVEL_BLUE;
+        CreateInfo.SkillQuality = ItemQuality.LEVEL_BLUE;
         CreateInfo.SkillType = (SkillType)TemplateInfo.SkillType;
         CreateInfo.Commands = CommandLibrary.GetIntance().GetCommand(TemplateInfo.ExcuteId);
         CreateInfo.SkillOwner = this;
