@@ -25,18 +25,18 @@ public class SignInManager : BaseUIView
     #region 判断是否是当天领取
     public bool LoadPicture(int ID,bool isNewPlayer)
     {
-        int y   =1<<ID-1;
+        int dayBit   =1<<ID-1;
 
         if (isNewPlayer) //判断新手签到
         {
-            if ((y &  SignInModel.GetInstance().signInCount_new) == 0)//判断是否当天签到
+            if ((dayBit &  SignInModel.GetInstance().signInCount_new) == 0)//判断是否当天签到
                 return false;
             else
                 return true;
         }
         else
         {
-            if ((y & SignInModel.GetInstance().signInCount_Day) == 0)//判断是否当天签到
+            if ((dayBit & SignInModel.GetInstance().signInCount_Day) == 0)//判断是否当天签到
                 return false;
             else
                 return true;
@@ -47,16 +47,16 @@ public class SignInManager : BaseUIView
     public int saveSignIn(int id)//ID为1是日签到 ID为0是新手签到
     {
         DateTime date = SignInModel.GetInstance().getDate();
-        int y =1 << date.Day-1;
+        int dayBit =1 << date.Day-1;
 
         if (id == 0)
         {
-            SignInModel.GetInstance().signInCount_new += y;   
+            SignInModel.GetInstance().signInCount_new += dayBit;   
             return SignInModel.GetInstance().signInCount_new; 
         }
         else if (id == 1)
         {
-            SignInModel.GetInstance().signInCount_Day += y;
+            SignInModel.GetInstance().signInCount_Day += dayBit;
             return SignInModel.GetInstance().signInCount_Day;
         }
         else
@@ -129,9 +129,9 @@ public class SignInManager : BaseUIView
         for (int i = 0; i < 5; i++)
         {
             GameObject signIn = GameObject.Find("signIn");//查找签到界面
-            GameObject bu = signIn.transform.Find("Panel_Window/" + SignInModel.GetInstance().button[i]).gameObject;//依次查找页签
+            GameObject tab = signIn.transform.Find("Panel_Window/" + SignInModel.GetInstance().button[i]).gameObject;//依次查找页签
              
-            SignInModel.GetInstance().position[i] = bu.GetComponent<TweenPosition>().from;//获取页签初始位置
+            SignInModel.GetInstance().position[i] = tab.GetComponent<TweenPosition>().from;//获取页签初始位置
             
         }
         return SignInModel.GetInstance().position;
@@ -139,7 +139,7 @@ public class SignInManager : BaseUIView
     public int setTween()//初始化TweenPosition位置
     {
         setposition();
-        Vector3[] array1 = new Vector3[] { SignInModel.GetInstance().position[0], 
+        Vector3[] positions = new Vector3[] { SignInModel.GetInstance().position[0], 
                                            SignInModel.GetInstance().position[1],
                                            SignInModel.GetInstance().position[2], 
                                            SignInModel.GetInstance().position[3],
@@ -147,14 +147,14 @@ public class SignInManager : BaseUIView
 
         for (int i = 0; i < 5; i++)
         {
-            GameObject obj1 = GameObject.Find(SignInModel.GetInstance().button[i]);
-            obj1.GetComponent<TweenPosition>().from = obj1.GetComponent<TweenPosition>().to = array1[i];//设置当前TweenPosition
+            GameObject tab = GameObject.Find(SignInModel.GetInstance().button[i]);
+            tab.GetComponent<TweenPosition>().from = tab.GetComponent<TweenPosition>().to = positions[i];//设置当前TweenPosition
         }
         return 0;
     }
     public int setTween1()//当left点击完成后重置TweenPosition位置
     {
-        Vector3[] array1 = new Vector3[] {SignInModel.GetInstance().position[1], 
+        Vector3[] positions = new Vector3[] {SignInModel.GetInstance().position[1], 
                                            SignInModel.GetInstance().position[2],
                                            SignInModel.GetInstance().position[3], 
                                            SignInModel.GetInstance().position[4],
@@ -162,21 +162,21 @@ public class SignInManager : BaseUIView
 
         for (int i = 0; i < 5; i++)
         {
-            GameObject obj1 = GameObject.Find(SignInModel.GetInstance().button[i]);            
-            obj1.GetComponent<TweenPosition>().from = obj1.GetComponent<TweenPosition>().to = array1[i];//设置当前TweenPosition
+            GameObject tab = GameObject.Find(SignInModel.GetInstance().button[i]);            
+            tab.GetComponent<TweenPosition>().from = tab.GetComponent<TweenPosition>().to = positions[i];//设置当前TweenPosition
 
         }
         return 0;
     }
     public int setTween2()//当left和right点击完成后重置TweenPosition位置
     {
-        Vector3[] array1 = new Vector3[] {   SignInModel.GetInstance().position[1], 
+        Vector3[] fromPositions = new Vector3[] {   SignInModel.GetInstance().position[1], 
                                              SignInModel.GetInstance().position[2],
                                              SignInModel.GetInstance().position[3],
                                              SignInModel.GetInstance().position[4], 
                                              SignInModel.GetInstance().position[0] };
 
-        Vector3[] array2 = new Vector3[] {   SignInModel.GetInstance().position[0], 
+        Vector3[] toPositions = new Vector3[] {   SignInModel.GetInstance().position[0], 
                                              SignInModel.GetInstance().position[1],
                                              SignInModel.GetInstance().position[2],
                                              SignInModel.GetInstance().position[3],
@@ -184,9 +184,9 @@ public class SignInManager : BaseUIView
 
         for (int i = 0; i < 5; i++)
         {
-            GameObject obj1 = GameObject.Find(SignInModel.GetInstance().button[i]);            
-            obj1.GetComponent<TweenPosition>().from = array1[i];//设置当前TweenPosition
-            obj1.GetComponent<TweenPosition>().to = array2[i];//设置当前TweenPosition
+            GameObject tab = GameObject.Find(SignInModel.GetInstance().button[i]);            
+            tab.GetComponent<TweenPosition>().from = fromPositions[i];//设置当前TweenPosition
+            tab.GetComponent<TweenPosition>().to = toPositions[i];//设置当前TweenPosition
         }
         return 0;
     }            
