@@ -44,13 +44,13 @@ public class UnitManager
 	{
 		PoolTool.Spawn(config.resName, null, ResType.Model, delegate(Transform tran)
 		{
-			Renderer componentInChildren = tran.GetComponentInChildren<Renderer>();
+			Renderer unitRenderer = tran.GetComponentInChildren<Renderer>();
 			if (type == UnitType.Monster)
 			{
 				UnityEngine.Texture texture = ResManager.GetInstance().ReqBattleTexture(config.resName + "2");
 				if (texture != null)
 				{
-					componentInChildren.material.mainTexture = texture;
+					unitRenderer.material.mainTexture = texture;
 				}
 			}
 			tran.name = config.resName + tran.gameObject.GetInstanceID().ToString();
@@ -80,9 +80,9 @@ public class UnitManager
 			if (inheritHp > 0f)
 			{
 				float realProp = ownerData.GetRealProp(UnitPropType.HP_MAX);
-				float num = realProp * inheritHp;
-				unit.AttributeComp.Prop.SetBaseProp(UnitPropType.HP_MAX, num);
-				unit.AttributeComp.SetCurHp(num);
+				float inheritedHp = realProp * inheritHp;
+				unit.AttributeComp.Prop.SetBaseProp(UnitPropType.HP_MAX, inheritedHp);
+				unit.AttributeComp.SetCurHp(inheritedHp);
 			}
 			unit.Born(true);
 			if (onUnitLoaded != null)
@@ -245,19 +245,19 @@ public class UnitManager
 	public List<Unit> GetReverseUnitByBuffState(UnitSideType side, EnumLibrary.BuffStateType buffState)
 	{
 		List<Unit> list = new List<Unit>();
-		List<Unit> list2;
+		List<Unit> foes;
 		if (side == UnitSideType.Left)
 		{
-			list2 = GetRightUnitsByLifeState(UnitLifeState.Living);
+			foes = GetRightUnitsByLifeState(UnitLifeState.Living);
 		}
 		else
 		{
-			list2 = GetLeftUnitsByLifeState(UnitLifeState.Living);
+			foes = GetLeftUnitsByLifeState(UnitLifeState.Living);
 		}
 		EnumLibrary.BuffStateType buffStateType = buffState;
 		if (buffStateType == EnumLibrary.BuffStateType.STATE_HURT_AVRAGE)
 		{
-			foreach (Unit item in list2)
+			foreach (Unit item in foes)
 			{
 				if (item.BuffComp.IsHurtAvrage())
 				{
