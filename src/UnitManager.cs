@@ -79,8 +79,7 @@ public class UnitManager
 			unit.ExtraHurt = extraHurt;
 			if (inheritHp > 0f)
 			{
-				float realProp = ownerData.GetRealProp(UnitPropType.HP_MAX);
-				float inheritedHp = realProp * inheritHp;
+				float inheritedHp = ownerData.GetRealProp(UnitPropType.HP_MAX) * inheritHp;
 				unit.AttributeComp.Prop.SetBaseProp(UnitPropType.HP_MAX, inheritedHp);
 				unit.AttributeComp.SetCurHp(inheritedHp);
 			}
@@ -254,8 +253,7 @@ public class UnitManager
 		{
 			foes = GetLeftUnitsByLifeState(UnitLifeState.Living);
 		}
-		EnumLibrary.BuffStateType buffStateType = buffState;
-		if (buffStateType == EnumLibrary.BuffStateType.STATE_HURT_AVRAGE)
+		if (buffState == EnumLibrary.BuffStateType.STATE_HURT_AVRAGE)
 		{
 			foreach (Unit item in foes)
 			{
@@ -298,8 +296,7 @@ public class UnitManager
 	{
 		if (!m_UnitPropDatas.ContainsKey(unit.UID))
 		{
-			UnitPropData value = new UnitPropData(unit, config, side, CardInfo);
-			m_UnitPropDatas.Add(unit.UID, value);
+			m_UnitPropDatas.Add(unit.UID, new UnitPropData(unit, config, side, CardInfo));
 		}
 		return m_UnitPropDatas[unit.UID];
 	}
