@@ -74,8 +74,8 @@ public class UnitHealthComponent : MonoBehaviour
         int ingnoreCount = (int)m_Self.AttributeComp.Prop.GetRealProp(UnitPropType.INGNORE_HURT_COUNT);
         if (ingnoreCount > 0)
         {
-            EnumLibrary.IgnoreHurtType ingoreIngore = (EnumLibrary.IgnoreHurtType)(int)m_Self.AttributeComp.Prop.GetRealProp(UnitPropType.INGNORE_HURT_TYPE);
-            switch (ingoreIngore)
+            EnumLibrary.IgnoreHurtType ignoreType = (EnumLibrary.IgnoreHurtType)(int)m_Self.AttributeComp.Prop.GetRealProp(UnitPropType.INGNORE_HURT_TYPE);
+            switch (ignoreType)
             {
                 case EnumLibrary.IgnoreHurtType.HURT_TYPE_ALL:
                     isIgnore = true;
