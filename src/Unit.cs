@@ -468,9 +468,9 @@ public class Unit:MonoBehaviour {
 			}
 
 			//延迟一点点时间触发濒死
-			NormlTimerEvent evenet = new NormlTimerEvent();
-			evenet.CallbackEvent = CheckEdgeDeadTrigger;
-			BattleApp.Instance.TimerMgr.AddTimer(2f,evenet,TimerType.Once);
+			NormlTimerEvent edgeDeadTimer = new NormlTimerEvent();
+			edgeDeadTimer.CallbackEvent = CheckEdgeDeadTrigger;
+			BattleApp.Instance.TimerMgr.AddTimer(2f,edgeDeadTimer,TimerType.Once);
 		break;
 		case UnitType.Call:
 		case UnitType.Clone:
