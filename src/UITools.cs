@@ -140,10 +140,10 @@ public class UITools {
         }
         while (count - 1 > 0)
         {
-            int a = UnityEngine.Random.Range(0, count);
-            int b = srcListEx[a];
-            intList.Add(b);
-            srcListEx.Remove(b);
+            int pickIndex = UnityEngine.Random.Range(0, count);
+            int picked = srcListEx[pickIndex];
+            intList.Add(picked);
+            srcListEx.Remove(picked);
             count = srcListEx.Count;
         }
         intList.Add(srcListEx[0]);
