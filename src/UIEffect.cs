@@ -261,10 +261,10 @@ public class UIEffect : MonoBehaviour
             //让粒子系统暂停在结束阶段
             system.Simulate(EffectLastTime);//粒子系统    
         }
-        foreach (Animator system in Animations)
+        foreach (Animator animator in Animations)
         {
             //动画停止
-            system.enabled = false;
+            animator.enabled = false;
         }
     }
 
@@ -339,7 +339,7 @@ public class UIEffect : MonoBehaviour
         }
         // Meshes follow the same lookup order and the same one-step offset as the particles, so
         // every piece of the effect ends up in the same queue.
-        foreach (MeshRenderer system in MeshRenders)
+        foreach (MeshRenderer meshRenderer in MeshRenders)
         {
             if (Sprite != null)
             {
@@ -371,11 +371,11 @@ public class UIEffect : MonoBehaviour
                     //游戏渲染使用
 					if(IsShowFront)
 					{
-                    system.renderer.material.renderQueue = RenderQ + 1;
+                    meshRenderer.renderer.material.renderQueue = RenderQ + 1;
 					}
 					else
 					{
-						     system.renderer.material.renderQueue = RenderQ - 1;
+						     meshRenderer.renderer.material.renderQueue = RenderQ - 1;
 					}
 
                 }
