@@ -60,8 +60,8 @@ public class UIMaskAutoAjust : MonoBehaviour
 
         // Surplus pixels beyond the design size, clamped to 0 rather than going negative; with a
         // scale factor of 1 on a 1920 by 1080 screen the surplus is 640 by 360.
-        float deltaWidth = Screen.width - (float)(1280f / GlobalConfig.GameScaleFactor);
-        float deltaHeight = Screen.height - (float)(720f / GlobalConfig.GameScaleFactor);
+        float deltaWidth = Screen.width - 1280f / GlobalConfig.GameScaleFactor;
+        float deltaHeight = Screen.height - 720f / GlobalConfig.GameScaleFactor;
         if (deltaHeight < 0)
         {
             deltaHeight = 0;
@@ -103,13 +103,13 @@ public class UIMaskAutoAjust : MonoBehaviour
 
             // The top strip is half the vertical surplus tall; with scale 1 and a 1080-pixel
             // screen that is 360 / 2 = 180 pixels.
-            float deltaHeight = Screen.height - (float)(720f / GlobalConfig.GameScaleFactor);
-            GUI.DrawTexture(new Rect(0, 0, (float)(Screen.width), (deltaHeight / 2)), BackTexture);
+            float deltaHeight = Screen.height - 720f / GlobalConfig.GameScaleFactor;
+            GUI.DrawTexture(new Rect(0, 0, Screen.width, (deltaHeight / 2)), BackTexture);
             // Rotating the GUI matrix 180 degrees around the centre of the bottom strip draws the
             // texture upside down there, mirroring the top strip; the -180 rotation afterwards
             // restores the matrix for any later GUI drawing.
             GUIUtility.RotateAroundPivot(180, new Vector2(Screen.width / 2, Screen.height - (deltaHeight / 4)));
-            GUI.DrawTexture(new Rect(0, Screen.height - (deltaHeight / 2), (float)(Screen.width), (deltaHeight / 2)), BackTexture);
+            GUI.DrawTexture(new Rect(0, Screen.height - (deltaHeight / 2), Screen.width, (deltaHeight / 2)), BackTexture);
             GUIUtility.RotateAroundPivot(-180, new Vector2(Screen.width / 2, Screen.height - (deltaHeight / 4)));
         }
     }
