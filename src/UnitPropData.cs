@@ -197,7 +197,7 @@ public class UnitPropData
                 BaseCommand c = CommandLibrary.GetIntance().GetPropertyAddCommandByOpId(buff.Cmds, RealType);
                 if (c != null)
                 {
-                    if (c.OPerationData.ExcuteTime != 6)
+                    if (c.OPerationData.ExcuteTime != (int)EnumLibrary.CommandExcuteTime.EXCUTE_TIME_GAP)
                     {
                         float value = (float)c.Calculate(m_Owner.UID, hasNegativeType, buff.TriggerId);
                         val += value * buff.LayCount;
