@@ -178,7 +178,7 @@ public class UnitPropData
         {
             return m_TempProperties[Type];
         }
-        float val = 0;
+        float buffValue = 0;
         int key = (int)Type;
         UnitPropType RealType = Type;
         bool hasNegativeType = false;
@@ -200,12 +200,12 @@ public class UnitPropData
                     if (c.OPerationData.ExcuteTime != (int)EnumLibrary.CommandExcuteTime.EXCUTE_TIME_GAP)
                     {
                         float value = (float)c.Calculate(m_Owner.UID, hasNegativeType, buff.TriggerId);
-                        val += value * buff.LayCount;
+                        buffValue += value * buff.LayCount;
                     }
                 }
             }
         }
-        return m_TempProperties[Type] + val;
+        return m_TempProperties[Type] + buffValue;
     }
 
     /// <summary>
