@@ -168,8 +168,7 @@ public class UnitPropData
         float baseValue =  m_BaseProperties[type];
         float extraValue = m_ExtraProperties[type];
         float attachValue = GetTempPropertyValue(type);
-        float proValue = baseValue + extraValue + attachValue;
-        return proValue;
+        return baseValue + extraValue + attachValue;
     }
 
     public float GetTempPropertyValue(UnitPropType Type)
@@ -199,8 +198,7 @@ public class UnitPropData
                 {
                     if (c.OPerationData.ExcuteTime != (int)EnumLibrary.CommandExcuteTime.EXCUTE_TIME_GAP)
                     {
-                        float value = (float)c.Calculate(m_Owner.UID, hasNegativeType, buff.TriggerId);
-                        buffValue += value * buff.LayCount;
+                        buffValue += (float)c.Calculate(m_Owner.UID, hasNegativeType, buff.TriggerId) * buff.LayCount;
                     }
                 }
             }
