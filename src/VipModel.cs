@@ -58,9 +58,7 @@ public class VipModel
         {
             return null;
         }
-        string[] strArray = name.Split(splilt);
-
-        return strArray;
+        return name.Split(splilt);
     }
 
     /// <summary>
@@ -76,9 +74,7 @@ public class VipModel
         }
         // Each character of Environment.NewLine is its own separator. Where NewLine is "\r\n", the
         // text "a\r\nb" splits into "a", "" and "b"; where it is "\n", it splits into "a" and "b".
-        string[] strList = name.Split(System.Environment.NewLine.ToCharArray());
-
-        return strList;
+        return name.Split(System.Environment.NewLine.ToCharArray());
 
     }
 
@@ -90,9 +86,7 @@ public class VipModel
     /// <returns></returns>
     public string[] GetGift(string name)
     {
-        string[] strArray = this.stringSpilt(name, '#');
-
-        return strArray;
+        return this.stringSpilt(name, '#');
     }
     
 }
