@@ -28,8 +28,8 @@ public class SystemSettingGaimMediator : BaseMediator
         // The flag is reset first, so any reply byte other than 1 (for example 0 or 2) reports
         // failure. The same bool is both stored and sent.
         SystemSettingModel.GetInstance().Rename_result = false;
-        byte b = b2o.readByte();
-        if (b == 1)
+        byte result = b2o.readByte();
+        if (result == 1)
         {
             SystemSettingModel.GetInstance().Rename_result = true;
         }
