@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class VipSliding : MonoBehaviour
 {
-    private Vector2 firstState;
-    private Vector2 secondState;
+    private Vector2 startPosition;
+    private Vector2 dragPosition;
     private bool isLeft;
     private bool isRight;
     public void Update()
@@ -20,26 +20,26 @@ public class VipSliding : MonoBehaviour
     {
         if(Event.current.type == EventType.MouseDown)
         {
-            firstState = Event.current.mousePosition;
+            startPosition = Event.current.mousePosition;
         }
         if (Event.current.type == EventType.MouseDrag)
         {
-            secondState = Event.current.mousePosition;
-            if (firstState.x < Screen.width / 7 || firstState.x > Screen.width * 9 / 10 || firstState.y < Screen.height * 2.5 / 8 || firstState.y > Screen.height * 3 / 4)
+            dragPosition = Event.current.mousePosition;
+            if (startPosition.x < Screen.width / 7 || startPosition.x > Screen.width * 9 / 10 || startPosition.y < Screen.height * 2.5 / 8 || startPosition.y > Screen.height * 3 / 4)
             {
                 return;
             }
-            if (secondState.x < firstState.x && Mathf.Abs(secondState.x - firstState.x) > 5 )
+            if (dragPosition.x < startPosition.x && Mathf.Abs(dragPosition.x - startPosition.x) > 5 )
             {
                 isLeft = true;
             }
-            if (secondState.x > firstState.x && Mathf.Abs(secondState.x - firstState.x) > 5)
+            if (dragPosition.x > startPosition.x && Mathf.Abs(dragPosition.x - startPosition.x) > 5)
             {
                 isRight = true;
             }
             if (isLeft || isRight)
             {
-                firstState = secondState;
+                startPosition = dragPosition;
             }
         }
         if (Event.current.type == EventType.MouseUp)
