@@ -299,8 +299,7 @@ public class TextScrollMgr : MonoBehaviour
     /// <summary>加载预设实例</summary>
     private GameObject getPrefabClone()
     {
-        GameObject go = GameTools.LoadUI(mPrefabName, false);
-        return go;
+        return GameTools.LoadUI(mPrefabName, false);
     }
 
     /// <summary>更改物件数量</summary>
