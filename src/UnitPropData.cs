@@ -168,8 +168,7 @@ public class UnitPropData
         float baseValue =  m_BaseProperties[type];
         float extraValue = m_ExtraProperties[type];
         float attachValue = GetTempPropertyValue(type);
-        float proValue = baseValue + extraValue + attachValue;
-        return proValue;
+        return baseValue + extraValue + attachValue;
     }
 
     public float GetTempPropertyValue(UnitPropType Type)
@@ -178,7 +177,7 @@ public class UnitPropData
         {
             return m_TempProperties[Type];
         }
-        float val = 0;
+        float buffValue = 0;
         int key = (int)Type;
         UnitPropType RealType = Type;
         bool hasNegativeType = false;
@@ -197,15 +196,14 @@ public class UnitPropData
                 BaseCommand c = CommandLibrary.GetIntance().GetPropertyAddCommandByOpId(buff.Cmds, RealType);
                 if (c != null)
                 {
-                    if (c.OPerationData.ExcuteTime != 6)
+                    if (c.OPerationData.ExcuteTime != (int)EnumLibrary.CommandExcuteTime.EXCUTE_TIME_GAP)
                     {
-                        float value = (float)c.Calculate(m_Owner.UID, hasNegativeType, buff.TriggerId);
-                        val += value * buff.LayCount;
+                        buffValue += (float)c.Calculate(m_Owner.UID, hasNegativeType, buff.TriggerId) * buff.LayCount;
                     }
                 }
             }
         }
-        return m_TempProperties[Type] + val;
+        return m_TempProperties[Type] + buffValue;
     }
 
     /// <summary>
