@@ -20,7 +20,7 @@ public class CommandBackBlink : BaseCommand
             return;
         var target = Targets[0];
         //播放瞬移特效
-        EffectManager.GetInstance().ShowGeneralEffect(20029, target.GetPosition(), Vector3.zero);
+        EffectManager.GetInstance().ShowGeneralEffect(EffectManager.EFFECT_BLINK, target.GetPosition(), Vector3.zero);
         //获取目标瞬移方向
         Vector3 target_forward = -target.transform.forward;
         

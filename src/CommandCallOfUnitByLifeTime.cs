@@ -21,7 +21,7 @@ public class CommandCallOfUnitByLifeTime : BaseCommand {
         {
             var callPosition = Trigger.Owner.GetPosition() + Trigger.Owner.transform.forward * (unit.GetRadius() + Trigger.Owner.GetRadius());
             callPosition.y = 0;
-            EffectManager.GetInstance().ShowGeneralEffect(20027, callPosition, Vector3.zero);
+            EffectManager.GetInstance().ShowGeneralEffect(EffectManager.EFFECT_CLONE_SHOW_HIDE, callPosition, Vector3.zero);
             unit.SteeringComp.SetPosition(callPosition);
             unit.SteeringComp.FaceTo(Trigger.Owner.transform.forward);
             unit.Born();

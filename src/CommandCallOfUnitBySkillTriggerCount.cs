@@ -47,7 +47,7 @@ public class CommandCallOfUnitBySkillTriggerCount : BaseCommand {
 				unit.SteeringComp.SetPosition(callPosition);
 				break;
 			}
-			EffectManager.GetInstance().ShowGeneralEffect(20027, callPosition, Vector3.zero);
+			EffectManager.GetInstance().ShowGeneralEffect(EffectManager.EFFECT_CLONE_SHOW_HIDE, callPosition, Vector3.zero);
 			unit.Born();
 		});
 	}

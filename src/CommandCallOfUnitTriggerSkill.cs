@@ -57,7 +57,7 @@ public class CommandCallOfUnitTriggerSkill : BaseCommand {
 				ghost.SteeringComp.SetPosition(pos);
 				break;
 			}
-            EffectManager.GetInstance().ShowGeneralEffect(20027, ghost.GetPosition(), Vector3.zero);
+            EffectManager.GetInstance().ShowGeneralEffect(EffectManager.EFFECT_CLONE_SHOW_HIDE, ghost.GetPosition(), Vector3.zero);
 			if(lockTarget)
 			{
 				ghost.AiComp.ChangeActionModel(ActionModel.LOCK_ATTACK_MODEL, Targets[0]);

@@ -74,7 +74,7 @@ public class CommandCloneOfUnit : BaseCommand
                     }
             }
 
-            EffectManager.GetInstance().ShowGeneralEffect(20027, unit.GetPosition(), Vector3.zero, 0);
+            EffectManager.GetInstance().ShowGeneralEffect(EffectManager.EFFECT_CLONE_SHOW_HIDE, unit.GetPosition(), Vector3.zero, 0);
         });
     }
 }

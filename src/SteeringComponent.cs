@@ -416,7 +416,7 @@ public class SteeringComponent : MonoBehaviour
         if (m_Self.StateComp.CurState.State == UnitStateType.JiTui
             || m_Self.StateComp.CurState.State == UnitStateType.FuKong)
         {
-            EffectManager.GetInstance().ShowGeneralEffect(m_Self, 20026, 0, null);
+            EffectManager.GetInstance().ShowGeneralEffect(m_Self, EffectManager.EFFECT_BOUNCE, 0, null);
             Vector3 dir = Vector3.Reflect(inDirection, inNormal);
             FaceTo(Quaternion.Inverse(m_Transform.rotation));
             if (inHorizontalForce < 0.3f)

@@ -475,7 +475,7 @@ public class Unit:MonoBehaviour {
 		case UnitType.Call:
 		case UnitType.Clone:
 			//召唤物死了不检测濒死技能
-			EffectManager.GetInstance().ShowGeneralEffect(20027,GetPosition(),Vector3.zero);
+			EffectManager.GetInstance().ShowGeneralEffect(EffectManager.EFFECT_CLONE_SHOW_HIDE,GetPosition(),Vector3.zero);
 			m_StateComp.LifeState = UnitLifeState.Dead;
 			Hide();
 		break;
@@ -730,7 +730,7 @@ public class Unit:MonoBehaviour {
 
 	//改变模型
 	public void ChangeModel(string modelName){
-		EffectManager.GetInstance().ShowGeneralEffect(20027,GetPosition(),Vector3.zero);
+		EffectManager.GetInstance().ShowGeneralEffect(EffectManager.EFFECT_CLONE_SHOW_HIDE,GetPosition(),Vector3.zero);
 		//加载
 		PoolTool.Spawn(modelName,m_Transform,ResType.Model,delegate(Transform tran) {
 			//隐藏默认模型
@@ -745,7 +745,7 @@ public class Unit:MonoBehaviour {
 	}
 	//还原模型
 	public void RecoverDefaultModel(){
-		EffectManager.GetInstance().ShowGeneralEffect(20027,GetPosition(),Vector3.zero);
+		EffectManager.GetInstance().ShowGeneralEffect(EffectManager.EFFECT_CLONE_SHOW_HIDE,GetPosition(),Vector3.zero);
 		m_DefaultModel.gameObject.SetActive(true);
 		//还原动画
 		m_AnimationComp.RecoverDefaultAnimation();
