@@ -227,7 +227,7 @@ public class UnitPropData
     /// </summary>
     private void MazeBuffTriggerCheck()
     {
-        if (BattleApp.BattleModel != 10)
+        if (BattleApp.BattleModel != BattleType.MAZE_BATTLE)
         {
             return;
         }

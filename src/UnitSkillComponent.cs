@@ -216,7 +216,7 @@ public class UnitSkillComponent : MonoBehaviour
             {
                 config = SkillConfig.GetSkillConfig(cardSkillInfos[i].SkillId, cardSkillInfos[i].SkillLevel);
 
-                if (BattleApp.BattleModel == 3 || BattleApp.BattleModel == 6)
+                if (BattleApp.BattleModel == BattleType.SKY_ARENA || BattleApp.BattleModel == BattleType.LABBER_ARENA)
                 {
                     if (config.type == SkillType.SKILL_ACTIVE && m_Self.AttributeComp.Prop.InitSide == UnitSideType.Right)
                     {
