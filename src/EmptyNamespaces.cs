@@ -26,7 +26,6 @@ namespace Utils { }
 namespace SimpleFramework { }
 namespace ProtocolServiceNamespace { }
 namespace LibCommoncs { }
-namespace LITJson { }
 namespace GameEventEnlisting { }
 namespace DataStructLib { }
 namespace CatLib { }

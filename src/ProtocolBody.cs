@@ -1,5 +1,5 @@
 using System;
-using LITJson;
+using LitJson;
 using ProtocolServiceNamespace;
 using Utils;
 
