@@ -26,8 +26,8 @@ public class CommandChangeAttackSpeed : BaseCommand
 	{
 		float value = 0;
 		Unit target = UnitManager.GetInstance ().GetUnitByUID(TargetId);
-		float interval = target.AttributeComp.Prop.GetBaseProp (UnitPropType.ATK_INTERVAL);
-		value = interval * OPerationData.Parameter2 + OPerationData.Parameter1;
+		float atk_interval = target.AttributeComp.Prop.GetBaseProp (UnitPropType.ATK_INTERVAL);
+		value = atk_interval * OPerationData.Parameter2 + OPerationData.Parameter1;
 		return value;
 	}
 }
