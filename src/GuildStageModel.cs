@@ -188,9 +188,9 @@ public class GuildStageModel{
 
                         List<string> monsterPosition = SwitchUtil.Split2String(bossStageItem.Positions, ',');
                         int index = 0;
-                        foreach (int monsterId in bossData.MonsterIdList)
+                        foreach (int guildMonsterId in bossData.MonsterIdList)
                         {
-                            bossItem = GameData.Instance.GuildMonsterDictionary[monsterId] as GuildMonsterItem;
+                            bossItem = GameData.Instance.GuildMonsterDictionary[guildMonsterId] as GuildMonsterItem;
 
                             cardBornItem = GameData.Instance.CardBornDictionary[bossItem.MonsterId] as CardBornItem;
                             // A minion with no card born record is logged and left out, so
@@ -205,11 +205,11 @@ public class GuildStageModel{
                             info.Position = byte.Parse(monsterPosition[index]);
                             // CardSignId keeps the guild monster id. HandleBossBuff compares it
                             // with BossId to find the boss unit.
-                            info.CardSignId = monsterId;
+                            info.CardSignId = guildMonsterId;
                             info._FightValue = bossItem.FightValue;
                             // Keyed by guild monster id, which is the same id the server's "hps"
                             // entries use in UpdateBossState.
-                            bossData.MonsterHpDic[monsterId] = info;
+                            bossData.MonsterHpDic[guildMonsterId] = info;
                             index++;
                         }
                         stageData.BossStageList.Add(bossData);
