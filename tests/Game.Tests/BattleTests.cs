@@ -54,13 +54,7 @@ public class BattleTests
     [Fact]
     public void TwoUnitsFromTheTablesFightWithTheirNormalAttacks()
     {
-        Leader.Instance.CardList.Clear();
-        Leader.Instance.EnemyList.Clear();
-        LineUpModel.GetInstance().AddRoleCardInfo(1001, 2, 1, 1, 1, true, "");
-        LineUpModel.GetInstance().AddRoleCardInfo(2001, 8, 1, 1, 1, false, "");
-        BattleApp.BattleModel = BattleType.TEST;
-        NewMapStageModel.GetInstance().FightStageId = 0;
-        SceneManager.Instance.gotoScene(Scenes.BattleSceneName);
+        StartTestBattle();
 
         List<BaseCommand.HurtInfo> hits = new List<BaseCommand.HurtInfo>();
         BaseCommand.HurtInfoBroatcast record = delegate(List<BaseCommand.HurtInfo> infos) { hits.AddRange(infos); };
@@ -97,25 +91,14 @@ public class BattleTests
         finally
         {
             BaseCommand.GameHurtInfoBroatCast -= record;
-            if (BattleApp.Instance != null)
-            {
-                BattleApp.Instance.Destroy((BattleApp.DestroyCallBack)GoToMain);
-            }
-            Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == SceneManager.Instance.MainSceneName
-                && ScreenText.Describe().Contains("[panel] zhujiemian_2016"), 30), "not back on the main screen");
+            LeaveBattle();
         }
     }
 
     [Fact]
     public void ABuffUpdateForAGoneUnitIsSkippedAndTheUpdatesAfterItApply()
     {
-        Leader.Instance.CardList.Clear();
-        Leader.Instance.EnemyList.Clear();
-        LineUpModel.GetInstance().AddRoleCardInfo(1001, 2, 1, 1, 1, true, "");
-        LineUpModel.GetInstance().AddRoleCardInfo(2001, 8, 1, 1, 1, false, "");
-        BattleApp.BattleModel = BattleType.TEST;
-        NewMapStageModel.GetInstance().FightStageId = 0;
-        SceneManager.Instance.gotoScene(Scenes.BattleSceneName);
+        StartTestBattle();
         try
         {
             Assert.True(m_Game.RunUntil(() => BattleApp.Instance != null && UnitManager.GetInstance().GetUnitCount() == 2, 30), "no battle");
@@ -132,13 +115,30 @@ public class BattleTests
         }
         finally
         {
-            if (BattleApp.Instance != null)
-            {
-                BattleApp.Instance.Destroy((BattleApp.DestroyCallBack)GoToMain);
-            }
-            Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == SceneManager.Instance.MainSceneName
-                && ScreenText.Describe().Contains("[panel] zhujiemian_2016"), 30), "not back on the main screen");
+            LeaveBattle();
         }
+    }
+
+    // a test battle of hero 1001 against monster 2001, from the tables
+    private static void StartTestBattle()
+    {
+        Leader.Instance.CardList.Clear();
+        Leader.Instance.EnemyList.Clear();
+        LineUpModel.GetInstance().AddRoleCardInfo(1001, 2, 1, 1, 1, true, "");
+        LineUpModel.GetInstance().AddRoleCardInfo(2001, 8, 1, 1, 1, false, "");
+        BattleApp.BattleModel = BattleType.TEST;
+        NewMapStageModel.GetInstance().FightStageId = 0;
+        SceneManager.Instance.gotoScene(Scenes.BattleSceneName);
+    }
+
+    private void LeaveBattle()
+    {
+        if (BattleApp.Instance != null)
+        {
+            BattleApp.Instance.Destroy((BattleApp.DestroyCallBack)GoToMain);
+        }
+        Assert.True(m_Game.RunUntil(() => SceneManager.Instance.CurScene == SceneManager.Instance.MainSceneName
+            && ScreenText.Describe().Contains("[panel] zhujiemian_2016"), 30), "not back on the main screen");
     }
 
     private static void GoToMain()
