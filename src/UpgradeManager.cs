@@ -644,7 +644,7 @@ public class UpgradeManager
 
                 try
                 {
-                    Directory.CreateDirectory(infoPath);
+                    FileTool.CreateDirectory(infoPath);
                     using (FileStream fs = new FileStream(infloFullPath, FileMode.OpenOrCreate, FileAccess.Write))
                     {
                         fs.SetLength(0);
