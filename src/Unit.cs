@@ -613,6 +613,7 @@ public class Unit:MonoBehaviour {
 		if(m_LifeTime != 0){
 			m_LifeTime -= Time.deltaTime;
 			if(m_LifeTime <= 0){
+				m_LifeTime = 0;
 				DeadCheck();
 			}
 		}
