@@ -291,7 +291,7 @@ public class BuffState
         if (m_CanNotMagicAttack && m_Buff.Owner.CastingSkill != null)
         {
             if (m_Buff.Owner.CastingSkill.Config.type == EnumLibrary.SkillType.SKILL_ACTIVE ||
-                m_Buff.Owner.CastingSkill.Config.type == EnumLibrary.SkillType.SKILL_ACTIVE)
+                m_Buff.Owner.CastingSkill.Config.type == EnumLibrary.SkillType.SKILL_NORMAL)
             {
                 m_Buff.Owner.BreakSkill();
             }
