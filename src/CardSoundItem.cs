@@ -11,6 +11,7 @@ public class CardSoundItem : BaseProtocol
 	{
 		return new string[,]{
 			{"CardId","int"},
+			{"UltSound","string"},
 			{"DieSound","string"},
 		};
 	}

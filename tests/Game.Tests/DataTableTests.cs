@@ -118,6 +118,14 @@ public class DataTableTests
         }
     }
 
+    [Fact]
+    public void TheCardSoundTableGivesEachCardItsDeathClip()
+    {
+        // DeadState and DodgeState play the DieSound of the dying card's row
+        Assert.Equal("die_1001", ((CardSoundItem)GameData.Instance.CardSoundDictionary[1001]).DieSound);
+        Assert.Equal("die_2001", ((CardSoundItem)GameData.Instance.CardSoundDictionary[2001]).DieSound);
+    }
+
     // A bag slot of packet 32: slot id, item id, type, count 1, not new, not locked.
     private static string Slot(long bagId, int itemId, int type)
     {
