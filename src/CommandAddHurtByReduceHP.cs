@@ -55,7 +55,7 @@ public class CommandAddHurtByReduceHP : BaseCommand
 					Hurter.AttributeComp.Prop.ChangePropertyValue(UnitPropType.INGNORE_HURT_COUNT, -1, 0);
 				}
 			}
-			if (HurtValue < 1)
+			if (HurtValue < 1 && !BattleHurtLogicManager.Instance.CheckHurtIngnore(Hurter.BuffComp.Buffs, HurtType))
 			{
 				HurtValue = 1;
 			}

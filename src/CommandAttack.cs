@@ -134,7 +134,7 @@ public class CommandAttack : BaseCommand
 				}
             }
 
-            if (hurtValue < 1)
+            if (hurtValue < 1 && !BattleHurtLogicManager.Instance.CheckHurtIngnore(states, hurtType))
             {
                 hurtValue = 1;
             }

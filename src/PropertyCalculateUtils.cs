@@ -523,10 +523,10 @@ public class PropertyCalculateUtils
             HurtValue = HurtValue + HurtValue * hurtattachpercent + hurtattachvalue;
             //受伤害减伤计算
             HurtValue = HurtValue - HurtValue * hurtdecreasepercent - hurtdecreasevalue;
-        }
-        if (HurtValue <= 0)
-        {
-            HurtValue = 1;
+            if (HurtValue <= 0)
+            {
+                HurtValue = 1;
+            }
         }
         return HurtValue;
     }

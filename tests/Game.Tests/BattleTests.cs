@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
+using EnumLibrary;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -117,6 +121,88 @@ public class BattleTests
         {
             LeaveBattle();
         }
+    }
+
+    [Fact]
+    public void AUnitImmuneToPhysicalHurtLosesNoHPAndASilencedUnitStopsItsOrdinarySkill()
+    {
+        StartTestBattle();
+        List<BaseCommand.HurtInfo> hits = new List<BaseCommand.HurtInfo>();
+        BaseCommand.HurtInfoBroatcast record = delegate(List<BaseCommand.HurtInfo> infos) { hits.AddRange(infos); };
+        BaseCommand.GameHurtInfoBroatCast += record;
+        try
+        {
+            Assert.True(m_Game.RunUntil(() => BattleApp.Instance != null && UnitManager.GetInstance().GetUnitCount() == 2, 30), "no battle");
+            Unit hero = UnitManager.GetInstance().GetAllUnit().First(u => u.AttributeComp.Prop.InitSide == UnitSideType.Left);
+            Unit monster = UnitManager.GetInstance().GetAllUnit().First(u => u.AttributeComp.Prop.InitSide == UnitSideType.Right);
+
+            // immune to physical hurt: a share of hurt and the hero's normal attacks take no HP
+            monster.BuffComp.Add(AddTestBuff(BuffStateType.STATE_IMMUNITY_PHY_HURT), hero.UID, 1, 0);
+            Assert.Equal(0f, PropertyCalculateUtils.CalculateHurterDemageByHurtValue(monster, 50));
+            float hp = monster.AttributeComp.Prop.GetRealProp(UnitPropType.CUR_HP);
+            hits.Clear();
+            Assert.True(m_Game.RunUntil(() => hits.Count(h => h.Target == monster && h.HurtType == BaseCommand.HurtType.HURT_NORMAL) >= 2, 60), "no normal attack hit");
+            Assert.All(hits.Where(h => h.Target == monster), h => Assert.Equal(0, h.HurtValue));
+            Assert.Equal(hp, monster.AttributeComp.Prop.GetRealProp(UnitPropType.CUR_HP));
+
+            // silenced while it casts an ordinary (magic) skill: the cast breaks off
+            Assert.True(m_Game.RunUntil(() => hero.CastingSkill != null, 30), "the hero casts nothing");
+            SkillConfig casting = hero.CastingSkill.Config;
+            SkillType type = casting.type;
+            casting.type = SkillType.SKILL_NORMAL;
+            try
+            {
+                hero.BuffComp.Add(AddTestBuff(BuffStateType.STATE_CNANOT_MAGIC_ATTACK), monster.UID, 1, 0);
+                Assert.Null(hero.CastingSkill);
+            }
+            finally
+            {
+                casting.type = type;
+            }
+        }
+        finally
+        {
+            BaseCommand.GameHurtInfoBroatCast -= record;
+            LeaveBattle();
+            BuffConfig.dic.Remove(TestBuffId + (int)BuffStateType.STATE_IMMUNITY_PHY_HURT);
+            BuffConfig.dic.Remove(TestBuffId + (int)BuffStateType.STATE_CNANOT_MAGIC_ATTACK);
+        }
+    }
+
+    [Fact]
+    public void AUnitWhoseLifetimeRunsOutDiesOnce()
+    {
+        TextWriter stderr = Console.Error;
+        StringWriter log = new StringWriter();
+        StartTestBattle();
+        try
+        {
+            Assert.True(m_Game.RunUntil(() => BattleApp.Instance != null && UnitManager.GetInstance().GetUnitCount() == 2, 30), "no battle");
+            Unit monster = UnitManager.GetInstance().GetAllUnit().First(u => u.AttributeComp.Prop.InitSide == UnitSideType.Right);
+            string dead = "Dead:" + monster.name + Environment.NewLine;
+            Console.SetError(TextWriter.Synchronized(log));
+            monster.LifeTime = 0.1f;
+            Assert.True(m_Game.RunUntil(() => log.ToString().Contains(dead), 30), "the monster did not die");
+            m_Game.RunUntil(() => false, 1);
+            Assert.Single(Regex.Matches(log.ToString(), Regex.Escape(dead)));
+        }
+        finally
+        {
+            Console.SetError(stderr);
+            LeaveBattle();
+        }
+    }
+
+    private const int TestBuffId = 990000;
+
+    // a permanent buff of one state and no commands, under an id that the tables do not use
+    private static int AddTestBuff(BuffStateType state)
+    {
+        BuffConfig config = new BuffConfig { id = TestBuffId + (int)state, name = state.ToString(), type = BuffType.BUFF_TYPE_INJURE,
+            durationTime = -1, buffStates = new List<int> { (int)state }, effectIds = new List<int>(), BuffProperty = new List<int>(),
+            ext = new Dictionary<string, string>() };
+        BuffConfig.dic[config.id] = config;
+        return config.id;
     }
 
     // a test battle of hero 1001 against monster 2001, from the tables
