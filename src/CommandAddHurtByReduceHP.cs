@@ -38,7 +38,8 @@ public class CommandAddHurtByReduceHP : BaseCommand
             //计算伤害
             HurtValue = PropertyCalculateUtils.CalculateHurtResult(Trigger, Hurter, HurtValue, HurtType);
 			//受伤方的处理
-			if (BattleHurtLogicManager.Instance.CheckHurtIngnore(Hurter.BuffComp.Buffs, HurtType))
+			bool hurtIgnored = BattleHurtLogicManager.Instance.CheckHurtIngnore(Hurter.BuffComp.Buffs, HurtType);
+			if (hurtIgnored)
 			{
 				HurtValue = 0;
 			}
@@ -55,7 +56,7 @@ public class CommandAddHurtByReduceHP : BaseCommand
 					Hurter.AttributeComp.Prop.ChangePropertyValue(UnitPropType.INGNORE_HURT_COUNT, -1, 0);
 				}
 			}
-			if (HurtValue < 1 && !BattleHurtLogicManager.Instance.CheckHurtIngnore(Hurter.BuffComp.Buffs, HurtType))
+			if (HurtValue < 1 && !hurtIgnored)
 			{
 				HurtValue = 1;
 			}

@@ -88,7 +88,8 @@ public class CommandAttack : BaseCommand
 
             var states = target.BuffComp.Buffs;
 
-            if (BattleHurtLogicManager.Instance.CheckHurtIngnore(states, hurtType))
+            var hurtIgnored = BattleHurtLogicManager.Instance.CheckHurtIngnore(states, hurtType);
+            if (hurtIgnored)
             {
                 hurtValue = 0;
             }
@@ -134,7 +135,7 @@ public class CommandAttack : BaseCommand
 				}
             }
 
-            if (hurtValue < 1 && !BattleHurtLogicManager.Instance.CheckHurtIngnore(states, hurtType))
+            if (hurtValue < 1 && !hurtIgnored)
             {
                 hurtValue = 1;
             }
